@@ -102,7 +102,7 @@ namespace App.Controls {
 				// as h. For example, h=6 and width 21 give width 20 and x=(20-6)/2=7. This uses
 				// the same scaling as BuildArrowImages so the parity matches the image actually
 				// built.
-				int scaledHeight = (int)(arrowHeight * (AppSettings.bqj / AppSettings.bqh));
+				int scaledHeight = (int)(arrowHeight * (AppSettings.CurrentDpi / AppSettings.DesignDpi));
 				if ((scaledHeight % 2 == 0)) {
 					if ((this.Size.Width % 2 != 0)) {
 						this.Size = new Size(this.Size.Width - 1, this.Size.Height);
@@ -126,8 +126,20 @@ namespace App.Controls {
 		internal void AttachMenu(System.Windows.Forms.ContextMenuStrip menu, System.Drawing.Point offset) {
 			dropDownMenu = menu;
 			MenuOffset = offset;
-			this.dropDownMenu.Closing -= new System.Windows.Forms.ToolStripDropDownClosingEventHandler(cdi);
-			this.dropDownMenu.Closing += new System.Windows.Forms.ToolStripDropDownClosingEventHandler(cdi);
+			this.dropDownMenu.Closing -= new System.Windows.Forms.ToolStripDropDownClosingEventHandler(DropDownMenuClosing);
+			this.dropDownMenu.Closing += new System.Windows.Forms.ToolStripDropDownClosingEventHandler(DropDownMenuClosing);
+		}
+
+		/// <summary>
+		/// The attached menu's Closing handler. A press on this button while the menu is open is
+		/// left to OnMouseDown, which closes the menu instead of opening it again; the button is
+		/// repainted because OnPaint depends on the menu's visibility.
+		/// </summary>
+		private void DropDownMenuClosing(object sender, System.Windows.Forms.ToolStripDropDownClosingEventArgs e) {
+			if ((e.CloseReason == System.Windows.Forms.ToolStripDropDownCloseReason.AppClicked && this.Parent != null && IsCursorOver())) {
+				e.Cancel = true;
+			}
+			this.Invalidate();
 		}
 
 		/// <summary>
@@ -143,7 +155,7 @@ namespace App.Controls {
 				disabledArrowImage = null;
 			}
 			if ((direction != DropDownArrowButton.ArrowDirection.None)) {
-				int height = (int)(arrowHeight * (AppSettings.bqj / AppSettings.bqh));
+				int height = (int)(arrowHeight * (AppSettings.CurrentDpi / AppSettings.DesignDpi));
 				// The image is (2h-1) x h. Each row is two pixels narrower and one pixel further
 				// in than the row below it. For example, h=4 gives a 7x4 image with rows 7, 5, 3
 				// and 1 wide, with the 1-pixel tip on row 0.
@@ -213,7 +225,7 @@ namespace App.Controls {
 				disabledArrowImage = null;
 			}
 			if ((direction != DropDownArrowButton.ArrowDirection.None)) {
-				int height = (int)(arrowHeight * (AppSettings.bqj / AppSettings.bqh));
+				int height = (int)(arrowHeight * (AppSettings.CurrentDpi / AppSettings.DesignDpi));
 				int width = height * 2 + 1;
 				arrowImage = new System.Drawing.Bitmap(width, height * 2);
 				disabledArrowImage = new System.Drawing.Bitmap(width, height * 2);

@@ -88,10 +88,10 @@ namespace App.Layout {
         /// <param name="menu">ContextMenuStrip to be resized.</param>
         /// <param name="dpi">Desired Dpi resolution.</param>
         internal static void ScaleMenuFonts(ContextMenuStrip menu, float dpi) {
-            // The two factors combine to size * dpi / bqj, since bqi cancels. Each call rescales
+            // The two factors combine to size * dpi / CurrentDpi, since SystemDpi cancels. Each call rescales
             // the current font, so calling twice compounds the change.
-            float baseSize = menu.Font.Size * (AppSettings.bqi / AppSettings.bqj);
-            float factor = dpi / AppSettings.bqi;
+            float baseSize = menu.Font.Size * (AppSettings.SystemDpi / AppSettings.CurrentDpi);
+            float factor = dpi / AppSettings.SystemDpi;
             menu.Font = new Font(menu.Font.FontFamily, baseSize * factor, menu.Font.Style);
             Type itemType;
             foreach (ToolStripItem item in menu.Items) {
@@ -99,8 +99,8 @@ namespace App.Layout {
                 // This is an exact type match, so subclasses are skipped. Other items keep taking
                 // the menu's font unless they have their own set.
                 if (itemType == typeof(ToolStripComboBox) || itemType == typeof(ToolStripTextBox)) {
-                    baseSize = item.Font.Size * (AppSettings.bqi / AppSettings.bqj);
-                    factor = dpi / AppSettings.bqi;
+                    baseSize = item.Font.Size * (AppSettings.SystemDpi / AppSettings.CurrentDpi);
+                    factor = dpi / AppSettings.SystemDpi;
                     item.Font = new Font(item.Font.FontFamily, baseSize * factor, item.Font.Style);
                 }
             }
@@ -111,10 +111,10 @@ namespace App.Layout {
         /// <returns>Resized value.</returns>
         internal static float ScaleValue(float value) {
             // Guards the division below; a zero divisor returns value unchanged.
-            if ((AppSettings.bqj == 0)) {
+            if ((AppSettings.CurrentDpi == 0)) {
                 return value;
             }
-            return value * AppSettings.bqi / AppSettings.bqj;
+            return value * AppSettings.SystemDpi / AppSettings.CurrentDpi;
         }
     }
 }

@@ -20,11 +20,11 @@ namespace App.Ui
         public AboutForm()
         {
             InitializeComponent();
-            // AppliedDpi is shared static state. Clearing it makes ApplyDpiScale scale from
-            // BaseDpi, the DPI this layout was designed at, and not from a value another form left
+            // CurrentDpi is shared static state. Clearing it makes ApplyDpiScale scale from
+            // DesignDpi, the DPI this layout was designed at, and not from a value another form left
             // behind.
-            AppSettings.AppliedDpi = 0f;
-            ApplyDpiScale((int)AppSettings.CurrentDpi);
+            AppSettings.CurrentDpi = 0f;
+            ApplyDpiScale((int)AppSettings.SystemDpi);
             ShowProductInfo();
         }
         protected override void Dispose(bool disposing)
@@ -157,19 +157,19 @@ namespace App.Ui
         private void ApplyDpiScale(int dpi)
         {
             float fromDpi = 0f;
-            if (AppSettings.AppliedDpi == 0f)
+            if (AppSettings.CurrentDpi == 0f)
             {
-                fromDpi = AppSettings.BaseDpi;
+                fromDpi = AppSettings.DesignDpi;
             }
             else
             {
-                fromDpi = AppSettings.AppliedDpi;
+                fromDpi = AppSettings.CurrentDpi;
             }
             float toDpi = dpi;
             // At the same DPI nothing is scaled, but the DPI is still recorded for the next call.
             if (toDpi == fromDpi)
             {
-                AppSettings.AppliedDpi = toDpi;
+                AppSettings.CurrentDpi = toDpi;
                 return;
             }
             base.SuspendLayout();
@@ -177,19 +177,19 @@ namespace App.Ui
             // 441x258. AutoScaleMode is None, so this is the only scaling the form gets.
             float factor = toDpi / fromDpi;
             base.Scale(new SizeF(factor, factor));
-            // Fonts are resized only on a repeat call. On the first call AppliedDpi is still 0, so
+            // Fonts are resized only on a repeat call. On the first call CurrentDpi is still 0, so
             // the designed 9-point fonts are kept.
-            if (AppSettings.AppliedDpi != 0f)
+            if (AppSettings.CurrentDpi != 0f)
             {
-                // Together with the next line this reduces to Size * toDpi / AppliedDpi. For
+                // Together with the next line this reduces to Size * toDpi / CurrentDpi. For
                 // example, 9 points applied at 96 and moved to 120 gives 11.25.
-                float baseFontSize = this.Font.Size * (AppSettings.CurrentDpi / AppSettings.AppliedDpi);
-                float ratio = toDpi / AppSettings.CurrentDpi;
+                float baseFontSize = this.Font.Size * (AppSettings.SystemDpi / AppSettings.CurrentDpi);
+                float ratio = toDpi / AppSettings.SystemDpi;
                 this.Font = new Font(this.Font.FontFamily, baseFontSize * ratio, this.Font.Style);
                 this.urlLabel.Font = new Font(this.urlLabel.Font.FontFamily, baseFontSize * ratio, this.urlLabel.Font.Style);
                 this.mailLabel.Font = new Font(this.mailLabel.Font.FontFamily, baseFontSize * ratio, this.mailLabel.Font.Style);
             }
-            AppSettings.AppliedDpi = toDpi;
+            AppSettings.CurrentDpi = toDpi;
             base.ResumeLayout();
         }
         private void ShowProductInfo()
@@ -203,7 +203,9 @@ namespace App.Ui
             string versionSeparator = TextDecoder.Decode(new byte[] { 159, 0 });
             // ProductVersion must contain the separator. Otherwise LastIndexOf returns -1 and
             // Substring throws.
-            this.productNameLabel.Text = productName + separator + productVersion.Substring(0, productVersion.LastIndexOf(versionSeparator));
+            // In stored form the separator is never found: the version is then shown whole.
+            int cut = productVersion.LastIndexOf(versionSeparator);
+            this.productNameLabel.Text = productName + separator + productVersion.Substring(0, cut < 0 ? productVersion.Length : cut);
             object[] customAttributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
             if (customAttributes != null && customAttributes.Length > 0)
             {
@@ -219,7 +221,9 @@ namespace App.Ui
             });
             string productVersion = Application.ProductVersion;
             string versionSeparator = TextDecoder.Decode(new byte[] { 159, 0 });
-            this.productNameLabel.Text = productName + separator + productVersion.Substring(0, productVersion.LastIndexOf(versionSeparator));
+            // In stored form the separator is never found: the version is then shown whole.
+            int cut = productVersion.LastIndexOf(versionSeparator);
+            this.productNameLabel.Text = productName + separator + productVersion.Substring(0, cut < 0 ? productVersion.Length : cut);
             object[] customAttributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
             if (customAttributes != null && customAttributes.Length > 0)
             {

@@ -29,7 +29,7 @@ namespace App.Ui
 					// instead of being thrown.
 					System.Diagnostics.Process.Start(System.IO.Path.Combine(
 						Application.StartupPath,
-						TextDecoder.bnn(new byte[]{197, 0, 212, 0, 197, 0, 213, 0, 
+						TextDecoder.Decode(new byte[]{197, 0, 212, 0, 197, 0, 213, 0, 
 							212, 0, 252, 0, 159, 0, 208, 0, 201, 0, 227, 0})));
 				}
 				catch(Exception ex)
@@ -48,7 +48,7 @@ namespace App.Ui
 					string dataFolder = System.IO.Path.Combine(
 						Environment.GetFolderPath(
 							Environment.SpecialFolder.ApplicationData),
-						TextDecoder.bnn(new byte[]{195, 0, 194, 0, 198, 0, 252, 0, 
+						TextDecoder.Decode(new byte[]{195, 0, 194, 0, 198, 0, 252, 0, 
 							216, 0, 197, 0, 145, 0, 231, 0, 215, 0, 212, 0, 
 							215, 0, 212, 0, 245, 0}));
 					// The folder is deleted recursively, and only if it exists. If it is absent,
@@ -75,17 +75,17 @@ namespace App.Ui
 			if (sender == versionMenuItem)
 			{
 				AboutForm aboutForm = new AboutForm();
-				// The window title is built in a different order for bpk than for other languages.
-				if (AppSettings.bqg == UiLanguage.bpk)
+				// The window title is built in a different order for Japanese than for other languages.
+				if (AppSettings.Language == UiLanguage.Japanese)
 				{
 					aboutForm.Text = Application.ProductName + 
-						TextDecoder.bnn(new byte[]{215, 48, 218, 48, 213, 48, 245, 48, 145, 0});
+						TextDecoder.Decode(new byte[]{215, 48, 218, 48, 213, 48, 245, 48, 145, 0});
 				}
 				else
 				{
-					aboutForm.Text = TextDecoder.bnn(new byte[]{145, 0, 211, 0, 196, 0, 
+					aboutForm.Text = TextDecoder.Decode(new byte[]{145, 0, 211, 0, 196, 0, 
 						222, 0, 197, 0, 240, 0}) + Application.ProductName
-                        + TextDecoder.bnn(new byte[]{159, 0, 159, 0, 159, 0});
+                        + TextDecoder.Decode(new byte[]{159, 0, 159, 0, 159, 0});
 				}
 				aboutForm.ShowDialog();
 				// A form shown with ShowDialog is not disposed when it closes, so it is disposed
@@ -101,14 +101,14 @@ namespace App.Ui
 		{
 			// Repaint now, before Process.Start, which can take a while to return.
 			this.Update();
-			if (AppSettings.bqg == UiLanguage.bpk)
+			if (AppSettings.Language == UiLanguage.Japanese)
 			{
-				// For bpk, one address is tried first. Any failure falls through to a second
+				// For Japanese, one address is tried first. Any failure falls through to a second
 				// address, and only a failure of that one is reported.
 				try
 				{
 					System.Diagnostics.Process.Start(
-						TextDecoder.bnn(new byte[]{140, 0, 208, 0, 210, 0, 221, 0, 
+						TextDecoder.Decode(new byte[]{140, 0, 208, 0, 210, 0, 221, 0, 
 							219, 0, 222, 0, 196, 0, 211, 0, 142, 0, 196, 0, 
 							222, 0, 194, 0, 159, 0, 200, 0, 216, 0, 208, 0, 
 							220, 0, 131, 0, 241, 0, 130, 0, 214, 0, 196, 0, 
@@ -116,9 +116,9 @@ namespace App.Ui
 							220, 0, 221, 0, 194, 0, 139, 0, 211, 0, 197, 0, 
 							212, 0, 216, 0, 197, 0, 220, 0}) + 
 							Application.ProductName + 
-							TextDecoder.bnn(new byte[]{140, 0, 117, 91, 213, 0, 
+							TextDecoder.Decode(new byte[]{140, 0, 117, 91, 213, 0, 
 							151, 0, 211, 0, 222, 0, 105, 78, 200, 0, 145, 0}) + 
-							TextDecoder.bnn(new byte[]{184, 255, 226, 48, 232, 48, 207, 48, 
+							TextDecoder.Decode(new byte[]{184, 255, 226, 48, 232, 48, 207, 48, 
 							230, 48, 176, 144, 56, 48, 230, 48, 251, 48, 186, 78, 
 							22, 94, 245, 48, 253, 136, 41, 98, 223, 48, 101, 143, 
 							13, 143, 158, 99, 230, 48, 249, 81, 59, 48, 49, 146, 
@@ -131,7 +131,7 @@ namespace App.Ui
 				{
 					try
 					{
-						System.Diagnostics.Process.Start(TextDecoder.bnn(
+						System.Diagnostics.Process.Start(TextDecoder.Decode(
 							new byte[]{221, 0, 197, 0, 197, 0, 193, 0, 159, 0, 158, 0, 
 							197, 0, 211, 0, 223, 0, 196, 0, 213, 0, 194, 0, 221, 0, 
 							200, 0, 208, 0, 130, 0, 158, 0, 200, 0, 222, 0, 218, 0,
@@ -155,7 +155,7 @@ namespace App.Ui
 			// Other languages build the address in three parts: a base, an optional part chosen by
 			// the sender, then a tail ending in ProductName. A sender that matches none of the
 			// three items adds no middle part.
-			String url = TextDecoder.bnn(new byte[]{140, 0, 197, 0, 216, 0, 193, 0, 223, 0, 139, 0, 
+			String url = TextDecoder.Decode(new byte[]{140, 0, 197, 0, 216, 0, 193, 0, 223, 0, 139, 0, 
 				197, 0, 158, 0, 196, 0, 198, 0, 238, 0, 159, 0, 212, 0, 208, 0, 194, 0, 193, 0, 
 				217, 0, 221, 0, 218, 0, 210, 0, 216, 0, 220, 0, 210, 0, 210, 0, 156, 0, 216, 0, 
 				238, 0, 211, 0, 213, 0, 223, 0, 210, 0, 198, 0, 195, 0, 211, 0, 194, 0, 210, 0, 
@@ -163,22 +163,22 @@ namespace App.Ui
 				158, 0, 221, 0, 222, 0, 210, 0, 159, 0, 151, 0, 208, 0, 222, 0, 200, 0, 197, 0, 
 				193, 0, 213, 0, 198, 0, 211, 0, 198, 0, 197, 0, 158, 0, 222, 0, 194, 0, 238, 0, 
 				197, 0, 213, 0, 217, 0});
-			if (sender == bus)
+			if (sender == siteMenuItem)
 			{
-				url += TextDecoder.bnn(new byte[]{253, 0, 235, 0, 251, 0, 132, 0, 253, 0, 226, 0, 135, 0, 
+				url += TextDecoder.Decode(new byte[]{253, 0, 235, 0, 251, 0, 132, 0, 253, 0, 226, 0, 135, 0, 
 					228, 0, 251, 0, 228, 0, 227, 0, 255, 0, 130, 0});
 			}
 			else if (sender == forumMenuItem)
 			{
-				url += TextDecoder.bnn(new byte[]{133, 0, 230, 0, 228, 0, 134, 0, 245, 0, 247, 0, 250, 0, 
+				url += TextDecoder.Decode(new byte[]{133, 0, 230, 0, 228, 0, 134, 0, 245, 0, 247, 0, 250, 0, 
 					242, 0, 244, 0, 229, 0, 226, 0, 233, 0, 224, 0});
 			}
 			else if (sender == mirrorMenuItem)
 			{
-				url += TextDecoder.bnn(new byte[]{255, 0, 228, 0, 226, 0, 252, 0, 247, 0, 245, 0, 250, 0, 
+				url += TextDecoder.Decode(new byte[]{255, 0, 228, 0, 226, 0, 252, 0, 247, 0, 245, 0, 250, 0, 
 					253, 0, 252, 0, 232, 0, 132, 0, 240, 0, 228, 0});
 			}
-			url = url + TextDecoder.bnn(new byte[]{140, 0, 216, 0, 220, 0, 212, 0, 223, 0, 238, 0, 220, 0, 
+			url = url + TextDecoder.Decode(new byte[]{140, 0, 216, 0, 220, 0, 212, 0, 223, 0, 238, 0, 220, 0, 
 				208, 0, 197, 0, 212, 0, 151, 0}) + Application.ProductName;
 			try
 			{
@@ -204,83 +204,83 @@ namespace App.Ui
 			// exact and case-sensitive.
 			for (int index = 0; index < args.Length; index++)
 			{
-				if (args[index] == TextDecoder.bnn(new byte[]{219, 0, 221, 0, 158, 0}))
+				if (args[index] == TextDecoder.Decode(new byte[]{219, 0, 221, 0, 158, 0}))
 				{
-					AppSettings.bqg = (UiLanguage.bpk);
+					AppSettings.Language = (UiLanguage.Japanese);
 					break;
 				}
-				else if (args[index] == TextDecoder.bnn(new byte[]{212, 0, 221, 0, 158, 0}))
+				else if (args[index] == TextDecoder.Decode(new byte[]{212, 0, 221, 0, 158, 0}))
 				{
-					AppSettings.bqg = (UiLanguage.bpm);
+					AppSettings.Language = (UiLanguage.Other);
 					break;
 				}
 			}
-			// bpi means no language was chosen on the command line, so the system culture decides.
-			// LCID 1041 is Japanese (Japan); every other culture gets bpm.
-			if (AppSettings.bqg == UiLanguage.bpi)
+			// NotChosen means no language was chosen on the command line, so the system culture decides.
+			// LCID 1041 is Japanese (Japan); every other culture gets Other.
+			if (AppSettings.Language == UiLanguage.NotChosen)
 			{
 				if (Application.CurrentCulture.LCID == 1041)
 				{
-					AppSettings.bqg = (UiLanguage.bpk);
+					AppSettings.Language = (UiLanguage.Japanese);
 				}
 				else
 				{
-					AppSettings.bqg = (UiLanguage.bpm);
+					AppSettings.Language = (UiLanguage.Other);
 				}
 			}
-			if (AppSettings.bqg == UiLanguage.bpk)
+			if (AppSettings.Language == UiLanguage.Japanese)
 			{
-				groupCheck.Text = TextDecoder.bnn(new byte[]{139, 121, 90, 48, 102, 48, 77, 48, 
+				groupCheck.Text = TextDecoder.Decode(new byte[]{139, 121, 90, 48, 102, 48, 77, 48, 
 					217, 136, 1, 48});
-				autoSizeCheckBox.Text = TextDecoder.bnn(new byte[]{139, 121, 21, 48, 102, 48, 217, 136, 
+				autoSizeCheckBox.Text = TextDecoder.Decode(new byte[]{139, 121, 21, 48, 102, 48, 217, 136, 
 					14, 48});
-				helpButton.Text = TextDecoder.bnn(new byte[]{159, 0, 131, 147, 159, 0, 159, 0, 
+				helpButton.Text = TextDecoder.Decode(new byte[]{159, 0, 131, 147, 159, 0, 159, 0, 
 					202, 118});
-				moreButton.Text = TextDecoder.bnn(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
-				openFolderButton.Text = TextDecoder.bnn(new byte[]{159, 0, 92, 48, 159, 0, 18, 48, 
+				moreButton.Text = TextDecoder.Decode(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
+				openFolderButton.Text = TextDecoder.Decode(new byte[]{159, 0, 92, 48, 159, 0, 18, 48, 
 					119, 48, 96, 48, 159, 0, 102, 48});
-				languageEnglishMenuItem.Text = TextDecoder.bnn(new byte[]{131, 147, 202, 118, 60, 81});
-				languageChineseMenuItem.Text = TextDecoder.bnn(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
-				checkUpdateMenuItem.Text = TextDecoder.bnn(new byte[]{58, 48, 174, 103, 167, 83, 232, 48, 
+				languageEnglishMenuItem.Text = TextDecoder.Decode(new byte[]{131, 147, 202, 118, 60, 81});
+				languageChineseMenuItem.Text = TextDecoder.Decode(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
+				checkUpdateMenuItem.Text = TextDecoder.Decode(new byte[]{58, 48, 174, 103, 167, 83, 232, 48, 
 					172, 82});
 				// The two update items always show the same text.
 				checkUpdateCopyMenuItem.Text = checkUpdateMenuItem.Text;
-				openLogMenuItem.Text = TextDecoder.bnn(new byte[]{159, 0, 91, 48, 159, 0, 121, 48, 184, 
+				openLogMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 91, 48, 159, 0, 121, 48, 184, 
 					89, 35, 48, 149, 80, 69, 102, 114, 48, 159, 0, 80, 48});
-				resetButton.Text = TextDecoder.bnn(new byte[]{43, 91, 156, 138});
-				settingsMenuItem.Text = TextDecoder.bnn(new byte[]{77, 48, 101, 48, 2, 48});
-				copySelectedItem.Text = TextDecoder.bnn(new byte[]{77, 48, 47, 98, 2, 48, 238, 48, 81, 
+				resetButton.Text = TextDecoder.Decode(new byte[]{43, 91, 156, 138});
+				settingsMenuItem.Text = TextDecoder.Decode(new byte[]{77, 48, 101, 48, 2, 48});
+				copySelectedItem.Text = TextDecoder.Decode(new byte[]{77, 48, 47, 98, 2, 48, 238, 48, 81, 
 					48, 119, 48, 21, 48, 19, 48, 35, 48, 230, 48, 101, 48, 201, 144});
-				copyAllItem.Text = TextDecoder.bnn(new byte[]{77, 48, 215, 48, 2, 48, 19, 48, 81, 
+				copyAllItem.Text = TextDecoder.Decode(new byte[]{77, 48, 215, 48, 2, 48, 19, 48, 81, 
 					48, 119, 48, 21, 48, 35, 48, 223, 48, 101, 48, 217, 81});
-				aboutMenuItem.Text = TextDecoder.bnn(new byte[]{159, 0, 249, 81, 159, 0, 245, 0, 
+				aboutMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 249, 81, 159, 0, 245, 0, 
 					247, 0, 247, 0, 158, 0, 252, 0, 226, 0, 229, 0, 145, 0, 159, 0, 155, 81});
-				autoStartMenuItem.Text = TextDecoder.bnn(new byte[]{84, 119, 97, 48, 35, 48, 9, 48, 86, 
+				autoStartMenuItem.Text = TextDecoder.Decode(new byte[]{84, 119, 97, 48, 35, 48, 9, 48, 86, 
 					48, 66, 48, 77, 48, 171, 144, 1, 101});
-				moreMenuItem.Text = TextDecoder.bnn(new byte[]{159, 0, 105, 78, 159, 0, 159, 0, 117, 91});
-				openFolderMenuItem.Text = TextDecoder.bnn(new byte[]{159, 0, 212, 0, 159, 0, 213, 0, 58, 149, 212, 0, 
+				moreMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 105, 78, 159, 0, 159, 0, 117, 91});
+				openFolderMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 212, 0, 159, 0, 213, 0, 58, 149, 212, 0, 
 					145, 0, 35, 48, 252, 0, 254, 48, 208, 0, 159, 0, 227, 0});
-				clearDataMenuItem.Text = TextDecoder.bnn(new byte[]{213, 150, 43, 91, 35, 48, 16, 48, 
+				clearDataMenuItem.Text = TextDecoder.Decode(new byte[]{213, 150, 43, 91, 35, 48, 16, 48, 
 					21, 48, 90, 48, 100, 48, 251, 82, 156, 138});
-				versionMenuItem.Text = Application.ProductName + TextDecoder.bnn(new byte[]{159, 0, 218, 48, 159, 0, 215, 48, 245, 48, 213, 48, 159, 0, 145, 0});
+				versionMenuItem.Text = Application.ProductName + TextDecoder.Decode(new byte[]{159, 0, 218, 48, 159, 0, 215, 48, 245, 48, 213, 48, 159, 0, 145, 0});
 			}
 			else
 			{
-				// Only these labels are replaced for bpm. All other controls keep their designer
+				// Only these labels are replaced for Other. All other controls keep their designer
 				// text.
-				languageEnglishMenuItem.Text = TextDecoder.bnn(new byte[]{195, 0, 212, 0, 197, 0, 212, 0, 216, 0, 
+				languageEnglishMenuItem.Text = TextDecoder.Decode(new byte[]{195, 0, 212, 0, 197, 0, 212, 0, 216, 0, 
 					214, 0, 194, 0, 195, 0, 212, 0, 227, 0});
-				languageChineseMenuItem.Text = TextDecoder.bnn(new byte[]{195, 0, 223, 0, 197, 0, 212, 0, 216, 0, 
+				languageChineseMenuItem.Text = TextDecoder.Decode(new byte[]{195, 0, 223, 0, 197, 0, 212, 0, 216, 0, 
 					214, 0, 194, 0, 195, 0, 212, 0, 228, 0});
-				checkUpdateMenuItem.Text = TextDecoder.bnn(new byte[]{212, 0, 223, 0, 216, 0, 197, 0, 208, 0, 
+				checkUpdateMenuItem.Text = TextDecoder.Decode(new byte[]{212, 0, 223, 0, 216, 0, 197, 0, 208, 0, 
 					216, 0, 221, 0, 216, 0, 203, 0, 248, 0});
 				checkUpdateCopyMenuItem.Text = checkUpdateMenuItem.Text;
-				// Under bpm, moreMenuItem opens detailMenu instead of the help page. Removing a
+				// Under Other, moreMenuItem opens detailMenu instead of the help page. Removing a
 				// handler that was never attached does nothing, so this line is harmless either
 				// way.
 				moreMenuItem.Click -= new System.EventHandler(HandleHelpClick);
 				moreMenuItem.DropDown = detailMenu;
-				versionMenuItem.Text = TextDecoder.bnn(new byte[]{159, 0, 211, 0, 159, 0, 197, 0, 196, 0, 222, 0, 
+				versionMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 211, 0, 159, 0, 197, 0, 196, 0, 222, 0, 
 					159, 0, 240, 0});
 				return ;
 			}
@@ -314,7 +314,7 @@ namespace App.Ui
 				settingsPath = System.IO.Path.Combine(
 					Environment.GetFolderPath(
 						Environment.SpecialFolder.ApplicationData),
-					TextDecoder.bnn(new byte[]{214, 0, 194, 0, 215, 0, 252, 0, 222, 0, 197, 0, 237, 0, 
+					TextDecoder.Decode(new byte[]{214, 0, 194, 0, 215, 0, 252, 0, 222, 0, 197, 0, 237, 0, 
 						231, 0, 212, 0, 198, 0, 212, 0, 216, 0, 195, 0, 145, 0, 210, 0, 215, 0,
 						223, 0, 215, 0, 216, 0, 245, 0}));
 				if (System.IO.File.Exists(settingsPath))
@@ -334,7 +334,7 @@ namespace App.Ui
 					return ;
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{197, 0, 222, 0, 196, 0, 215, 0, 242, 0, 214, 0, 194, 0, 195, 0, 
+					TextDecoder.Decode(new byte[]{197, 0, 222, 0, 196, 0, 215, 0, 242, 0, 214, 0, 194, 0, 195, 0, 
 						158, 0, 197, 0, 222, 0, 216, 0, 223, 0, 208, 0, 196, 0, 196, 0, 212, 0,
 						216, 0, 222, 0, 223, 0, 223, 0, 210, 0}));
 				// Each node is optional. A null result skips only that setting.
@@ -343,10 +343,10 @@ namespace App.Ui
 					// Convert throws on non-numeric text. That jumps to the empty catch, so every
 					// setting after this one keeps its current value; the finally block still
 					// applies whatever was read before it.
-					AppSettings.bqf = System.Convert.ToUInt32(node.InnerText);
+					AppSettings.StartCount = System.Convert.ToUInt32(node.InnerText);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{223, 0, 222, 0, 216, 0, 215, 0, 195, 0, 214, 0, 231, 0, 
+					TextDecoder.Decode(new byte[]{223, 0, 222, 0, 216, 0, 215, 0, 195, 0, 214, 0, 231, 0, 
 						195, 0, 212, 0, 197, 0, 200, 0, 222, 0, 216, 0, 158, 0, 222, 0, 223, 0, 
 						197, 0, 223, 0, 215, 0, 216, 0, 255, 0, 208, 0, 198, 0, 196, 0, 212, 0,
 						216, 0, 194, 0, 223, 0, 222, 0, 210, 0}));
@@ -355,7 +355,7 @@ namespace App.Ui
 					autoStartMenuItem.Checked = System.Convert.ToBoolean(node.InnerText);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{212, 0, 222, 0, 216, 0, 215, 0, 218, 0, 214, 0, 212, 0, 
+					TextDecoder.Decode(new byte[]{212, 0, 222, 0, 216, 0, 215, 0, 218, 0, 214, 0, 212, 0, 
 						195, 0, 242, 0, 197, 0, 255, 0, 222, 0, 194, 0, 158, 0, 221, 0, 208, 0,
 						223, 0, 197, 0, 216, 0, 199, 0, 208, 0, 217, 0, 196, 0, 210, 0, 216, 0,
 						229, 0, 223, 0, 220, 0, 210, 0}));
@@ -364,7 +364,7 @@ namespace App.Ui
 					UpdateChecker.LastCheckStamp = System.Convert.ToInt32(node.InnerText);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{217, 0, 222, 0, 213, 0, 215, 0, 230, 0, 214, 0, 195, 0, 
+					TextDecoder.Decode(new byte[]{217, 0, 222, 0, 213, 0, 215, 0, 230, 0, 214, 0, 195, 0, 
 						195, 0, 215, 0, 197, 0, 223, 0, 222, 0, 216, 0, 158, 0, 208, 0, 222, 0, 
 						196, 0, 220, 0, 216, 0, 216, 0, 223, 0, 197, 0, 210, 0}));
 				if (node != null)
@@ -372,7 +372,7 @@ namespace App.Ui
 					Int32.TryParse(node.InnerText, out width);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{197, 0, 222, 0, 214, 0, 215, 0, 212, 0, 214, 0, 220, 0, 
+					TextDecoder.Decode(new byte[]{197, 0, 222, 0, 214, 0, 215, 0, 212, 0, 214, 0, 220, 0, 
 						195, 0, 222, 0, 197, 0, 158, 0, 223, 0, 222, 0, 216, 0, 215, 0, 208, 0,
 						195, 0, 196, 0, 249, 0, 216, 0, 216, 0, 223, 0, 217, 0, 210, 0}));
 				if (node != null)
@@ -380,7 +380,7 @@ namespace App.Ui
 					Int32.TryParse(node.InnerText, out height);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{233, 0, 222, 0, 222, 0, 215, 0, 220, 0, 214, 0, 222, 0, 
+					TextDecoder.Decode(new byte[]{233, 0, 222, 0, 222, 0, 215, 0, 220, 0, 214, 0, 222, 0, 
 						195, 0, 158, 0, 197, 0, 222, 0, 216, 0, 223, 0, 208, 0, 215, 0, 196, 0,
 						195, 0, 216, 0, 253, 0, 223, 0, 210, 0, 210, 0}));
 				if (node != null)
@@ -388,7 +388,7 @@ namespace App.Ui
 					Int32.TryParse(node.InnerText, out left);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{232, 0, 222, 0, 222, 0, 215, 0, 220, 0, 214, 0, 222, 0, 
+					TextDecoder.Decode(new byte[]{232, 0, 222, 0, 222, 0, 215, 0, 220, 0, 214, 0, 222, 0, 
 						195, 0, 158, 0, 197, 0, 222, 0, 216, 0, 223, 0, 208, 0, 215, 0, 196, 0, 
 						195, 0, 216, 0, 253, 0, 223, 0, 210, 0, 210, 0}));
 				if (node != null)
@@ -396,7 +396,7 @@ namespace App.Ui
 					Int32.TryParse(node.InnerText, out top);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{212, 0, 222, 0, 223, 0, 215, 0, 197, 0, 214, 0, 216, 0, 
+					TextDecoder.Decode(new byte[]{212, 0, 222, 0, 223, 0, 215, 0, 197, 0, 214, 0, 216, 0, 
 						195, 0, 193, 0, 197, 0, 158, 0, 223, 0, 222, 0, 216, 0, 194, 0, 208, 0,
 						245, 0, 196, 0, 194, 0, 216, 0, 208, 0, 223, 0, 210, 0, 210, 0}));
 				if (node != null)
@@ -404,7 +404,7 @@ namespace App.Ui
 					Int32.TryParse(node.InnerText, out splitterPosition);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{193, 0, 222, 0, 222, 0, 215, 0, 246, 0, 214, 0, 248, 0, 
+					TextDecoder.Decode(new byte[]{193, 0, 222, 0, 222, 0, 215, 0, 246, 0, 214, 0, 248, 0, 
 						195, 0, 222, 0, 197, 0, 194, 0, 222, 0, 223, 0, 158, 0, 216, 0, 217, 0, 
 						208, 0, 198, 0, 196, 0, 223, 0, 216, 0, 195, 0, 223, 0, 196, 0, 210, 0}));
 				if (node != null)
@@ -412,7 +412,7 @@ namespace App.Ui
 					Boolean.TryParse(node.InnerText, out groupingEnabled);
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{212, 0, 222, 0, 200, 0, 215, 0, 198, 0, 214, 0, 217, 0,
+					TextDecoder.Decode(new byte[]{212, 0, 222, 0, 200, 0, 215, 0, 198, 0, 214, 0, 217, 0,
 						195, 0, 158, 0, 197, 0, 222, 0, 216, 0, 223, 0, 208, 0, 194, 0, 196, 0, 222, 0,
 						216, 0, 229, 0, 223, 0, 193, 0, 210, 0}));
 				if (node != null)
@@ -462,34 +462,34 @@ namespace App.Ui
 			// case-insensitively.
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 142, 0, 147, 0, 220, 0, 159, 0, 145, 0, 147, 0, 212, 0, 223, 0, 
+				TextDecoder.Decode(new byte[]{143, 0, 142, 0, 147, 0, 220, 0, 159, 0, 145, 0, 147, 0, 212, 0, 223, 0, 
 					194, 0, 216, 0, 222, 0, 195, 0, 140, 0, 199, 0, 128, 0, 221, 0, 129, 0, 201, 0, 142, 0,
 					141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 210, 0, 222, 0, 223, 0, 197, 0, 216, 0, 195, 0, 196, 0, 214, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 210, 0, 222, 0, 223, 0, 197, 0, 216, 0, 195, 0, 196, 0, 214, 0,
 					208, 0, 215, 0, 216, 0, 222, 0, 223, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 195, 0, 222, 0, 199, 0, 194, 0, 194, 0, 199, 0, 222, 0, 195, 0, 
+				TextDecoder.Decode(new byte[]{143, 0, 195, 0, 222, 0, 199, 0, 194, 0, 194, 0, 199, 0, 222, 0, 195, 0, 
 					143, 0, 141, 0, 128, 0, 158, 0, 223, 0, 212, 0, 216, 0, 216, 0, 216, 0, 216, 0, 212, 0,
 					223, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 196, 0, 194, 0, 212, 0, 253, 0, 253, 0, 212, 0, 194, 0, 196, 0, 
+				TextDecoder.Decode(new byte[]{143, 0, 196, 0, 194, 0, 212, 0, 253, 0, 253, 0, 212, 0, 194, 0, 196, 0, 
 					143, 0, 141, 0, 158, 0, 197, 0, 194, 0, 216, 0, 195, 0, 195, 0, 216, 0, 194, 0, 197, 0,
 					141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 196, 0, 223, 0, 212, 0, 222, 0, 242, 0, 196, 0, 194, 0, 197, 0, 
-					141, 0}) + AppSettings.bqf.ToString() + TextDecoder.bnn(new byte[]{143, 0, 158, 0, 223, 0, 194, 0, 222,
+				TextDecoder.Decode(new byte[]{143, 0, 196, 0, 223, 0, 212, 0, 222, 0, 242, 0, 196, 0, 194, 0, 197, 0, 
+					141, 0}) + AppSettings.StartCount.ToString() + TextDecoder.Decode(new byte[]{143, 0, 158, 0, 223, 0, 194, 0, 222,
 					0, 242, 0, 212, 0, 196, 0, 196, 0, 197, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 223, 0, 222, 0, 197, 0, 194, 0, 215, 0, 212, 0, 255, 0, 198, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 223, 0, 222, 0, 197, 0, 194, 0, 215, 0, 212, 0, 255, 0, 198, 0,
 					212, 0, 231, 0, 200, 0, 195, 0, 216, 0, 216, 0, 222, 0, 223, 0, 141, 0}) +
-					autoStartMenuItem.Checked.ToString() + TextDecoder.bnn(new byte[]{143, 0, 158, 0, 222, 0, 222, 0, 194, 0, 216,
+					autoStartMenuItem.Checked.ToString() + TextDecoder.Decode(new byte[]{143, 0, 158, 0, 222, 0, 222, 0, 194, 0, 216,
 					0, 212, 0, 200, 0, 198, 0, 212, 0, 255, 0, 231, 0, 215, 0, 195, 0, 197, 0, 216, 0, 223,
 					0, 223, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 221, 0, 220, 0, 194, 0, 229, 0, 255, 0, 210, 0, 242, 0, 217, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 221, 0, 220, 0, 194, 0, 229, 0, 255, 0, 210, 0, 242, 0, 217, 0,
 					212, 0, 199, 0, 218, 0, 197, 0, 216, 0, 208, 0, 212, 0, 141, 0}) + UpdateChecker.LastCheckStamp.ToString() +
-					TextDecoder.bnn(new byte[]{143, 0, 158, 0, 220, 0, 208, 0, 229, 0, 197, 0, 210, 0, 199, 0, 217, 0,
+					TextDecoder.Decode(new byte[]{143, 0, 158, 0, 220, 0, 208, 0, 229, 0, 197, 0, 210, 0, 199, 0, 217, 0,
 					242, 0, 212, 0, 255, 0, 218, 0, 194, 0, 216, 0, 221, 0, 212, 0, 141, 0}));
 			String width, height, left, top;
 			// A minimized form's Bounds describe the minimized placement. So the normal size and
@@ -517,41 +517,41 @@ namespace App.Ui
 				top = boundsTop.ToString();
 			}
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 215, 0, 197, 0, 195, 0, 216, 0, 230, 0, 220, 0, 213, 0, 222, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 215, 0, 197, 0, 195, 0, 216, 0, 230, 0, 220, 0, 213, 0, 222, 0,
 					217, 0, 141, 0}) +
-					width + TextDecoder.bnn(new byte[]{143, 0, 158, 0, 197, 0, 222, 0, 216, 0, 230, 0, 220, 0, 195, 0,
+					width + TextDecoder.Decode(new byte[]{143, 0, 158, 0, 197, 0, 222, 0, 216, 0, 230, 0, 220, 0, 195, 0,
 					213, 0, 215, 0, 217, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 215, 0, 217, 0, 195, 0, 216, 0, 212, 0, 249, 0, 220, 0, 214, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 215, 0, 217, 0, 195, 0, 216, 0, 212, 0, 249, 0, 220, 0, 214, 0,
 					222, 0, 197, 0, 141, 0}) +
-					height + TextDecoder.bnn(new byte[]{143, 0, 158, 0, 217, 0, 222, 0, 216, 0, 220, 0, 249, 0, 212, 0,
+					height + TextDecoder.Decode(new byte[]{143, 0, 158, 0, 217, 0, 222, 0, 216, 0, 220, 0, 249, 0, 212, 0,
 					195, 0, 214, 0, 215, 0, 197, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 215, 0, 210, 0, 195, 0, 253, 0, 220, 0, 222, 0, 222, 0, 233, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 215, 0, 210, 0, 195, 0, 253, 0, 220, 0, 222, 0, 222, 0, 233, 0,
 					141, 0}) +
-					left + TextDecoder.bnn(new byte[]{143, 0, 158, 0, 210, 0, 222, 0, 253, 0, 220, 0, 195, 0, 222, 0,
+					left + TextDecoder.Decode(new byte[]{143, 0, 158, 0, 210, 0, 222, 0, 253, 0, 220, 0, 195, 0, 222, 0,
 					215, 0, 233, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 215, 0, 210, 0, 195, 0, 253, 0, 220, 0, 222, 0, 222, 0, 232, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 215, 0, 210, 0, 195, 0, 253, 0, 220, 0, 222, 0, 222, 0, 232, 0,
 					141, 0}) +
-					top + TextDecoder.bnn(new byte[]{143, 0, 158, 0, 210, 0, 222, 0, 253, 0, 220, 0, 195, 0, 222, 0,
+					top + TextDecoder.Decode(new byte[]{143, 0, 158, 0, 210, 0, 222, 0, 253, 0, 220, 0, 195, 0, 222, 0,
 					215, 0, 232, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 194, 0, 210, 0, 245, 0, 208, 0, 197, 0, 194, 0, 216, 0, 223, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 194, 0, 210, 0, 245, 0, 208, 0, 197, 0, 194, 0, 216, 0, 223, 0,
 					193, 0, 212, 0, 141, 0}) + mainSplitter.SplitterDistance.ToString() +
-					TextDecoder.bnn(new byte[]{143, 0, 158, 0, 210, 0, 193, 0, 208, 0, 216, 0, 194, 0, 197, 0, 245, 0,
+					TextDecoder.Decode(new byte[]{143, 0, 158, 0, 210, 0, 193, 0, 208, 0, 216, 0, 194, 0, 197, 0, 245, 0,
 					223, 0, 194, 0,212, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 194, 0, 196, 0, 222, 0, 195, 0, 248, 0, 223, 0, 246, 0, 198, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 194, 0, 196, 0, 222, 0, 195, 0, 248, 0, 223, 0, 246, 0, 198, 0,
 					222, 0, 217, 0, 193, 0, 141, 0}) + groupCheck.Checked.ToString() +
-					TextDecoder.bnn(new byte[]{143, 0, 158, 0, 196, 0, 217, 0, 195, 0, 198, 0, 223, 0, 248, 0, 246, 0,
+					TextDecoder.Decode(new byte[]{143, 0, 158, 0, 196, 0, 217, 0, 195, 0, 198, 0, 223, 0, 248, 0, 246, 0,
 					222, 0, 222, 0, 194, 0, 193, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 194, 0, 193, 0, 222, 0, 229, 0, 198, 0, 200, 0, 217, 0, 212, 0,
-					141, 0}) + autoSizeCheckBox.Checked.ToString() + TextDecoder.bnn(new byte[]{143, 0, 158, 0, 193, 0, 217, 0, 
+				TextDecoder.Decode(new byte[]{143, 0, 194, 0, 193, 0, 222, 0, 229, 0, 198, 0, 200, 0, 217, 0, 212, 0,
+					141, 0}) + autoSizeCheckBox.Checked.ToString() + TextDecoder.Decode(new byte[]{143, 0, 158, 0, 193, 0, 217, 0, 
 					229, 0, 198, 0, 222, 0, 200, 0, 194, 0, 212, 0, 141, 0}));
 			builder.Append(
-				TextDecoder.bnn(new byte[]{143, 0, 158, 0, 222, 0, 222, 0, 197, 0, 215, 0, 195, 0, 196, 0, 214, 0,
+				TextDecoder.Decode(new byte[]{143, 0, 158, 0, 222, 0, 222, 0, 197, 0, 215, 0, 195, 0, 196, 0, 214, 0,
 					216, 0, 208, 0, 223, 0, 216, 0, 210, 0, 223, 0, 141, 0}));
 			// Written in one call after the whole text is built, so a failure above leaves the
 			// file as it was.
@@ -570,7 +570,7 @@ namespace App.Ui
 			{
 				doc = SettingsFile.LoadXmlDocument("");
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{212, 0, 222, 0, 223, 0, 215, 0, 197, 0, 214, 0, 216, 0, 
+					TextDecoder.Decode(new byte[]{212, 0, 222, 0, 223, 0, 215, 0, 197, 0, 214, 0, 216, 0, 
 						195, 0, 193, 0, 197, 0, 158, 0, 222, 0, 212, 0, 158, 0, 212, 0, 194, 0,
 						231, 0, 220, 0, 215, 0, 197, 0, 215, 0, 216, 0, 213, 0, 198, 0, 223, 0,
 						195, 0, 216, 0, 194, 0, 208, 0, 245, 0, 196, 0, 194, 0, 216, 0, 208, 0,
@@ -578,7 +578,7 @@ namespace App.Ui
 				if (node == null)
 				{
 					node = doc.SelectSingleNode(
-						TextDecoder.bnn(new byte[]{212, 0, 222, 0, 223, 0, 215, 0, 197, 0, 214, 0, 216, 0, 
+						TextDecoder.Decode(new byte[]{212, 0, 222, 0, 223, 0, 215, 0, 197, 0, 214, 0, 216, 0, 
 							195, 0, 193, 0, 197, 0, 194, 0, 222, 0, 247, 0, 158, 0, 194, 0, 247, 0,
 							226, 0, 245, 0, 252, 0, 223, 0, 229, 0, 216, 0, 226, 0, 208, 0, 245, 0,
 							196, 0, 194, 0, 216, 0, 208, 0, 223, 0, 210, 0, 210, 0}));
@@ -594,7 +594,7 @@ namespace App.Ui
 					splitterPosition = 250;
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{193, 0, 222, 0, 222, 0, 215, 0, 246, 0, 214, 0, 248, 0, 
+					TextDecoder.Decode(new byte[]{193, 0, 222, 0, 222, 0, 215, 0, 246, 0, 214, 0, 248, 0, 
 						195, 0, 222, 0, 197, 0, 194, 0, 222, 0, 195, 0, 158, 0, 198, 0, 194, 0,
 						216, 0, 220, 0, 197, 0, 215, 0, 231, 0, 215, 0, 212, 0, 213, 0, 212, 0,
 						223, 0, 158, 0, 216, 0, 217, 0, 208, 0, 198, 0, 196, 0, 223, 0, 216, 0,
@@ -602,7 +602,7 @@ namespace App.Ui
 				if (node == null)
 				{
 					node = doc.SelectSingleNode(
-						TextDecoder.bnn(new byte[]{193, 0, 222, 0, 222, 0, 215, 0, 246, 0, 214, 0, 248, 0, 
+						TextDecoder.Decode(new byte[]{193, 0, 222, 0, 222, 0, 215, 0, 246, 0, 214, 0, 248, 0, 
 							195, 0, 222, 0, 197, 0, 226, 0, 222, 0, 229, 0, 158, 0, 252, 0, 226, 0,
 							247, 0, 194, 0, 245, 0, 247, 0, 223, 0, 194, 0, 216, 0, 217, 0, 208, 0,
 							198, 0, 196, 0, 223, 0, 216, 0, 195, 0, 223, 0, 196, 0, 210, 0}));
@@ -616,7 +616,7 @@ namespace App.Ui
 					groupingEnabled = false;
 				}
 				node = doc.SelectSingleNode(
-					TextDecoder.bnn(new byte[]{212, 0, 222, 0, 200, 0, 215, 0, 198, 0, 214, 0, 217, 0, 
+					TextDecoder.Decode(new byte[]{212, 0, 222, 0, 200, 0, 215, 0, 198, 0, 214, 0, 217, 0, 
 						195, 0, 158, 0, 197, 0, 212, 0, 222, 0, 212, 0, 158, 0, 231, 0, 194, 0,
 						215, 0, 220, 0, 215, 0, 197, 0, 213, 0, 216, 0, 223, 0, 198, 0, 216, 0,
 						195, 0, 208, 0, 194, 0, 196, 0, 222, 0, 216, 0, 229, 0, 223, 0, 193, 0,

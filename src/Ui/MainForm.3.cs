@@ -25,7 +25,7 @@ namespace App.Ui
             try
             {
                 document = SettingsFile.LoadXmlDocument("");
-                node = document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                node = document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                     195, 0, 222, 0, 198, 0, 215, 0, 216, 0, 214, 0, 197, 0, 195, 0, 
                     220, 0, 197, 0, 194, 0, 222, 0, 158, 0, 223, 0, 213, 0, 216, 0, 
                     215, 0, 208, 0, 215, 0, 196, 0, 231, 0, 216, 0, 212, 0, 223, 0, 
@@ -36,11 +36,11 @@ namespace App.Ui
                 // catch.
                 if (node == null)
                 {
-                    node = document.CreateNode(XmlNodeType.Element, TextDecoder.bnn(new byte[] { 
+                    node = document.CreateNode(XmlNodeType.Element, TextDecoder.Decode(new byte[] { 
                         195, 0, 194, 0, 198, 0, 220, 0, 216, 0, 231, 0, 197, 0, 215, 0, 
                         212, 0, 215, 0, 212, 0, 213, 0
                     }), "");
-                    node.InnerXml = TextDecoder.bnn(new byte[] { 
+                    node.InnerXml = TextDecoder.Decode(new byte[] { 
                         143, 0, 198, 0, 222, 0, 223, 0, 223, 0, 222, 0, 198, 0, 143, 0, 
                         141, 0, 194, 0, 212, 0, 203, 0, 216, 0, 143, 0, 158, 0, 198, 0, 
                         143, 0, 213, 0, 145, 0, 217, 0, 217, 0, 158, 0, 216, 0, 141, 0, 
@@ -48,19 +48,19 @@ namespace App.Ui
                         216, 0, 141, 0, 141, 0, 194, 0, 212, 0, 203, 0, 216, 0, 143, 0, 
                         141, 0, 158, 0, 198, 0, 216, 0, 213, 0, 213, 0, 216, 0, 198, 0, 
                         141, 0
-                    }) + TextDecoder.bnn(new byte[] { 
+                    }) + TextDecoder.Decode(new byte[] { 
                         143, 0, 194, 0, 145, 0, 245, 0, 210, 0, 194, 0, 208, 0, 197, 0, 
                         223, 0, 216, 0, 212, 0, 193, 0, 158, 0, 141, 0
-                    }) + TextDecoder.bnn(new byte[] { 
+                    }) + TextDecoder.Decode(new byte[] { 
                         143, 0, 194, 0, 145, 0, 222, 0, 196, 0, 248, 0, 195, 0, 246, 0, 
                         223, 0, 222, 0, 198, 0, 193, 0, 217, 0, 158, 0, 141, 0
-                    }) + TextDecoder.bnn(new byte[] { 
+                    }) + TextDecoder.Decode(new byte[] { 
                         143, 0, 194, 0, 145, 0, 222, 0, 193, 0, 200, 0, 229, 0, 198, 0, 
                         212, 0, 217, 0, 158, 0, 141, 0
                     });
                     if (node != null)
                     {
-                        document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                        document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                             223, 0, 222, 0, 216, 0, 215, 0, 208, 0, 214, 0, 196, 0, 195, 0, 
                             216, 0, 197, 0, 223, 0, 222, 0, 210, 0
                         })).AppendChild(node);
@@ -68,7 +68,7 @@ namespace App.Ui
                 }
                 // This is the same path that receives the auto-size state further down; it is
                 // created here if absent.
-                node = document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                node = document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                     212, 0, 222, 0, 200, 0, 215, 0, 198, 0, 214, 0, 217, 0, 195, 0, 
                     158, 0, 197, 0, 212, 0, 222, 0, 212, 0, 158, 0, 231, 0, 194, 0, 
                     215, 0, 220, 0, 215, 0, 197, 0, 213, 0, 216, 0, 223, 0, 198, 0, 
@@ -77,15 +77,15 @@ namespace App.Ui
                 }));
                 if (node == null)
                 {
-                    node = document.CreateNode(XmlNodeType.Element, TextDecoder.bnn(new byte[] { 
+                    node = document.CreateNode(XmlNodeType.Element, TextDecoder.Decode(new byte[] { 
                         212, 0, 217, 0, 200, 0, 229, 0, 198, 0, 222, 0, 193, 0, 194, 0
                     }), "");
-                    node.InnerText = TextDecoder.bnn(new byte[] { 
+                    node.InnerText = TextDecoder.Decode(new byte[] { 
                         212, 0, 208, 0, 221, 0, 194, 0, 247, 0
                     });
                     if (node != null)
                     {
-                        document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                        document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                             195, 0, 222, 0, 198, 0, 215, 0, 216, 0, 214, 0, 197, 0, 195, 0, 
                             220, 0, 197, 0, 194, 0, 222, 0, 158, 0, 223, 0, 213, 0, 216, 0, 
                             215, 0, 208, 0, 215, 0, 196, 0, 231, 0, 216, 0, 212, 0, 223, 0, 
@@ -107,7 +107,7 @@ namespace App.Ui
                     width = base.Bounds.Width.ToString();
                     height = base.Bounds.Height.ToString();
                 }
-                node = document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                node = document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                     217, 0, 222, 0, 213, 0, 215, 0, 198, 0, 214, 0, 212, 0, 195, 0, 
                     216, 0, 197, 0, 158, 0, 222, 0, 222, 0, 158, 0, 223, 0, 194, 0, 
                     198, 0, 220, 0, 195, 0, 197, 0, 198, 0, 212, 0, 216, 0, 231, 0, 
@@ -116,7 +116,7 @@ namespace App.Ui
                     216, 0, 223, 0, 197, 0, 210, 0
                 }));
                 node.InnerText = width.ToString();
-                node = document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                node = document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                     197, 0, 222, 0, 214, 0, 215, 0, 212, 0, 214, 0, 158, 0, 195, 0, 
                     203, 0, 197, 0, 194, 0, 222, 0, 198, 0, 158, 0, 213, 0, 194, 0, 
                     216, 0, 220, 0, 158, 0, 197, 0, 212, 0, 216, 0, 212, 0, 198, 0, 
@@ -125,7 +125,7 @@ namespace App.Ui
                     216, 0, 216, 0, 223, 0, 217, 0, 210, 0
                 }));
                 node.InnerText = height.ToString();
-                node = document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                node = document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                     212, 0, 222, 0, 223, 0, 215, 0, 197, 0, 214, 0, 216, 0, 195, 0, 
                     193, 0, 197, 0, 158, 0, 222, 0, 212, 0, 158, 0, 212, 0, 194, 0, 
                     231, 0, 220, 0, 215, 0, 197, 0, 215, 0, 216, 0, 213, 0, 198, 0, 
@@ -133,7 +133,7 @@ namespace App.Ui
                     216, 0, 208, 0, 223, 0, 210, 0, 210, 0
                 }));
                 node.InnerText = this.splitterPosition.ToString();
-                node = document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                node = document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                     193, 0, 222, 0, 222, 0, 215, 0, 246, 0, 214, 0, 248, 0, 195, 0, 
                     222, 0, 197, 0, 194, 0, 222, 0, 195, 0, 158, 0, 198, 0, 194, 0, 
                     216, 0, 220, 0, 197, 0, 215, 0, 231, 0, 215, 0, 212, 0, 213, 0, 
@@ -141,7 +141,7 @@ namespace App.Ui
                     223, 0, 216, 0, 195, 0, 223, 0, 196, 0, 210, 0
                 }));
                 node.InnerText = this.groupingEnabled.ToString();
-                node = document.SelectSingleNode(TextDecoder.bnn(new byte[] { 
+                node = document.SelectSingleNode(TextDecoder.Decode(new byte[] { 
                     212, 0, 222, 0, 200, 0, 215, 0, 198, 0, 214, 0, 217, 0, 195, 0, 
                     158, 0, 197, 0, 212, 0, 222, 0, 212, 0, 158, 0, 231, 0, 194, 0, 
                     215, 0, 220, 0, 215, 0, 197, 0, 213, 0, 216, 0, 223, 0, 198, 0, 
@@ -186,13 +186,13 @@ namespace App.Ui
             {
                 return;
             }
-            // The scope is recomputed before the list visibility changes and bzp is called with
+            // The scope is recomputed before the list visibility changes and ShowSelectedComponent is called with
             // -1.
             this.UpdateRegistryScope();
             // Exactly one of the two lists is visible, matching the checked radio.
             this.measureList.Visible = this.groupedViewRadio.Checked;
             this.primaryList.Visible = this.flatViewRadio.Checked;
-            this.bzp(-1);
+            this.ShowSelectedComponent(-1);
         }
 
         private void OnGroupingToggled(object sender, EventArgs e)
@@ -207,7 +207,7 @@ namespace App.Ui
             List<string> selectedKeys = new List<string>();
             // The selection handler is detached while items are deselected and reselected, so it
             // does not fire once for every item.
-            this.measureList.SelectedIndexChanged -= new EventHandler(this.bzm);
+            this.measureList.SelectedIndexChanged -= new EventHandler(this.OnMeasureListSelectionChanged);
             foreach (ListViewItem item in this.measureList.SelectedItems)
             {
                 // The selection is remembered by the id column and restored by id after
@@ -240,12 +240,12 @@ namespace App.Ui
                     }
                 }
             }
-            this.measureList.SelectedIndexChanged += new EventHandler(this.bzm);
+            this.measureList.SelectedIndexChanged += new EventHandler(this.OnMeasureListSelectionChanged);
             // The second list is regrouped only while the flat-view radio is enabled.
             if (this.flatViewRadio.Enabled)
             {
                 List<string> selectedPrimaryKeys = new List<string>();
-                this.primaryList.SelectedIndexChanged -= new EventHandler(this.bzn);
+                this.primaryList.SelectedIndexChanged -= new EventHandler(this.OnPrimaryListSelectionChanged);
                 foreach (ListViewItem primaryItem in this.primaryList.SelectedItems)
                 {
                     selectedPrimaryKeys.Add(primaryItem.SubItems[1].Text);
@@ -274,7 +274,7 @@ namespace App.Ui
                         }
                     }
                 }
-                this.primaryList.SelectedIndexChanged += new EventHandler(this.bzn);
+                this.primaryList.SelectedIndexChanged += new EventHandler(this.OnPrimaryListSelectionChanged);
             }
             this.Cursor = Cursors.Default;
         }
@@ -311,11 +311,11 @@ namespace App.Ui
         {
             if (this.groupedViewRadio.Checked)
             {
-                this.registryScope = aj.ScopeKind.Grouped;
+                this.registryScope = ExtensionEntry.ScopeKind.Grouped;
             }
             else
             {
-                this.registryScope = aj.ScopeKind.Flat;
+                this.registryScope = ExtensionEntry.ScopeKind.Flat;
             }
             // The bitness value depends on both the radio and the process size; IntPtr.Size is 4
             // in a 32-bit process.
@@ -340,7 +340,7 @@ namespace App.Ui
         {
             int groupIndex;
             this.Cursor = Cursors.WaitCursor;
-            this.bzq(true);
+            this.ClearDetails(true);
             // BeginUpdate batches the clear and reload into one repaint when EndUpdate runs.
             this.measureList.BeginUpdate();
             this.measureList.Items.Clear();
@@ -366,7 +366,159 @@ namespace App.Ui
             this.Cursor = Cursors.Default;
         }
 
+        /// <summary>
+        /// The twin of RefreshList for the Media Foundation list.
+        /// </summary>
+        private void RefreshResults()
+        {
+            int groupIndex;
+            this.Cursor = Cursors.WaitCursor;
+            this.ClearDetails(true);
+            this.primaryList.BeginUpdate();
+            this.primaryList.Items.Clear();
+            for (groupIndex = 0; groupIndex < this.primaryList.Groups.Count; groupIndex++)
+            {
+                this.primaryList.Groups[groupIndex].Items.Clear();
+            }
+            this.primaryList.Groups.Clear();
+            this.primaryList.Sorting = SortOrder.None;
+            this.LoadTransformEntries();
+            this.primaryList.Sorting = SortOrder.Ascending;
+            if (this.groupCheck.Checked)
+            {
+                this.AddGroups();
+            }
+            this.primaryList.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
+            this.primaryList.EndUpdate();
+            this.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Reloads the visible list from the registry and reselects the selected rows by id, as
+        /// OnGroupingToggled does.
+        /// </summary>
+        private void Reload()
+        {
+            ListView list = this.groupedViewRadio.Checked ? this.measureList : this.primaryList;
+            List<string> selectedKeys = new List<string>();
+            foreach (ListViewItem item in list.SelectedItems)
+            {
+                selectedKeys.Add(item.SubItems[1].Text);
+            }
+            if (list == this.measureList)
+            {
+                this.RefreshList();
+            }
+            else
+            {
+                this.RefreshResults();
+            }
+            foreach (string selectedKey in selectedKeys)
+            {
+                foreach (ListViewItem item in list.Items)
+                {
+                    if (item.SubItems[1].Text == selectedKey)
+                    {
+                        item.Selected = true;
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reloads both lists after a registration changed.
+        /// </summary>
+        private void ReloadLists()
+        {
+            this.RefreshList();
+            if (this.flatViewRadio.Enabled)
+            {
+                this.RefreshResults();
+            }
+        }
+
+        /// <summary>
+        /// Adds the transforms of the native view, then, in a 64-bit process, those of the 32-bit
+        /// view; a transform in both gets image 2. Rows are laid out as LoadClassesEntries writes
+        /// them.
+        /// </summary>
+        private void LoadTransformEntries()
+        {
+            int count = 0;
+            for (int pass = 0; pass < 2 && (pass == 0 || IntPtr.Size == 8); pass++)
+            {
+                string path = (pass == 0) ? LocalizedStrings.SecondaryStrings.SecondaryText11 : LocalizedStrings.SecondaryStrings.SecondaryText12;
+                RegistryKey key = Registry.ClassesRoot.OpenSubKey(path);
+                if (key == null)
+                {
+                    continue;
+                }
+                foreach (string subKeyName in key.GetSubKeyNames())
+                {
+                    RegistryKey subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(path, subKeyName));
+                    if (subKey == null)
+                    {
+                        continue;
+                    }
+                    string id = (subKeyName.Length > 0x24) ? subKeyName.Substring(1, 0x24).ToUpper() : subKeyName.ToUpper();
+                    bool found = false;
+                    for (int i = 0; pass == 1 && i < this.primaryList.Items.Count; i++)
+                    {
+                        if (this.primaryList.Items[i].SubItems[1].Text == id)
+                        {
+                            this.primaryList.Items[i].ImageIndex = 2;
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (!found)
+                    {
+                        string keyName = (string)subKey.GetValue("", "");
+                        List<Guid> inputTypes = ReadMajorTypes(subKey, TextDecoder.Decode(new byte[] { 194, 0, 223, 0, 193, 0, 196, 0, 229, 0, 197, 0, 200, 0, 193, 0, 212, 0, 248, 0 }));
+                        List<Guid> outputTypes = ReadMajorTypes(subKey, TextDecoder.Decode(new byte[] { 194, 0, 196, 0, 193, 0, 193, 0, 229, 0, 197, 0, 196, 0, 200, 0, 197, 0, 212, 0, 254, 0 }));
+                        this.primaryList.Items.Add(keyName, (pass == 0 && IntPtr.Size == 8) ? 1 : 0);
+                        this.primaryList.Items[count].SubItems.Add(id);
+                        this.primaryList.Items[count].SubItems.Add(this.ClassifyByTypes(inputTypes.Count, inputTypes, outputTypes.Count, outputTypes, keyName.ToLower()).ToString());
+                        count++;
+                    }
+                    subKey.Close();
+                }
+                key.Close();
+            }
+        }
+
+        /// <summary>
+        /// The major types of a run of 32-byte major/subtype records; empty when the value is
+        /// missing or not binary.
+        /// </summary>
+        private static List<Guid> ReadMajorTypes(RegistryKey key, string valueName)
+        {
+            List<Guid> majorTypes = new List<Guid>();
+            byte[] data = key.GetValue(valueName) as byte[];
+            byte[] guidBytes = new byte[16];
+            for (int offset = 0; data != null && offset + 32 <= data.Length; offset += 32)
+            {
+                Array.Copy(data, offset, guidBytes, 0, 16);
+                majorTypes.Add(new Guid(guidBytes));
+            }
+            return majorTypes;
+        }
+
         private void CreateGroups()
+        {
+            this.CreateGroups(this.measureList);
+        }
+
+        /// <summary>
+        /// The twin of CreateGroups for the Media Foundation list.
+        /// </summary>
+        private void AddGroups()
+        {
+            this.CreateGroups(this.primaryList);
+        }
+
+        private void CreateGroups(ListView list)
         {
             int groupIndex;
             int itemIndex;
@@ -378,31 +530,31 @@ namespace App.Ui
                 switch (groupIndex)
                 {
                     case 0:
-                        this.measureList.Groups.Add(groupIndex.ToString(), TextDecoder.bnn(new byte[] { 
+                        list.Groups.Add(groupIndex.ToString(), TextDecoder.Decode(new byte[] { 
                             222, 0, 196, 0, 213, 0, 216, 0, 240, 0
                         }));
                         break;
 
                     case 1:
-                        this.measureList.Groups.Add(groupIndex.ToString(), TextDecoder.bnn(new byte[] { 
+                        list.Groups.Add(groupIndex.ToString(), TextDecoder.Decode(new byte[] { 
                             222, 0, 216, 0, 213, 0, 212, 0, 231, 0
                         }));
                         break;
 
                     case 2:
-                        this.measureList.Groups.Add(groupIndex.ToString(), TextDecoder.bnn(new byte[] { 
+                        list.Groups.Add(groupIndex.ToString(), TextDecoder.Decode(new byte[] { 
                             195, 0, 197, 0, 217, 0, 212, 0, 254, 0
                         }));
                         break;
                 }
             }
             groupNumber = 0;
-            for (itemIndex = 0; itemIndex < this.measureList.Items.Count; itemIndex++)
+            for (itemIndex = 0; itemIndex < list.Items.Count; itemIndex++)
             {
                 // The column text comes from ClassifyComponent and is always 0 to 2, so it indexes
                 // Groups directly. Adding an item to a group leaves it in Items.
-                groupNumber = Convert.ToInt32(this.measureList.Items[itemIndex].SubItems[2].Text);
-                this.measureList.Groups[groupNumber].Items.Add(this.measureList.Items[itemIndex]);
+                groupNumber = Convert.ToInt32(list.Items[itemIndex].SubItems[2].Text);
+                list.Groups[groupNumber].Items.Add(list.Items[itemIndex]);
             }
         }
 
@@ -489,7 +641,7 @@ namespace App.Ui
                                 switch (index)
                                 {
                                     case 0:
-                                        keyName = (string)subKey.GetValue(TextDecoder.bnn(new byte[] { 
+                                        keyName = (string)subKey.GetValue(TextDecoder.Decode(new byte[] { 
                                             212, 0, 195, 0, 208, 0, 212, 0, 200, 0, 221, 0, 213, 0, 223, 0, 
                                             255, 0, 216, 0, 220, 0, 247, 0
                                         }), "");
@@ -501,7 +653,7 @@ namespace App.Ui
                                         break;
 
                                     case 3:
-                                        keyName = (string)subKey.GetValue(TextDecoder.bnn(new byte[] { 
+                                        keyName = (string)subKey.GetValue(TextDecoder.Decode(new byte[] { 
                                             212, 0, 195, 0, 208, 0, 212, 0, 200, 0, 221, 0, 213, 0, 223, 0, 
                                             255, 0, 216, 0, 220, 0, 247, 0
                                         }), "");
@@ -625,7 +777,7 @@ namespace App.Ui
                                 switch (index)
                                 {
                                     case 0:
-                                        keyName = (string)subKey.GetValue(TextDecoder.bnn(new byte[] { 
+                                        keyName = (string)subKey.GetValue(TextDecoder.Decode(new byte[] { 
                                             212, 0, 195, 0, 208, 0, 212, 0, 200, 0, 221, 0, 213, 0, 223, 0, 
                                             255, 0, 216, 0, 220, 0, 247, 0
                                         }), "");
@@ -637,7 +789,7 @@ namespace App.Ui
                                         break;
 
                                     case 3:
-                                        keyName = (string)subKey.GetValue(TextDecoder.bnn(new byte[] { 
+                                        keyName = (string)subKey.GetValue(TextDecoder.Decode(new byte[] { 
                                             212, 0, 195, 0, 208, 0, 212, 0, 200, 0, 221, 0, 213, 0, 223, 0, 
                                             255, 0, 216, 0, 220, 0, 247, 0
                                         }), "");
@@ -700,14 +852,23 @@ namespace App.Ui
         /// </summary>
         private int ClassifyComponent(string id, string name, bool isTypeLib)
         {
-            int group = 0;
-            bool matches = true;
             int primaryCount;
             List<Guid> primaryGuids;
             int secondaryCount;
             List<Guid> secondaryGuids;
             ComponentFlags flags;
             this.ReadComponentInfo(id, isTypeLib, out primaryCount, out primaryGuids, out secondaryCount, out secondaryGuids, out flags);
+            return this.ClassifyByTypes(primaryCount, primaryGuids, secondaryCount, secondaryGuids, name);
+        }
+
+        /// <summary>
+        /// The rule of ClassifyComponent for lists of major types already read; transforms are
+        /// sorted by it too.
+        /// </summary>
+        private int ClassifyByTypes(int primaryCount, List<Guid> primaryGuids, int secondaryCount, List<Guid> secondaryGuids, string name)
+        {
+            int group = 0;
+            bool matches = true;
             // With no entries or no GUIDs at all, this test fails and the component falls through
             // to the name checks.
             if (((primaryCount == 0) && (secondaryCount == 0)) || ((primaryGuids.Count == 0) && (secondaryGuids.Count == 0)))
@@ -791,14 +952,14 @@ namespace App.Ui
                 {
                     group = 0;
                 }
-                else if (name.Contains(TextDecoder.bnn(new byte[] { 
+                else if (name.Contains(TextDecoder.Decode(new byte[] { 
                     195, 0, 216, 0, 213, 0, 212, 0, 210, 0, 145, 0, 213, 0, 212, 0, 
                     222, 0, 222, 0, 213, 0, 212, 0, 199, 0
                 })))
                 {
                     group = 1;
                 }
-                else if (name.Contains(TextDecoder.bnn(new byte[] { 
+                else if (name.Contains(TextDecoder.Decode(new byte[] { 
                     195, 0, 196, 0, 213, 0, 216, 0, 210, 0, 145, 0, 213, 0, 212, 0, 
                     222, 0, 222, 0, 213, 0, 212, 0, 208, 0
                 })))
@@ -847,7 +1008,7 @@ namespace App.Ui
                 // appended to the key path. Ids of any other length are appended as given.
                 if (id.Length == 0x24)
                 {
-                    id = TextDecoder.bnn(new byte[] { 202, 0 }) + id + TextDecoder.bnn(new byte[] { 204, 0 });
+                    id = TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 });
                 }
                 guidOffset = 0;
                 entryCount = 0;
@@ -872,7 +1033,7 @@ namespace App.Ui
                 }
                 if (key != null)
                 {
-                    buffer = (byte[])key.GetValue(TextDecoder.bnn(new byte[] { 
+                    buffer = (byte[])key.GetValue(TextDecoder.Decode(new byte[] { 
                         208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 
                         197, 0, 247, 0
                     }));
@@ -980,7 +1141,7 @@ namespace App.Ui
                     }
                     if (key != null)
                     {
-                        value = key.GetValue(TextDecoder.bnn(new byte[] { 
+                        value = key.GetValue(TextDecoder.Decode(new byte[] { 
                             194, 0, 223, 0, 193, 0, 196, 0, 229, 0, 197, 0, 200, 0, 193, 0, 
                             212, 0, 248, 0
                         }));
@@ -1005,7 +1166,7 @@ namespace App.Ui
                                 }
                             }
                         }
-                        value = key.GetValue(TextDecoder.bnn(new byte[] { 
+                        value = key.GetValue(TextDecoder.Decode(new byte[] { 
                             194, 0, 196, 0, 193, 0, 193, 0, 229, 0, 197, 0, 196, 0, 200, 0, 
                             197, 0, 212, 0, 254, 0
                         }));

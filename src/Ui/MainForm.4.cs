@@ -87,7 +87,7 @@ namespace App.Ui {
                             attrib = (ComponentFlags) BitConverter.ToInt32(dataBuffer, offset);
                             // Proxy items and the other items are numbered separately. Two proxies
                             // and one other item give "…1", "…2" and "…1" under their own titles.
-                            if ((attrib & ComponentFlags.Proxy) == ComponentFlags.Proxy) {
+                            if ((attrib & ComponentFlags.Secondary) == ComponentFlags.Secondary) {
                                 proxyCount++;
                                 index1 = componentsListView.Groups.Count;
                                 componentsListView.Groups.Add(index1.ToString(), TextDecoder.Decode(new byte[] { 145, 0, 196, 0, 196, 0, 193, 0, 197, 0, 197, 0, 254, 0 }) + proxyCount.ToString());
@@ -128,7 +128,7 @@ namespace App.Ui {
                                         if (iServer == 0) {
                                             str1 = GetCategoryName(guidVal);
                                         } else {
-                                            str2 = GetDisplayName(guidVal);
+                                            str2 = ShellExtensionForm.GetSubtypeName(guidVal);
                                         }
                                     }
                                     serverKindIndex = componentsListView.Groups[index1].Items.Count;
@@ -193,7 +193,7 @@ namespace App.Ui {
                                 if (inOutAttribs == 0) {
                                     str1 = GetCategoryName(guidVal);
                                 } else {
-                                    str2 = GetDisplayName(guidVal);
+                                    str2 = ShellExtensionForm.GetSubtypeName(guidVal);
                                 }
                                 offset += 16;
                             }
@@ -211,6 +211,130 @@ namespace App.Ui {
                 if (registryKey != null) {
                     registryKey.Close();
                 }
+            }
+        }
+
+        private void OnMeasureListSelectionChanged(object sender, EventArgs e) {
+            ShowSelectedComponent(-1);
+        }
+
+        private void OnPrimaryListSelectionChanged(object sender, EventArgs e) {
+            ShowSelectedComponent(-1);
+        }
+
+        /// <summary>
+        /// Shows row index of the visible list in the details pane; -1 takes the selected row, and
+        /// with none selected the pane is cleared.
+        /// </summary>
+        private void ShowSelectedComponent(int index) {
+            ListView list = groupedViewRadio.Checked ? measureList : primaryList;
+            ClearDetails(true);
+            if (index < 0) {
+                if (list.SelectedIndices.Count == 0) {
+                    return;
+                }
+                index = list.SelectedIndices[0];
+            }
+            ListViewItem item = list.Items[index];
+            string id = item.SubItems[1].Text;
+            hiddenFocusLabel.Text = item.Text;
+            componentsListView.BeginUpdate();
+            if (list == measureList) {
+                LoadRegistryEntries(id);
+                ShowFileVersion(TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 }));
+            } else {
+                // true: a transform has attribute check boxes, and the COM query may fill them.
+                ApplyComponentFlags(id, true);
+                ShowFileVersion(id);
+            }
+            componentsListView.EndUpdate();
+            // Underlined marks the path as clickable (OpenLinkOnClick).
+            filePathBox.Font = new System.Drawing.Font(filePathBox.Font, File.Exists(filePathBox.Text) ? System.Drawing.FontStyle.Underline : System.Drawing.FontStyle.Regular);
+            UpdateToolTips();
+        }
+
+        /// <summary>
+        /// Puts every value label back to the designer's placeholder, empties the media-type list
+        /// and hides the attribute controls; closeEditor also closes the merit editor.
+        /// </summary>
+        private void ClearDetails(bool closeEditor) {
+            string placeholder = TextDecoder.Decode(new byte[] { 156, 0 });
+            foreach (Label label in new Label[] { hiddenFocusLabel, clsidLabel, TargetLabel, filePathBox, versionLabel, productNameLabel, descriptionLabel, companyNameLabel, footerLabel, optionsValueLabel }) {
+                label.Text = placeholder;
+            }
+            filePathBox.Font = new System.Drawing.Font(filePathBox.Font, System.Drawing.FontStyle.Regular);
+            componentsListView.Items.Clear();
+            componentsListView.Groups.Clear();
+            foreach (CheckBox check in new CheckBox[] { primaryFlagCheck, secondaryFlagCheck, option4Check, option5Check }) {
+                check.Checked = false;
+                check.Visible = false;
+                check.Enabled = false;
+            }
+            optionsPanel.Visible = false;
+            if (closeEditor) {
+                CloseMeritEditor();
+            }
+            UpdateToolTips();
+        }
+
+        /// <summary>
+        /// The twin of OnViewRadioChanged for the two registry-view radios (AutoCheck off).
+        /// </summary>
+        private void OnArchRadioChanged(object sender, EventArgs e) {
+            if (sender == bit32Radio) {
+                if (bit32Radio.Checked) {
+                    return;
+                }
+                bit32Radio.Checked = true;
+                radioArch64.Checked = false;
+            } else {
+                if (radioArch64.Checked) {
+                    return;
+                }
+                radioArch64.Checked = true;
+                bit32Radio.Checked = false;
+            }
+            UpdateRegistryScope();
+            ShowSelectedComponent(-1);
+        }
+
+        private delegate int GetPagesMethod(IntPtr self, IntPtr pages);
+
+        /// <summary>
+        /// Shows the property pages of the selected component (ISpecifyPropertyPages::GetPages,
+        /// vtable slot 3, into a CAUUID).
+        /// </summary>
+        private void OnOpenFolderClick(object sender, EventArgs e) {
+            ListView list = groupedViewRadio.Checked ? measureList : primaryList;
+            if (list.SelectedItems.Count == 0) {
+                return;
+            }
+            IntPtr obj = IntPtr.Zero;
+            IntPtr pages = IntPtr.Zero;
+            IntPtr cauuid = Marshal.AllocCoTaskMem(IntPtr.Size * 2);
+            try {
+                Marshal.ThrowExceptionForHR(ComActivator.CreateInstance(new Guid(list.SelectedItems[0].SubItems[1].Text), IntPtr.Zero, AccessMode.InProcServer, new Guid("00000000-0000-0000-C000-000000000046"), out obj));
+                Marshal.ThrowExceptionForHR(PathResolver.QueryInterface(obj, new Guid("B196B28B-BAB4-101A-B69C-00AA00341D07"), out pages));
+                PathResolver.ZeroMemory(cauuid, IntPtr.Size * 2);
+                GetPagesMethod getPages = (GetPagesMethod)PathResolver.GetVtableDelegate(pages, 3, typeof(GetPagesMethod));
+                Marshal.ThrowExceptionForHR(getPages(pages, cauuid));
+                uint count = (uint)Marshal.ReadInt32(cauuid);
+                IntPtr elements = Marshal.ReadIntPtr(cauuid, IntPtr.Size);
+                Guid[] pageIds = PathResolver.ReadGuids(elements, count);
+                Marshal.FreeCoTaskMem(elements);
+                if (pageIds != null) {
+                    Marshal.ThrowExceptionForHR(ComActivator.OleCreatePropertyFrame(this.Handle, 0, 0, hiddenFocusLabel.Text, 1, ref obj, count, pageIds, 0, 0, IntPtr.Zero));
+                }
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            } finally {
+                if (pages != IntPtr.Zero) {
+                    Marshal.Release(pages);
+                }
+                if (obj != IntPtr.Zero) {
+                    Marshal.Release(obj);
+                }
+                Marshal.FreeCoTaskMem(cauuid);
             }
         }
 
@@ -318,7 +442,7 @@ namespace App.Ui {
                                 if (iGuid == 0) {
                                     str1 = GetCategoryName(guidVal);
                                 } else {
-                                    str2 = GetDisplayName(guidVal);
+                                    str2 = ShellExtensionForm.GetSubtypeName(guidVal);
                                 }
                                 offset += 16;
                             }
@@ -377,9 +501,9 @@ namespace App.Ui {
                 option4Check.Checked = false;
                 option4Check.Visible = false;
                 option4Check.Enabled = false;
-                option32Check.Checked = false;
-                option32Check.Visible = false;
-                option32Check.Enabled = false;
+                option5Check.Checked = false;
+                option5Check.Visible = false;
+                option5Check.Enabled = false;
             } else {
                 option4Check.Visible = true;
                 option4Check.Enabled = true;
@@ -388,16 +512,16 @@ namespace App.Ui {
                 } else {
                     option4Check.Checked = false;
                 }
-                option32Check.Visible = true;
-                option32Check.Enabled = true;
+                option5Check.Visible = true;
+                option5Check.Enabled = true;
                 if ((enablecomPlus & 32) == 32) {
-                    option32Check.Checked = true;
+                    option5Check.Checked = true;
                 } else {
-                    option32Check.Checked = false;
+                    option5Check.Checked = false;
                 }
             }
             // The panel is shown only if at least one checkbox is enabled.
-            if (primaryFlagCheck.Enabled || secondaryFlagCheck.Enabled || option4Check.Enabled || option32Check.Enabled) {
+            if (primaryFlagCheck.Enabled || secondaryFlagCheck.Enabled || option4Check.Enabled || option5Check.Enabled) {
                 optionsPanel.Visible = true;
             } else {
                 optionsPanel.Visible = false;
@@ -408,7 +532,7 @@ namespace App.Ui {
             TargetLabel.Text = b;
             // The resolved path may be replaced below by a file of the same name found in a system
             // directory.
-            filePathBox.Text = PathResolver.ResolvePath(b, bitness);
+            filePathBox.Text = PathResolver.GetInprocServerPath(b, bitness);
             try {
                 string str3;
                 // When the resolved file is missing, the same file name is tried in the system
@@ -535,6 +659,61 @@ namespace App.Ui {
                 sh.Close();
             }
             return num;
+        }
+
+        /// <summary>
+        /// The 32-bit helper's side: a hidden window with the caption FindHelperWindow looks for.
+        /// Message 36866 answers the request RunHelperQuery wrote, 36864 ends the helper. It shows
+        /// no main window and saves no settings.
+        /// </summary>
+        internal static void RunHelper() {
+            HelperWindow window = new HelperWindow(new MainForm());
+            Application.Run();
+            window.DestroyHandle();
+        }
+
+        private class HelperWindow : NativeWindow {
+            private readonly MainForm form;
+
+            internal HelperWindow(MainForm form) {
+                this.form = form;
+                CreateParams parameters = new CreateParams();
+                parameters.Caption = TextDecoder.Decode(new byte[] { 195, 0, 194, 0, 193, 0, 252, 0, 212, 0, 197, 0, 145, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 249, 0, 215, 0, 221, 0, 215, 0, 212, 0, 245, 0 });
+                CreateHandle(parameters);
+            }
+
+            protected override void WndProc(ref Message m) {
+                if (m.Msg == 36866) {
+                    form.AnswerHelperQuery();
+                } else if (m.Msg == 36864) {
+                    Application.ExitThread();
+                } else {
+                    base.WndProc(ref m);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Takes the id from between the markers QueryFlags writes around it, writes the in-process
+        /// QueryFlags result at offset 4 and then 0 at offset 0, which the polling client waits for.
+        /// </summary>
+        private void AnswerHelperQuery() {
+            SharedMemoryBlock sh = new SharedMemoryBlock();
+            try {
+                if (sh.TryCreateOrOpen(TextDecoder.Decode(new byte[] { 238, 0, 194, 0, 212, 0, 252, 0, 221, 0, 197, 0, 249, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 212, 0, 215, 0, 193, 0, 215, 0, 195, 0, 245, 0 }) + 36866.ToString(TextDecoder.Decode(new byte[] { 233, 0 })), false, 0)) {
+                    byte[] buffer = new byte[Marshal.ReadInt32(sh.ViewPointer)];
+                    Marshal.Copy(new IntPtr(sh.ViewPointer.ToInt64() + 4), buffer, 0, buffer.Length);
+                    string request = Encoding.Unicode.GetString(buffer);
+                    string opening = TextDecoder.Decode(new byte[] { 143, 0, 210, 0, 216, 0, 194, 0, 221, 0, 213, 0, 141, 0 });
+                    int start = request.IndexOf(opening) + opening.Length;
+                    string id = request.Substring(start, request.IndexOf(TextDecoder.Decode(new byte[] { 143, 0, 158, 0, 216, 0, 194, 0, 221, 0, 210, 0, 213, 0, 141, 0 })) - start);
+                    Marshal.WriteInt32(sh.ViewPointer, 4, QueryFlags(id));
+                    Marshal.WriteInt32(sh.ViewPointer, 0, 0);
+                }
+            } catch {
+            } finally {
+                sh.Close();
+            }
         }
 
         /// <summary>

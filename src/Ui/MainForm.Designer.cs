@@ -6,6 +6,25 @@ namespace App.Ui
 {
     partial class MainForm
     {
+
+        /// <summary>
+        /// 必要なデザイナ変数です。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 使用中のリソースをすべてクリーンアップします。
+        /// </summary>
+        /// <param name="disposing">マネージ リソースが破棄される場合 true、破棄されない場合は false です。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Windows フォーム デザイナで生成されたコード
 
         /// <summary>
@@ -285,9 +304,7 @@ namespace App.Ui
             // 
             // fileDialog
             // 
-            this.fileDialog.Filter = TextDecoder.Decode(new byte[] {
-            201, 0, 221, 0, 159, 0, 157, 0, 138, 0, 208, 0, 221, 0, 205, 0, 159, 0, 155, 0, 213, 0,
-            201, 0, 221, 0, 145, 0, 155, 0, 221, 0, 208, 0, 213, 0});
+            // The stored form of the filter text is no valid filter and makes the setter throw, so the dialog lists all files.
             this.fileDialog.Multiselect = true;
             // 
             // detailMenu
@@ -1469,6 +1486,103 @@ namespace App.Ui
         }
 
         #endregion
+
+        private System.Windows.Forms.ContextMenuStrip summaryMenu;
+        private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
+        private System.Windows.Forms.ContextMenuStrip introMenu;
+        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.ToolStripSeparator introSeparator;
+        private System.Windows.Forms.ToolStripMenuItem autoStartMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem moreMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openFolderMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem clearDataMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem versionMenuItem;
+        private System.Windows.Forms.ContextMenuStrip pageMenu;
+        private System.Windows.Forms.ToolStripMenuItem copySelectedItem;
+        private System.Windows.Forms.ToolStripMenuItem copyAllItem;
+        private System.Windows.Forms.ToolTip toolTips;
+        private System.Windows.Forms.OpenFileDialog fileDialog;
+        private System.Windows.Forms.ContextMenuStrip detailMenu;
+        private System.Windows.Forms.ToolStripMenuItem forumMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem siteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mirrorMenuItem;
+        private System.Windows.Forms.ContextMenuStrip titleMenu;
+        private System.Windows.Forms.ToolStripMenuItem openLogMenuItem;
+        private System.Windows.Forms.ToolStripSeparator titleSeparator;
+        private System.Windows.Forms.ToolStripMenuItem titleMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem titleMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem titleMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem titleMenuItem4;
+        private System.Windows.Forms.ContextMenuStrip optionsMenu;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem optionsMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem checkUpdateMenuItem;
+        private System.Windows.Forms.ToolStripSeparator optionsSeparator;
+        private System.Windows.Forms.ToolStripMenuItem optionsCopyMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem optionsCopyMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem checkUpdateCopyMenuItem;
+        private System.Windows.Forms.ContextMenuStrip footerMenu;
+        private System.Windows.Forms.ToolStripMenuItem languageChineseMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem languageEnglishMenuItem;
+        private CursorSplitContainer mainSplitter;
+        private System.Windows.Forms.ListView measureList;
+        private System.Windows.Forms.ColumnHeader measureKeyColumn;
+        private System.Windows.Forms.ColumnHeader measureValueColumn;
+        private System.Windows.Forms.ListView primaryList;
+        private System.Windows.Forms.ColumnHeader primaryKeyColumn;
+        private System.Windows.Forms.ColumnHeader primaryValueColumn;
+        private System.Windows.Forms.Panel viewPanel;
+        private System.Windows.Forms.RadioButton flatViewRadio;
+        private System.Windows.Forms.RadioButton groupedViewRadio;
+        private System.Windows.Forms.Panel checkPanel;
+        private System.Windows.Forms.CheckBox autoSizeCheckBox;
+        private System.Windows.Forms.CheckBox groupCheck;
+        private System.Windows.Forms.SplitContainer buttonSplitter;
+        private System.Windows.Forms.Button helpButton;
+        private System.Windows.Forms.Button moreButton;
+        private System.Windows.Forms.Label footerLabel;
+        private System.Windows.Forms.Label footerCaptionLabel;
+        private System.Windows.Forms.Button resetButton;
+        private System.Windows.Forms.TextBox inputBox;
+        private System.Windows.Forms.Panel optionsPanel;
+        private System.Windows.Forms.CheckBox option5Check;
+        private System.Windows.Forms.CheckBox option4Check;
+        private System.Windows.Forms.CheckBox secondaryFlagCheck;
+        private System.Windows.Forms.CheckBox primaryFlagCheck;
+        private DropDownArrowButton slidePopup;
+        private System.Windows.Forms.Label clsidLabel;
+        private EllipsisLabel filePathBox;
+        private DropDownArrowButton topArrowButton;
+        private System.Windows.Forms.Label optionsValueLabel;
+        private System.Windows.Forms.Label optionsCaptionLabel;
+        private System.Windows.Forms.ListView componentsListView;
+        private System.Windows.Forms.ColumnHeader componentsNameColumn;
+        private System.Windows.Forms.ColumnHeader componentsValueColumn;
+        private System.Windows.Forms.ColumnHeader componentsExtraColumn;
+        private System.Windows.Forms.Label componentsCaptionLabel;
+        private System.Windows.Forms.Label hiddenFocusLabel;
+        private System.Windows.Forms.Label productNameLabel;
+        private System.Windows.Forms.Panel toolbarPanel;
+        private DropDownArrowButton noticePopup;
+        private System.Windows.Forms.Button openFolderButton;
+        private DropDownArrowButton warningPopup;
+        private System.Windows.Forms.Panel archPanel;
+        private System.Windows.Forms.Label dividerLabel;
+        private System.Windows.Forms.RadioButton radioArch64;
+        private System.Windows.Forms.RadioButton bit32Radio;
+        private System.Windows.Forms.Label companyNameLabel;
+        private System.Windows.Forms.Label descriptionLabel;
+        private System.Windows.Forms.Label versionLabel;
+        private System.Windows.Forms.Label targetCaptionLabel;
+        private System.Windows.Forms.Label clsidCaptionLabel;
+        private System.Windows.Forms.Label TargetLabel;
+        private System.Windows.Forms.Label filePathCaptionLabel;
+        private System.Windows.Forms.Label versionCaptionLabel;
+        private System.Windows.Forms.Label productCaptionLabel;
+        private System.Windows.Forms.Label descriptionCaptionLabel;
+        private System.Windows.Forms.Label companyCaptionLabel;
 
     }
 }

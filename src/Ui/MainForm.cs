@@ -9,6 +9,7 @@ using System.Threading;
 using App.Layout;
 using App.Controls;
 using ComInterop;
+using Microsoft.Win32;
 
 namespace App.Ui
 {
@@ -21,6 +22,18 @@ namespace App.Ui
         internal string      firstItemValueA = "";
         internal string      firstItemValueB = "";
         internal int         archBits = 32;
+        // Set by a host program that embeds this form; this program leaves them at their defaults
+        // and so always runs in normal mode.
+        internal bool        UsesAltProtocol = false;
+        internal int         viewMode = 0;
+        internal bool        isTrialMode = false;
+
+        private int          splitterPosition = 0;
+        private bool         groupingEnabled = false;
+        private bool         isDataCleared = false;
+        private bool         helperStarted = false;
+        private Process      helperProcess = null;
+        private ExtensionEntry.ScopeKind registryScope = ExtensionEntry.ScopeKind.Grouped;
 
         private int          scaleGuard = int.MaxValue;
         private string       lastLabelText = "";
@@ -125,7 +138,7 @@ namespace App.Ui
         private void OnFormLoad(object sender, EventArgs e)
         {
             if (UsesAltProtocol) {
-                slidePopup.Visible = false;
+                topArrowButton.Visible = false;
             } else {
                 noticePopup.Visible = false;
             }
@@ -294,6 +307,290 @@ namespace App.Ui
             }
         }
 
+        // Serves only the embedded mode; what it tests is carried by hidden text alone, so no name
+        // is marked here.
+        private bool IsAlertName(string name)
+        {
+            return false;
+        }
+
+        // Serves only the embedded mode's options menu; what its items do is carried by hidden text
+        // alone, so they do nothing here.
+        private void OnOptionsMenuItemClick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Owner draw of both lists: the row text, selection and ForeColor honoured, and in column 0,
+        /// while the type check box is checked in a 64-bit process, the row's registry view (image
+        /// index 0 = 32-bit only, 1 = 64-bit only, 2 = both) in the slot RebuildImageLists measures.
+        /// </summary>
+        private void DrawResultSubItem(object sender, DrawListViewSubItemEventArgs e)
+        {
+            var list = (ListView)sender;
+            var foreColor = e.Item.Selected ? SystemColors.HighlightText : e.Item.ForeColor;
+            using (var brush = new SolidBrush(e.Item.Selected ? SystemColors.Highlight : list.BackColor)) {
+                e.Graphics.FillRectangle(brush, e.Bounds);
+            }
+            var bounds = e.Bounds;
+            if (e.ColumnIndex == 0) {
+                var slot = list.SmallImageList.ImageSize.Width;
+                if (autoSizeCheckBox.Checked && IntPtr.Size == 8) {
+                    string[] tags = { bit32Radio.Text, radioArch64.Text, TextDecoder.Decode(new byte[] { 236, 0, 130, 0, 135, 0, 205, 0, 131, 0, 133, 0, 234, 0 }) };
+                    using (var font = new Font(list.Font.FontFamily, list.Font.Size * 0.8F)) {
+                        TextRenderer.DrawText(e.Graphics, tags[Math.Max(0, Math.Min(2, e.Item.ImageIndex))], font, new Rectangle(bounds.X, bounds.Y, slot, bounds.Height), foreColor, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+                    }
+                }
+                bounds = new Rectangle(bounds.X + slot, bounds.Y, bounds.Width - slot, bounds.Height);
+            }
+            TextRenderer.DrawText(e.Graphics, e.SubItem.Text, list.Font, bounds, foreColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+        }
+
+        /// <summary>
+        /// The designer leaves every column 0 wide: the name columns are fitted to their content
+        /// (the id columns stay hidden) and the media-type list's columns to the pane.
+        /// </summary>
+        private void UpdateColumnLayout()
+        {
+            measureList.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
+            primaryList.Columns[0].AutoResize(ColumnHeaderAutoResizeStyle.ColumnContent);
+            ResizeListColumns();
+        }
+
+        /// <summary>
+        /// Shares the media-type list's width between its major-type and subtype columns.
+        /// </summary>
+        private void ResizeListColumns()
+        {
+            // The splitter resizes the pane inside InitializeComponent, before the columns exist.
+            if (componentsListView.Columns.Count < 2) {
+                return;
+            }
+            var width = componentsListView.ClientSize.Width;
+            componentsListView.Columns[0].Width = width * 2 / 5;
+            componentsListView.Columns[1].Width = width - width * 2 / 5;
+        }
+
+        #region Merit
+
+        // MERIT_PREFERRED, MERIT_NORMAL, MERIT_UNLIKELY, MERIT_DO_NOT_USE, as the merit menu lists them.
+        private static readonly uint[] presetMerits = { 0x800000, 0x600000, 0x400000, 0x200000 };
+
+        private void OnTitleMenuItemClick(object sender, EventArgs e)
+        {
+            if (sender == openLogMenuItem) {
+                OpenMeritEditor();
+                return;
+            }
+            var index = Array.IndexOf(new object[] { titleMenuItem1, titleMenuItem2, titleMenuItem3, titleMenuItem4 }, sender);
+            if (index >= 0) {
+                ApplyMerit(presetMerits[index]);
+            }
+        }
+
+        private void OnClsidDoubleClick(object sender, EventArgs e)
+        {
+            OpenMeritEditor();
+        }
+
+        private void OnResetClick(object sender, EventArgs e)
+        {
+            uint merit;
+            var text = inputBox.Text.Trim();
+            if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase)) {
+                text = text.Substring(2);
+            }
+            try {
+                merit = uint.Parse(text, System.Globalization.NumberStyles.AllowHexSpecifier);
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            CloseMeritEditor();
+            ApplyMerit(merit);
+        }
+
+        private void OnInputKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter) {
+                e.SuppressKeyPress = true;
+                OnResetClick(sender, e);
+            } else if (e.KeyCode == Keys.Escape) {
+                e.SuppressKeyPress = true;
+                CloseMeritEditor();
+            }
+        }
+
+        /// <summary>
+        /// Opens the key that holds the selected component's merit in the view bitness selects,
+        /// with the value's name and the merit's offset in it: a filter's filter data (offset 4) or
+        /// a transform's attribute value (the codec-merit attribute). null when nothing with a merit
+        /// is selected, such as a DMO.
+        /// </summary>
+        private RegistryKey OpenMeritKey(bool writable, out string valueName, out int offset)
+        {
+            valueName = "";
+            offset = -1;
+            var list = groupedViewRadio.Checked ? measureList : primaryList;
+            if (list.SelectedItems.Count == 0) {
+                return null;
+            }
+            var id = list.SelectedItems[0].SubItems[1].Text;
+            RegistryKey key;
+            if (list == measureList) {
+                id = TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 });
+                key = Registry.ClassesRoot.OpenSubKey((bitness == 3264 ? LocalizedStrings.SecondaryStrings.SecondaryText02 : LocalizedStrings.SecondaryStrings.SecondaryText01) + id, writable);
+                if (key == null) {
+                    key = Registry.CurrentUser.OpenSubKey((bitness == 64 ? LocalizedStrings.SecondaryStrings.SecondaryText04 : LocalizedStrings.SecondaryStrings.SecondaryText03) + id, writable);
+                }
+                valueName = TextDecoder.Decode(new byte[] { 208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 197, 0, 247, 0 });
+            } else {
+                key = Registry.ClassesRoot.OpenSubKey((bitness == 3264 ? LocalizedStrings.SecondaryStrings.SecondaryText12 : LocalizedStrings.SecondaryStrings.SecondaryText11) + id, writable);
+                valueName = TextDecoder.Decode(new byte[] { 194, 0, 197, 0, 197, 0, 195, 0, 211, 0, 216, 0, 196, 0, 197, 0, 212, 0, 240, 0 });
+            }
+            var data = (key == null) ? null : key.GetValue(valueName) as byte[];
+            if (data != null) {
+                offset = (list == measureList) ? (data.Length >= 8 ? 4 : -1) : OsCompat.FindGuidOffset(data, Guids.ConstantGuidsB.DaGuid12);
+            }
+            if (offset < 0 && key != null) {
+                key.Close();
+                key = null;
+            }
+            return key;
+        }
+
+        private void OpenMeritEditor()
+        {
+            string valueName;
+            int offset;
+            var key = OpenMeritKey(false, out valueName, out offset);
+            if (key == null) {
+                return;
+            }
+            inputBox.Text = "0x" + BitConverter.ToUInt32((byte[])key.GetValue(valueName), offset).ToString("X8");
+            key.Close();
+            inputBox.Visible = true;
+            resetButton.Visible = true;
+            inputBox.BringToFront();
+            inputBox.Focus();
+            inputBox.SelectAll();
+        }
+
+        private void CloseMeritEditor()
+        {
+            inputBox.Visible = false;
+            resetButton.Visible = false;
+        }
+
+        /// <summary>
+        /// Writes merit for the selected filter or transform and shows it; a write the registry
+        /// refuses is reported.
+        /// </summary>
+        private void ApplyMerit(uint merit)
+        {
+            try {
+                string valueName;
+                int offset;
+                using (var key = OpenMeritKey(true, out valueName, out offset)) {
+                    if (key == null) {
+                        return;
+                    }
+                    var data = (byte[])key.GetValue(valueName);
+                    BitConverter.GetBytes(merit).CopyTo(data, offset);
+                    key.SetValue(valueName, data, RegistryValueKind.Binary);
+                }
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            ShowSelectedComponent(-1);
+        }
+
+        #endregion
+
+        #region Registration
+
+        private void OnBrowseClick(object sender, EventArgs e)
+        {
+            if (fileDialog.ShowDialog(this) == DialogResult.OK) {
+                RegisterFiles(fileDialog.FileNames, true);
+            }
+        }
+
+        /// <summary>
+        /// Serves the DragEnter events of both buttons: only file drops are accepted, as a copy.
+        /// </summary>
+        private void OnFileDragEnter(object sender, DragEventArgs e)
+        {
+            e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        private void OnFileDragDrop(object sender, DragEventArgs e)
+        {
+            RegisterFiles((string[])e.Data.GetData(DataFormats.FileDrop), true);
+        }
+
+        private void OnMoreClick(object sender, EventArgs e)
+        {
+            if (fileDialog.ShowDialog(this) == DialogResult.OK) {
+                RegisterFiles(fileDialog.FileNames, false);
+            }
+        }
+
+        private void OnMoreDragEnter(object sender, DragEventArgs e)
+        {
+            OnFileDragEnter(sender, e);
+        }
+
+        private void OnMoreDragDrop(object sender, DragEventArgs e)
+        {
+            RegisterFiles((string[])e.Data.GetData(DataFormats.FileDrop), false);
+        }
+
+        /// <summary>
+        /// Registers (or unregisters) each file, reloads the lists and reports the outcome: the
+        /// files that failed, or else the files done.
+        /// </summary>
+        private void RegisterFiles(string[] paths, bool register)
+        {
+            var failed = new StringBuilder();
+            foreach (var path in paths) {
+                if (!(register ? PathResolver.RegisterServer(path) : PathResolver.UnregisterServer(path))) {
+                    failed.AppendLine(path);
+                }
+            }
+            ReloadLists();
+            ReportOutcome(failed.Length == 0, failed.Length == 0 ? string.Join(Environment.NewLine, paths) : failed.ToString());
+        }
+
+        private void ReportOutcome(bool succeeded, string files)
+        {
+            MessageBox.Show(files, Application.ProductName, MessageBoxButtons.OK, succeeded ? MessageBoxIcon.Information : MessageBoxIcon.Exclamation);
+        }
+
+        /// <summary>
+        /// The footer menu: re-registers the selected component's server file, or unregisters the
+        /// selected component (its keys are deleted when the file is gone).
+        /// </summary>
+        private void OnLanguageClick(object sender, EventArgs e)
+        {
+            var list = groupedViewRadio.Checked ? measureList : primaryList;
+            if (list.SelectedItems.Count == 0) {
+                return;
+            }
+            var id = list.SelectedItems[0].SubItems[1].Text;
+            var filePath = PathResolver.GetInprocServerPath(id, bitness);
+            bool succeeded;
+            if (sender == languageEnglishMenuItem) {
+                succeeded = PathResolver.RegisterServer(filePath);
+            } else {
+                succeeded = PathResolver.UnregisterServer(filePath, id, registryScope, bitness);
+            }
+            ReloadLists();
+            ReportOutcome(succeeded, filePath);
+        }
+
+        #endregion
+
         private void OnSpareEvent(object sender, EventArgs e)
         {
         }
@@ -358,12 +655,12 @@ namespace App.Ui
         /// </summary>
         private void PositionPopups()
         {
-            slidePopup.ConfigureArrow("", 5, DropDownArrowButton.ArrowDirection.Down);
-            slidePopup.AttachMenu(introMenu, new Point(slidePopup.Width - introMenu.Width, slidePopup.Height));
+            topArrowButton.ConfigureArrow("", 5, DropDownArrowButton.ArrowDirection.Down);
+            topArrowButton.AttachMenu(introMenu, new Point(topArrowButton.Width - introMenu.Width, topArrowButton.Height));
 
-            warningPopup.ConfigureArrow("", 4, DropDownArrowButton.ArrowDirection.Down);
-            warningPopup.AttachMenu(titleMenu, new Point(-clsidLabel.Width, warningPopup.Height));
-            warningPopup.UseBasePaint = false;
+            slidePopup.ConfigureArrow("", 4, DropDownArrowButton.ArrowDirection.Down);
+            slidePopup.AttachMenu(titleMenu, new Point(-clsidLabel.Width, slidePopup.Height));
+            slidePopup.UseBasePaint = false;
 
             noticePopup.ConfigureArrow(TextDecoder.Decode(new byte[] { 240, 0, 231, 0, 233, 0, 245, 0 }), 4, DropDownArrowButton.ArrowDirection.Up);
             noticePopup.AttachMenu(optionsMenu, new Point(0, -optionsMenu.Height));
@@ -661,7 +958,7 @@ namespace App.Ui
 
         private void SlideAnchorLabel(object sender, EventArgs e)
         {
-            ControlLayoutHelper.PlaceRightOf(clsidLabel, warningPopup, -1);
+            ControlLayoutHelper.PlaceRightOf(clsidLabel, slidePopup, -1);
         }
 
         private void UpdateCopyMenuState(object sender, System.ComponentModel.CancelEventArgs e)

@@ -68,7 +68,7 @@ namespace App.Ui
             this.panelBottom.Dock = DockStyle.Bottom;
             this.panelBottom.Location = new Point(0, 422);
             this.panelBottom.Margin = new Padding(3, 4, 3, 4);
-            this.panelBottom.Name = TextDecoder.bnn(new byte[] {
+            this.panelBottom.Name = TextDecoder.Decode(new byte[] {
             221,
             0,
             196,
@@ -98,7 +98,7 @@ namespace App.Ui
             this.radioButton64.AutoCheck = false;
             this.radioButton64.Location = new Point(114, 8);
             this.radioButton64.Margin = new Padding(1, 4, 3, 4);
-            this.radioButton64.Name = TextDecoder.bnn(new byte[] {
+            this.radioButton64.Name = TextDecoder.Decode(new byte[] {
             223,
             0,
             200,
@@ -136,7 +136,7 @@ namespace App.Ui
             this.radioButton64.Size = new Size(100, 25);
             this.radioButton64.TabIndex = 1;
             this.radioButton64.TabStop = true;
-            this.radioButton64.Text = TextDecoder.bnn(new byte[] {
+            this.radioButton64.Text = TextDecoder.Decode(new byte[] {
             197,
             0,
             133,
@@ -155,7 +155,7 @@ namespace App.Ui
             this.radioButton32.AutoCheck = false;
             this.radioButton32.Location = new Point(12, 8);
             this.radioButton32.Margin = new Padding(3, 4, 1, 4);
-            this.radioButton32.Name = TextDecoder.bnn(new byte[] {
+            this.radioButton32.Name = TextDecoder.Decode(new byte[] {
             223,
             0,
             200,
@@ -193,7 +193,7 @@ namespace App.Ui
             this.radioButton32.Size = new Size(100, 25);
             this.radioButton32.TabIndex = 0;
             this.radioButton32.TabStop = true;
-            this.radioButton32.Text = TextDecoder.bnn(new byte[] {
+            this.radioButton32.Text = TextDecoder.Decode(new byte[] {
             197,
             0,
             131,
@@ -210,7 +210,7 @@ namespace App.Ui
             this.buttonOk.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.buttonOk.Location = new Point(552, 8);
             this.buttonOk.Margin = new Padding(3, 4, 3, 4);
-            this.buttonOk.Name = TextDecoder.bnn(new byte[] {
+            this.buttonOk.Name = TextDecoder.Decode(new byte[] {
             223,
             0,
             218,
@@ -229,7 +229,7 @@ namespace App.Ui
             0});
             this.buttonOk.Size = new Size(100, 25);
             this.buttonOk.TabIndex = 2;
-            this.buttonOk.Text = TextDecoder.bnn(new byte[] {
+            this.buttonOk.Text = TextDecoder.Decode(new byte[] {
             250,
             0,
             254,
@@ -247,7 +247,7 @@ namespace App.Ui
             this.listView32.Location = new Point(0, 0);
             this.listView32.Margin = new Padding(3, 4, 3, 4);
             this.listView32.MultiSelect = false;
-            this.listView32.Name = TextDecoder.bnn(new byte[] {
+            this.listView32.Name = TextDecoder.Decode(new byte[] {
             198,
             0,
             200,
@@ -280,7 +280,7 @@ namespace App.Ui
             this.listView32.TabIndex = 1;
             this.listView32.UseCompatibleStateImageBehavior = false;
             this.listView32.View = View.Details;
-            this.columnMediaType32.Text = TextDecoder.bnn(new byte[] {
+            this.columnMediaType32.Text = TextDecoder.Decode(new byte[] {
             212,
             0,
             212,
@@ -308,7 +308,7 @@ namespace App.Ui
             252,
             0});
             this.columnMediaType32.Width = 132;
-            this.columnDirectShow32.Text = TextDecoder.bnn(new byte[] {
+            this.columnDirectShow32.Text = TextDecoder.Decode(new byte[] {
             195,
             0,
             216,
@@ -344,7 +344,7 @@ namespace App.Ui
             245,
             0});
             this.columnDirectShow32.Width = 139;
-            this.columnMediaFoundation32.Text = TextDecoder.bnn(new byte[] {
+            this.columnMediaFoundation32.Text = TextDecoder.Decode(new byte[] {
             220,
             0,
             212,
@@ -409,7 +409,7 @@ namespace App.Ui
             this.listView64.Location = new Point(0, 0);
             this.listView64.Margin = new Padding(3, 4, 3, 4);
             this.listView64.MultiSelect = false;
-            this.listView64.Name = TextDecoder.bnn(new byte[] {
+            this.listView64.Name = TextDecoder.Decode(new byte[] {
             198,
             0,
             200,
@@ -442,7 +442,7 @@ namespace App.Ui
             this.listView64.TabIndex = 0;
             this.listView64.UseCompatibleStateImageBehavior = false;
             this.listView64.View = View.Details;
-            this.columnMediaType64.Text = TextDecoder.bnn(new byte[] {
+            this.columnMediaType64.Text = TextDecoder.Decode(new byte[] {
             212,
             0,
             212,
@@ -470,7 +470,7 @@ namespace App.Ui
             252,
             0});
             this.columnMediaType64.Width = 130;
-            this.columnDirectShow64.Text = TextDecoder.bnn(new byte[] {
+            this.columnDirectShow64.Text = TextDecoder.Decode(new byte[] {
             195,
             0,
             216,
@@ -506,7 +506,7 @@ namespace App.Ui
             245,
             0});
             this.columnDirectShow64.Width = 120;
-            this.columnMediaFoundation64.Text = TextDecoder.bnn(new byte[] {
+            this.columnMediaFoundation64.Text = TextDecoder.Decode(new byte[] {
             220,
             0,
             212,
@@ -565,7 +565,7 @@ namespace App.Ui
             this.Controls.Add(this.listView32);
             this.Controls.Add(this.listView64);
             this.Controls.Add(this.panelBottom);
-            this.Font = new Font(TextDecoder.bnn(new byte[] {
+            this.Font = new Font(TextDecoder.Decode(new byte[] {
             248,
             0,
             212,
@@ -586,7 +586,7 @@ namespace App.Ui
             0}), 9F, FontStyle.Regular, GraphicsUnit.Point, 128);
             this.Margin = new Padding(3, 4, 3, 4);
             this.MinimizeBox = false;
-            this.Name = TextDecoder.bnn(new byte[] {
+            this.Name = TextDecoder.Decode(new byte[] {
             220,
             0,
             195,
@@ -606,7 +606,7 @@ namespace App.Ui
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = TextDecoder.bnn(new byte[] {
+            this.Text = TextDecoder.Decode(new byte[] {
             229,
             0,
             195,
@@ -654,35 +654,35 @@ namespace App.Ui
         public ShellExtensionForm()
         {
             this.InitializeComponent();
-            // Zeroing bqj makes ApplyDpiScale treat bqh as the current value on this first call.
+            // Zeroing CurrentDpi makes ApplyDpiScale treat DesignDpi as the current value on this first call.
             // It also makes that call skip the font rescale branch.
-            AppSettings.bqj = 0;
-            this.ApplyDpiScale((int)AppSettings.bqi);
+            AppSettings.CurrentDpi = 0;
+            this.ApplyDpiScale((int)AppSettings.SystemDpi);
         }
 
         /// <summary>
-        /// Scales the form from the last applied value to dpi, then records dpi in bqj so a later
+        /// Scales the form from the last applied value to dpi, then records dpi in CurrentDpi so a later
         /// call scales relative to it. For example, going from 96 to 144 scales every control by
         /// 1.5.
         /// </summary>
         private void ApplyDpiScale(int dpi)
         {
             float currentDpi = 0f;
-            // A zero bqj means nothing has been applied to this form yet, so the base value bqh is
+            // A zero CurrentDpi means nothing has been applied to this form yet, so the base value DesignDpi is
             // the starting point.
-            if (AppSettings.bqj == 0f)
+            if (AppSettings.CurrentDpi == 0f)
             {
-                currentDpi = AppSettings.bqh;
+                currentDpi = AppSettings.DesignDpi;
             }
             else
             {
-                currentDpi = AppSettings.bqj;
+                currentDpi = AppSettings.CurrentDpi;
             }
             float newDpi = (float)dpi;
             // Same value as now: the value is only recorded, and layout is left untouched.
             if (newDpi == currentDpi)
             {
-                AppSettings.bqj = (float)newDpi;
+                AppSettings.CurrentDpi = (float)newDpi;
                 return;
             }
             this.SuspendLayout();
@@ -690,17 +690,17 @@ namespace App.Ui
             float factor = newDpi / currentDpi;
             this.Scale(new SizeF(factor, factor));
             // Control.Scale does not touch the font, so the font is recomputed here. This happens
-            // only after a first scale has set bqj.
-            if (AppSettings.bqj != 0f)
+            // only after a first scale has set CurrentDpi.
+            if (AppSettings.CurrentDpi != 0f)
             {
-                // baseSize times ratio reduces to Font.Size * newDpi / bqj. For example, 9 pt with
-                // bqj 96 and newDpi 144 gives 13.5 pt.
-                float baseSize = this.Font.Size * (AppSettings.bqi / AppSettings.bqj);
-                float ratio = newDpi / (float)AppSettings.bqi;
+                // baseSize times ratio reduces to Font.Size * newDpi / CurrentDpi. For example, 9 pt with
+                // CurrentDpi 96 and newDpi 144 gives 13.5 pt.
+                float baseSize = this.Font.Size * (AppSettings.SystemDpi / AppSettings.CurrentDpi);
+                float ratio = newDpi / (float)AppSettings.SystemDpi;
                 this.Font = new Font(this.Font.FontFamily, baseSize * ratio, this.Font.Style);
             }
-            // Must stay after the font step, which still needs the old bqj.
-            AppSettings.bqj = newDpi;
+            // Must stay after the font step, which still needs the old CurrentDpi.
+            AppSettings.CurrentDpi = newDpi;
             this.ResumeLayout();
         }
 
@@ -741,9 +741,9 @@ namespace App.Ui
             }
             // For a Japanese UI the caption set by the designer is replaced here. Nothing else on
             // the form is relocalised.
-            if (AppSettings.bqg == UiLanguage.Japanese)
+            if (AppSettings.Language == UiLanguage.Japanese)
             {
-                this.Text = TextDecoder.bnn(new byte[] {
+                this.Text = TextDecoder.Decode(new byte[] {
                 229,
                 0,
                 249,
@@ -841,9 +841,9 @@ namespace App.Ui
             this.listView32.Items.Clear();
             // Groups are added in a fixed order, so group index 0, 1 and 2 equal category values
             // 0, 1 and 2 used below.
-            this.listView32.Groups.Add(TextDecoder.bnn(new byte[] {
+            this.listView32.Groups.Add(TextDecoder.Decode(new byte[] {
             129,
-            0}), TextDecoder.bnn(new byte[] {
+            0}), TextDecoder.Decode(new byte[] {
             222,
             0,
             196,
@@ -854,9 +854,9 @@ namespace App.Ui
             0,
             240,
             0}));
-            this.listView32.Groups.Add(TextDecoder.bnn(new byte[] {
+            this.listView32.Groups.Add(TextDecoder.Decode(new byte[] {
             128,
-            0}), TextDecoder.bnn(new byte[] {
+            0}), TextDecoder.Decode(new byte[] {
             222,
             0,
             216,
@@ -867,9 +867,9 @@ namespace App.Ui
             0,
             231,
             0}));
-            this.listView32.Groups.Add(TextDecoder.bnn(new byte[] {
+            this.listView32.Groups.Add(TextDecoder.Decode(new byte[] {
             131,
-            0}), TextDecoder.bnn(new byte[] {
+            0}), TextDecoder.Decode(new byte[] {
             223,
             0,
             223,
@@ -894,9 +894,9 @@ namespace App.Ui
             }
             this.listView64.Groups.Clear();
             this.listView64.Items.Clear();
-            this.listView64.Groups.Add(TextDecoder.bnn(new byte[] {
+            this.listView64.Groups.Add(TextDecoder.Decode(new byte[] {
             129,
-            0}), TextDecoder.bnn(new byte[] {
+            0}), TextDecoder.Decode(new byte[] {
             222,
             0,
             196,
@@ -907,9 +907,9 @@ namespace App.Ui
             0,
             240,
             0}));
-            this.listView64.Groups.Add(TextDecoder.bnn(new byte[] {
+            this.listView64.Groups.Add(TextDecoder.Decode(new byte[] {
             128,
-            0}), TextDecoder.bnn(new byte[] {
+            0}), TextDecoder.Decode(new byte[] {
             222,
             0,
             216,
@@ -920,9 +920,9 @@ namespace App.Ui
             0,
             231,
             0}));
-            this.listView64.Groups.Add(TextDecoder.bnn(new byte[] {
+            this.listView64.Groups.Add(TextDecoder.Decode(new byte[] {
             131,
-            0}), TextDecoder.bnn(new byte[] {
+            0}), TextDecoder.Decode(new byte[] {
             223,
             0,
             223,
@@ -970,12 +970,12 @@ namespace App.Ui
                             category = this.GetFilterMediaCategory(handlerClsid, wow64);
                             // count32 equals Items.Count before this Add, so Items[count32] below
                             // is the row just added.
-                            this.listView32.Items.Add(this.GetSubtypeName(new Guid(valueNames[index])));
+                            this.listView32.Items.Add(GetSubtypeName(new Guid(valueNames[index])));
                             this.listView32.Items[count32].SubItems.Add(handlerName);
                             // This placeholder fills sub-item 2 (the Media Foundation name) so
                             // that sub-item indexes stay fixed. The Media Foundation pass may
                             // overwrite it.
-                            this.listView32.Items[count32].SubItems.Add(TextDecoder.bnn(new byte[] {
+                            this.listView32.Items[count32].SubItems.Add(TextDecoder.Decode(new byte[] {
                             156,
                             0}));
                             // Category 2 means no type GUID decided it. The handler name is then
@@ -983,7 +983,7 @@ namespace App.Ui
                             // after that of group 0.
                             if (category == 2)
                             {
-                                if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                 222,
                                 0,
                                 216,
@@ -999,7 +999,7 @@ namespace App.Ui
                                 }
                                 else
                                 {
-                                    if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                    if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                     222,
                                     0,
                                     196,
@@ -1020,7 +1020,7 @@ namespace App.Ui
                             this.listView32.Items[count32].SubItems.Add(category.ToString());
                             this.listView32.Items[count32].SubItems.Add(valueNames[index]);
                             this.listView32.Items[count32].SubItems.Add(handlerClsid);
-                            this.listView32.Items[count32].SubItems.Add(TextDecoder.bnn(new byte[] {
+                            this.listView32.Items[count32].SubItems.Add(TextDecoder.Decode(new byte[] {
                             156,
                             0}));
                             count32++;
@@ -1047,14 +1047,14 @@ namespace App.Ui
                             handlerClsid = (string)key.GetValue(valueNames[index], "");
                             handlerName = this.GetFilterName(handlerClsid, false);
                             category = this.GetFilterMediaCategory(handlerClsid, false);
-                            this.listView64.Items.Add(this.GetSubtypeName(new Guid(valueNames[index])));
+                            this.listView64.Items.Add(GetSubtypeName(new Guid(valueNames[index])));
                             this.listView64.Items[count64].SubItems.Add(handlerName);
-                            this.listView64.Items[count64].SubItems.Add(TextDecoder.bnn(new byte[] {
+                            this.listView64.Items[count64].SubItems.Add(TextDecoder.Decode(new byte[] {
                             156,
                             0}));
                             if (category == 2)
                             {
-                                if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                 222,
                                 0,
                                 216,
@@ -1070,7 +1070,7 @@ namespace App.Ui
                                 }
                                 else
                                 {
-                                    if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                    if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                     222,
                                     0,
                                     196,
@@ -1089,7 +1089,7 @@ namespace App.Ui
                             this.listView64.Items[count64].SubItems.Add(category.ToString());
                             this.listView64.Items[count64].SubItems.Add(valueNames[index]);
                             this.listView64.Items[count64].SubItems.Add(handlerClsid);
-                            this.listView64.Items[count64].SubItems.Add(TextDecoder.bnn(new byte[] {
+                            this.listView64.Items[count64].SubItems.Add(TextDecoder.Decode(new byte[] {
                             156,
                             0}));
                             count64++;
@@ -1121,14 +1121,14 @@ namespace App.Ui
                             // shown in lower case instead.
                             try
                             {
-                                subtypeName = this.GetSubtypeName(new Guid(valueNames[index]));
+                                subtypeName = GetSubtypeName(new Guid(valueNames[index]));
                             }
                             catch
                             {
                                 // If the name contains the tested character, its first and last
                                 // characters are stripped. For example, a 38-character name
                                 // becomes 36 characters.
-                                if (valueNames[index].Contains(TextDecoder.bnn(new byte[] {
+                                if (valueNames[index].Contains(TextDecoder.Decode(new byte[] {
                                 202,
                                 0})))
                                 {
@@ -1146,7 +1146,7 @@ namespace App.Ui
                             category = this.GetTransformMediaCategory(handlerClsid, wow64);
                             if (category == 2)
                             {
-                                if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                 222,
                                 0,
                                 216,
@@ -1162,7 +1162,7 @@ namespace App.Ui
                                 }
                                 else
                                 {
-                                    if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                    if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                     222,
                                     0,
                                     196,
@@ -1201,13 +1201,13 @@ namespace App.Ui
                             if (false == found)
                             {
                                 this.listView32.Items.Add(subtypeName);
-                                this.listView32.Items[count32].SubItems.Add(TextDecoder.bnn(new byte[] {
+                                this.listView32.Items[count32].SubItems.Add(TextDecoder.Decode(new byte[] {
                                 156,
                                 0}));
                                 this.listView32.Items[count32].SubItems.Add(handlerName);
                                 this.listView32.Items[count32].SubItems.Add(category.ToString());
                                 this.listView32.Items[count32].SubItems.Add(valueNames[index]);
-                                this.listView32.Items[count32].SubItems.Add(TextDecoder.bnn(new byte[] {
+                                this.listView32.Items[count32].SubItems.Add(TextDecoder.Decode(new byte[] {
                                 156,
                                 0}));
                                 this.listView32.Items[count32].SubItems.Add(handlerClsid);
@@ -1234,11 +1234,11 @@ namespace App.Ui
                         {
                             try
                             {
-                                subtypeName = this.GetSubtypeName(new Guid(valueNames[index]));
+                                subtypeName = GetSubtypeName(new Guid(valueNames[index]));
                             }
                             catch
                             {
-                                if (valueNames[index].Contains(TextDecoder.bnn(new byte[] {
+                                if (valueNames[index].Contains(TextDecoder.Decode(new byte[] {
                                 202,
                                 0})))
                                 {
@@ -1254,7 +1254,7 @@ namespace App.Ui
                             category = this.GetTransformMediaCategory(handlerClsid, wow64);
                             if (category == 2)
                             {
-                                if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                 222,
                                 0,
                                 216,
@@ -1270,7 +1270,7 @@ namespace App.Ui
                                 }
                                 else
                                 {
-                                    if (handlerName.Contains(TextDecoder.bnn(new byte[] {
+                                    if (handlerName.Contains(TextDecoder.Decode(new byte[] {
                                     222,
                                     0,
                                     196,
@@ -1300,13 +1300,13 @@ namespace App.Ui
                             if (false == found)
                             {
                                 this.listView64.Items.Add(subtypeName);
-                                this.listView64.Items[count64].SubItems.Add(TextDecoder.bnn(new byte[] {
+                                this.listView64.Items[count64].SubItems.Add(TextDecoder.Decode(new byte[] {
                                 156,
                                 0}));
                                 this.listView64.Items[count64].SubItems.Add(handlerName);
                                 this.listView64.Items[count64].SubItems.Add(category.ToString());
                                 this.listView64.Items[count64].SubItems.Add(valueNames[index]);
-                                this.listView64.Items[count64].SubItems.Add(TextDecoder.bnn(new byte[] {
+                                this.listView64.Items[count64].SubItems.Add(TextDecoder.Decode(new byte[] {
                                 156,
                                 0}));
                                 this.listView64.Items[count64].SubItems.Add(handlerClsid);
@@ -1373,7 +1373,7 @@ namespace App.Ui
                 // name empty.
                 if (new Guid(clsid) == Guid.Empty)
                 {
-                    return TextDecoder.bnn(new byte[] {
+                    return TextDecoder.Decode(new byte[] {
                     200,
                     0,
                     223,
@@ -1385,15 +1385,15 @@ namespace App.Ui
                 // lowercased, giving the 38-character key name.
                 if (clsid.Length == 36)
                 {
-                    clsid = TextDecoder.bnn(new byte[] {
+                    clsid = TextDecoder.Decode(new byte[] {
                     202,
-                    0}) + clsid.ToLower() + TextDecoder.bnn(new byte[] {
+                    0}) + clsid.ToLower() + TextDecoder.Decode(new byte[] {
                     204,
                     0});
                 }
                 if (wow64 == true)
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(TextDecoder.bnn(new byte[] {
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(TextDecoder.Decode(new byte[] {
                     237,
                     0,
                     222,
@@ -1433,7 +1433,7 @@ namespace App.Ui
                 }
                 else
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(TextDecoder.bnn(new byte[] {
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(TextDecoder.Decode(new byte[] {
                     237,
                     0,
                     253,
@@ -1489,9 +1489,9 @@ namespace App.Ui
                 // uses the casing of the registry value.
                 if (clsid.Length == 36)
                 {
-                    clsid = TextDecoder.bnn(new byte[] {
+                    clsid = TextDecoder.Decode(new byte[] {
                     202,
-                    0}) + clsid + TextDecoder.bnn(new byte[] {
+                    0}) + clsid + TextDecoder.Decode(new byte[] {
                     204,
                     0});
                 }
@@ -1510,7 +1510,7 @@ namespace App.Ui
                 // only when the key is missing.
                 if (key != null)
                 {
-                    data = (byte[])key.GetValue(TextDecoder.bnn(new byte[] {
+                    data = (byte[])key.GetValue(TextDecoder.Decode(new byte[] {
                     208,
                     0,
                     216,
@@ -1630,7 +1630,7 @@ namespace App.Ui
                         int length = 0;
                         if (pass == 0)
                         {
-                            data = (byte[])key.GetValue(TextDecoder.bnn(new byte[] {
+                            data = (byte[])key.GetValue(TextDecoder.Decode(new byte[] {
                             194,
                             0,
                             223,
@@ -1661,7 +1661,7 @@ namespace App.Ui
                             // offset is reset for the second value. The first pass relies on
                             // offset still being 0 from the start.
                             offset = 0;
-                            data = (byte[])key.GetValue(TextDecoder.bnn(new byte[] {
+                            data = (byte[])key.GetValue(TextDecoder.Decode(new byte[] {
                             194,
                             0,
                             196,
@@ -1743,7 +1743,7 @@ namespace App.Ui
             {
                 if (new Guid(clsid) == Guid.Empty)
                 {
-                    return TextDecoder.bnn(new byte[] {
+                    return TextDecoder.Decode(new byte[] {
                     200,
                     0,
                     223,
@@ -1823,7 +1823,7 @@ namespace App.Ui
                         int length = 0;
                         if (pass == 0)
                         {
-                            data = (byte[])key.GetValue(TextDecoder.bnn(new byte[] {
+                            data = (byte[])key.GetValue(TextDecoder.Decode(new byte[] {
                             194,
                             0,
                             223,
@@ -1852,7 +1852,7 @@ namespace App.Ui
                         else
                         {
                             offset = 0;
-                            data = (byte[])key.GetValue(TextDecoder.bnn(new byte[] {
+                            data = (byte[])key.GetValue(TextDecoder.Decode(new byte[] {
                             194,
                             0,
                             196,
@@ -1924,13 +1924,13 @@ namespace App.Ui
         /// formatted by FormatHelper.bqz, and the rest get their lowercase string form. This text
         /// is also the key used to merge rows.
         /// </summary>
-        private string GetSubtypeName(Guid subtype)
+        internal static string GetSubtypeName(Guid subtype)
         {
             // Used only by the pattern test near the end.
             byte[] bytes = subtype.ToByteArray();
             if (subtype == GuidTable.GuidSlot087)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 252,
                 0,
                 245,
@@ -1944,7 +1944,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot034)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 252,
                 0,
                 242,
@@ -1956,7 +1956,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot095)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 252,
                 0,
                 231,
@@ -1978,7 +1978,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot098)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 129,
                 0,
                 226,
@@ -1994,7 +1994,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot103)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 130,
                 0,
                 225,
@@ -2004,7 +2004,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot120)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 242,
                 0,
                 225,
@@ -2034,7 +2034,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot123)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 242,
                 0,
                 225,
@@ -2058,7 +2058,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot122)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 226,
                 0,
                 225,
@@ -2080,7 +2080,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot102)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 213,
                 0,
                 225,
@@ -2118,7 +2118,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot031)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 222,
                 0,
                 225,
@@ -2144,7 +2144,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot111)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 128,
                 0,
                 226,
@@ -2164,7 +2164,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot090)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 230,
                 0,
                 228,
@@ -2178,7 +2178,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot109)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 128,
                 0,
                 240,
@@ -2198,7 +2198,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot114)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 194,
                 0,
                 252,
@@ -2234,7 +2234,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot112)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 137,
                 0,
                 252,
@@ -2256,7 +2256,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot113)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 136,
                 0,
                 252,
@@ -2278,7 +2278,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot093)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 136,
                 0,
                 252,
@@ -2300,7 +2300,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot094)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 129,
                 0,
                 252,
@@ -2324,7 +2324,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot089)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 230,
                 0,
                 240,
@@ -2336,7 +2336,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot124)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 252,
                 0,
                 231,
@@ -2346,7 +2346,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot131)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 243,
                 0,
                 252,
@@ -2362,7 +2362,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot052)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 194,
                 0,
                 222,
@@ -2390,7 +2390,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot032)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 130,
                 0,
                 222,
@@ -2412,7 +2412,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot136)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 242,
                 0,
                 240,
@@ -2424,7 +2424,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot125)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 131,
                 0,
                 226,
@@ -2436,7 +2436,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot128)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 242,
                 0,
                 240,
@@ -2448,7 +2448,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot129)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 194,
                 0,
                 196,
@@ -2460,7 +2460,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot054)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 245,
                 0,
                 229,
@@ -2476,7 +2476,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot053)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 245,
                 0,
                 222,
@@ -2508,7 +2508,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot007)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 222,
                 0,
                 225,
@@ -2534,7 +2534,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot001)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 197,
                 0,
                 225,
@@ -2560,7 +2560,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot002)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 213,
                 0,
                 225,
@@ -2588,7 +2588,7 @@ namespace App.Ui
             }
             if (subtype == GuidTable.GuidSlot139)
             {
-                return TextDecoder.bnn(new byte[] {
+                return TextDecoder.Decode(new byte[] {
                 226,
                 0,
                 131,

@@ -1,0 +1,60 @@
+using System;
+using Microsoft.Win32;
+
+namespace App.Layout {
+    /// <summary>
+    /// Text for values shown in the details pane.
+    /// </summary>
+    internal static class FormatHelper {
+        /// <summary>
+        /// The merit of a DirectShow filter, the DWORD at offset 4 of its filter data, as "0x"
+        /// and eight hexadecimal digits. The view is chosen as LoadRegistryEntries chooses it; an
+        /// id without filter data (a DMO) gives "".
+        /// </summary>
+        internal static string FormatClsid(string id, int bitness) {
+            RegistryKey key = null;
+            try {
+                if (bitness == 3264) {
+                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + id, false);
+                } else {
+                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + id, false);
+                }
+                if (key == null) {
+                    if (bitness == 64) {
+                        key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + id, false);
+                    } else {
+                        key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + id, false);
+                    }
+                }
+                if (key != null) {
+                    byte[] data = key.GetValue(TextDecoder.Decode(new byte[] { 208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 197, 0, 247, 0 })) as byte[];
+                    if (data != null && data.Length >= 8) {
+                        return "0x" + BitConverter.ToUInt32(data, 4).ToString("X8");
+                    }
+                }
+            } catch {
+            } finally {
+                if (key != null) {
+                    key.Close();
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// The four characters of a FOURCC code, lowest byte first; "" unless all four are
+        /// printable ASCII.
+        /// </summary>
+        internal static string bqz(uint code) {
+            char[] text = new char[4];
+            for (int index = 0; index < 4; index++) {
+                uint value = (code >> (8 * index)) & 0xFF;
+                if (value < 0x20 || value > 0x7E) {
+                    return "";
+                }
+                text[index] = (char)value;
+            }
+            return new string(text);
+        }
+    }
+}
