@@ -13,8 +13,6 @@ namespace App
         [STAThread]
         static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             if (args.Length > 0 && args[0] == TextDecoder.Decode(new byte[] { 133, 0, 199, 0, 198, 0, 212, 0, 230, 0, 195, 0, 212, 0, 198, 0, 222, 0, 216, 0, 135, 0, 158, 0 })) {
                 MainForm.RunHelper();
                 return;
