@@ -189,6 +189,12 @@ namespace App.Tests
                 Call(form, "OnInputKeyDown", Get<TextBox>(form, "inputBox"), new KeyEventArgs(Keys.Escape));
                 Assert.False(Get<TextBox>(form, "inputBox").Visible);
                 Assert.Equal(0x600000u, FilterMerit());
+                Call(form, "OnViewRadioChanged", Get<RadioButton>(form, "flatViewRadio"), EventArgs.Empty);
+                Select(List(form, "primaryList"), "Sample Video Transform");
+                Call(form, "OnTitleMenuItemClick", Get<ToolStripMenuItem>(form, "openLogMenuItem"), EventArgs.Empty);
+                Get<TextBox>(form, "inputBox").Text = "merit";
+                Assert.Single(Dismissing(() => Call(form, "OnResetClick", null, EventArgs.Empty)));
+                Assert.Equal(0x300000u, TransformMerit());
             }
         }
     }

@@ -75,7 +75,8 @@ namespace App.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Runs action and closes the dialogs it opens; returns their captions.</summary>
+        /// <summary>Runs action and closes the dialogs it opens; returns, for each, its caption
+        /// and, for a message box, its text and its icon's kind.</summary>
         public static List<string> Dismissing(Action action)
         {
             var captions = new List<string>();
@@ -83,7 +84,9 @@ namespace App.Tests
             timer.Tick += delegate {
                 foreach (Form open in new List<Form>(EnumerateForms())) {
                     if (open.Modal) {
-                        captions.Add(open.Text);
+                        var text = open.GetType().GetField("msgbox_text", Members);
+                        var icon = open.GetType().GetField("icon_image", Members);
+                        captions.Add(open.Text + "|" + (text == null ? "" : text.GetValue(open)) + "|" + (icon == null ? "" : IconKind(icon.GetValue(open))));
                         open.Close();
                     }
                 }
@@ -96,6 +99,17 @@ namespace App.Tests
                 timer.Dispose();
             }
             return captions;
+        }
+
+        static string IconKind(object icon)
+        {
+            if (icon == System.Drawing.SystemIcons.Information) {
+                return "information";
+            }
+            if (icon == System.Drawing.SystemIcons.Warning) {
+                return "warning";
+            }
+            return icon == System.Drawing.SystemIcons.Error ? "error" : "";
         }
 
         static IEnumerable<Form> EnumerateForms()

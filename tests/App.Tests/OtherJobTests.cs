@@ -25,7 +25,8 @@ namespace App.Tests
             using (var form = Start()) {
                 var list = List(form, "measureList");
                 Select(list, "Sample Orphan Filter");
-                Assert.Single(Dismissing(() => Call(form, "OnLanguageClick", Get<ToolStripMenuItem>(form, "languageChineseMenuItem"), EventArgs.Empty)));
+                var dialog = Assert.Single(Dismissing(() => Call(form, "OnLanguageClick", Get<ToolStripMenuItem>(form, "languageChineseMenuItem"), EventArgs.Empty)));
+                Assert.EndsWith("|information", dialog);
                 Assert.Null(Row(list, "Sample Orphan Filter"));
                 Assert.Null(Registry.ClassesRoot.OpenSubKey(MachineData.Filters + MachineData.Braced(MachineData.OrphanFilter)));
                 Assert.NotNull(Row(list, "Sample Video Decoder"));
@@ -52,7 +53,11 @@ namespace App.Tests
                 var text = new DragEventArgs(new DataObject(DataFormats.Text, "x"), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
                 Call(form, "OnFileDragEnter", null, text);
                 Assert.Equal(DragDropEffects.None, text.Effect);
-                Assert.Single(Dismissing(() => Call(form, "OnFileDragDrop", null, drop)));
+                var dialog = Assert.Single(Dismissing(() => Call(form, "OnFileDragDrop", null, drop)));
+                Assert.EndsWith("|" + MachineData.ServerFile(DataDirectory) + "|information", dialog);
+                var notPe = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(DataDirectory, "notpe.dll") });
+                dialog = Assert.Single(Dismissing(() => Call(form, "OnFileDragDrop", null, new DragEventArgs(notPe, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy))));
+                Assert.EndsWith("notpe.dll" + Environment.NewLine + "|warning", dialog);
                 Assert.NotNull(Row(List(form, "measureList"), "Sample Video Decoder"));
             }
         }
