@@ -420,6 +420,7 @@ namespace App.Ui
                     if (item.SubItems[1].Text == selectedKey)
                     {
                         item.Selected = true;
+                        item.Focused = true;
                         break;
                     }
                 }
