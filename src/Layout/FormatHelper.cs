@@ -14,20 +14,9 @@ namespace App.Layout {
         internal static string FormatClsid(string id, int bitness) {
             RegistryKey key = null;
             try {
-                if (bitness == 3264) {
-                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + id, false);
-                } else {
-                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + id, false);
-                }
-                if (key == null) {
-                    if (bitness == 64) {
-                        key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + id, false);
-                    } else {
-                        key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + id, false);
-                    }
-                }
+                key = OpenFilterKey(id, bitness, false);
                 if (key != null) {
-                    byte[] data = key.GetValue(TextDecoder.Decode(new byte[] { 208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 197, 0, 247, 0 })) as byte[];
+                    byte[] data = key.GetValue(FilterDataName) as byte[];
                     if (data != null && data.Length >= 8) {
                         return "0x" + BitConverter.ToUInt32(data, 4).ToString("X8");
                     }
@@ -39,6 +28,32 @@ namespace App.Layout {
                 }
             }
             return "";
+        }
+
+        /// <summary>The name of a filter's filter-data value (stored form).</summary>
+        internal static string FilterDataName {
+            get { return TextDecoder.Decode(new byte[] { 208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 197, 0, 247, 0 }); }
+        }
+
+        /// <summary>
+        /// Opens the instance key of the filter with the braced id in the view bitness selects,
+        /// falling back to the per-user key as LoadRegistryEntries does; null when neither exists.
+        /// </summary>
+        internal static RegistryKey OpenFilterKey(string id, int bitness, bool writable) {
+            RegistryKey key;
+            if (bitness == 3264) {
+                key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + id, writable);
+            } else {
+                key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + id, writable);
+            }
+            if (key == null) {
+                if (bitness == 64) {
+                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + id, writable);
+                } else {
+                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + id, writable);
+                }
+            }
+            return key;
         }
 
         /// <summary>

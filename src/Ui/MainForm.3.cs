@@ -399,7 +399,7 @@ namespace App.Ui
         /// </summary>
         private void Reload()
         {
-            ListView list = this.groupedViewRadio.Checked ? this.measureList : this.primaryList;
+            ListView list = this.VisibleList;
             List<string> selectedKeys = new List<string>();
             foreach (ListViewItem item in list.SelectedItems)
             {

@@ -227,7 +227,7 @@ namespace App.Ui {
         /// with none selected the pane is cleared.
         /// </summary>
         private void ShowSelectedComponent(int index) {
-            ListView list = groupedViewRadio.Checked ? measureList : primaryList;
+            ListView list = VisibleList;
             ClearDetails(true);
             if (index < 0) {
                 if (list.SelectedIndices.Count == 0) {
@@ -305,7 +305,7 @@ namespace App.Ui {
         /// vtable slot 3, into a CAUUID).
         /// </summary>
         private void OnOpenFolderClick(object sender, EventArgs e) {
-            ListView list = groupedViewRadio.Checked ? measureList : primaryList;
+            ListView list = VisibleList;
             if (list.SelectedItems.Count == 0) {
                 return;
             }

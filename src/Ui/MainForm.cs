@@ -321,6 +321,14 @@ namespace App.Ui
         }
 
         /// <summary>
+        /// The list the view radios show: the DirectShow list or the Media Foundation list.
+        /// </summary>
+        private ListView VisibleList
+        {
+            get { return groupedViewRadio.Checked ? measureList : primaryList; }
+        }
+
+        /// <summary>
         /// Owner draw of both lists: the row text, selection and ForeColor honoured, and in column 0,
         /// while the type check box is checked in a 64-bit process, the row's registry view (image
         /// index 0 = 32-bit only, 1 = 64-bit only, 2 = both) in the slot RebuildImageLists measures.
@@ -423,32 +431,29 @@ namespace App.Ui
 
         /// <summary>
         /// Opens the key that holds the selected component's merit in the view bitness selects,
-        /// with the value's name and the merit's offset in it: a filter's filter data (offset 4) or
-        /// a transform's attribute value (the codec-merit attribute). null when nothing with a merit
-        /// is selected, such as a DMO.
+        /// with the value's name, its data and the merit's offset in it: a filter's filter data
+        /// (offset 4) or a transform's attribute value (the codec-merit attribute). null when
+        /// nothing with a merit is selected, such as a DMO.
         /// </summary>
-        private RegistryKey OpenMeritKey(bool writable, out string valueName, out int offset)
+        private RegistryKey OpenMeritKey(bool writable, out string valueName, out byte[] data, out int offset)
         {
             valueName = "";
+            data = null;
             offset = -1;
-            var list = groupedViewRadio.Checked ? measureList : primaryList;
+            var list = VisibleList;
             if (list.SelectedItems.Count == 0) {
                 return null;
             }
             var id = list.SelectedItems[0].SubItems[1].Text;
             RegistryKey key;
             if (list == measureList) {
-                id = TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 });
-                key = Registry.ClassesRoot.OpenSubKey((bitness == 3264 ? LocalizedStrings.SecondaryStrings.SecondaryText02 : LocalizedStrings.SecondaryStrings.SecondaryText01) + id, writable);
-                if (key == null) {
-                    key = Registry.CurrentUser.OpenSubKey((bitness == 64 ? LocalizedStrings.SecondaryStrings.SecondaryText04 : LocalizedStrings.SecondaryStrings.SecondaryText03) + id, writable);
-                }
-                valueName = TextDecoder.Decode(new byte[] { 208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 197, 0, 247, 0 });
+                key = FormatHelper.OpenFilterKey(TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 }), bitness, writable);
+                valueName = FormatHelper.FilterDataName;
             } else {
                 key = Registry.ClassesRoot.OpenSubKey((bitness == 3264 ? LocalizedStrings.SecondaryStrings.SecondaryText12 : LocalizedStrings.SecondaryStrings.SecondaryText11) + id, writable);
                 valueName = TextDecoder.Decode(new byte[] { 194, 0, 197, 0, 197, 0, 195, 0, 211, 0, 216, 0, 196, 0, 197, 0, 212, 0, 240, 0 });
             }
-            var data = (key == null) ? null : key.GetValue(valueName) as byte[];
+            data = (key == null) ? null : key.GetValue(valueName) as byte[];
             if (data != null) {
                 offset = (list == measureList) ? (data.Length >= 8 ? 4 : -1) : OsCompat.FindGuidOffset(data, Guids.ConstantGuidsB.DaGuid12);
             }
@@ -462,13 +467,14 @@ namespace App.Ui
         private void OpenMeritEditor()
         {
             string valueName;
+            byte[] data;
             int offset;
-            var key = OpenMeritKey(false, out valueName, out offset);
+            var key = OpenMeritKey(false, out valueName, out data, out offset);
             if (key == null) {
                 return;
             }
-            inputBox.Text = "0x" + BitConverter.ToUInt32((byte[])key.GetValue(valueName), offset).ToString("X8");
             key.Close();
+            inputBox.Text = "0x" + BitConverter.ToUInt32(data, offset).ToString("X8");
             inputBox.Visible = true;
             resetButton.Visible = true;
             inputBox.BringToFront();
@@ -490,12 +496,12 @@ namespace App.Ui
         {
             try {
                 string valueName;
+                byte[] data;
                 int offset;
-                using (var key = OpenMeritKey(true, out valueName, out offset)) {
+                using (var key = OpenMeritKey(true, out valueName, out data, out offset)) {
                     if (key == null) {
                         return;
                     }
-                    var data = (byte[])key.GetValue(valueName);
                     BitConverter.GetBytes(merit).CopyTo(data, offset);
                     key.SetValue(valueName, data, RegistryValueKind.Binary);
                 }
@@ -573,7 +579,7 @@ namespace App.Ui
         /// </summary>
         private void OnLanguageClick(object sender, EventArgs e)
         {
-            var list = groupedViewRadio.Checked ? measureList : primaryList;
+            var list = VisibleList;
             if (list.SelectedItems.Count == 0) {
                 return;
             }
