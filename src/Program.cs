@@ -17,6 +17,7 @@ namespace App
                 MainForm.RunHelper();
                 return;
             }
+            Application.EnableVisualStyles();
             Application.Run(new MainForm());
         }
     }
