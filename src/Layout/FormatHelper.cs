@@ -37,7 +37,7 @@ namespace App.Layout {
 
         /// <summary>
         /// Opens the instance key of the filter with the braced id in the view bitness selects,
-        /// falling back to the per-user key as LoadRegistryEntries does; null when neither exists.
+        /// falling back to the per-user key when the machine-wide key is absent; null when neither exists.
         /// </summary>
         internal static RegistryKey OpenFilterKey(string id, int bitness, bool writable) {
             RegistryKey key;

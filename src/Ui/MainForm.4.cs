@@ -51,19 +51,8 @@ namespace App.Ui {
                 interfaceAttribCount = 0;
                 proxyCount = 0;
                 psfItemCount = 0;
-                if (bitness == 3264) {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + b, false);
-                } else {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + b, false);
-                }
                 // The per-user key is only consulted when the machine-wide key is absent.
-                if (registryKey == null) {
-                    if (bitness == 64) {
-                        registryKey = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + b, false);
-                    } else {
-                        registryKey = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + b, false);
-                    }
-                }
+                registryKey = FormatHelper.OpenFilterKey(b, bitness, false);
                 if (registryKey != null) {
                     dataBuffer = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 197, 0, 247, 0 }));
                     if (dataBuffer == null) {
