@@ -157,8 +157,8 @@ namespace App.Controls {
 			if ((direction != DropDownArrowButton.ArrowDirection.None)) {
 				int height = (int)(arrowHeight * (AppSettings.CurrentDpi / AppSettings.DesignDpi));
 				// The image is (2h-1) x h. Each row is two pixels narrower and one pixel further
-				// in than the row below it. For example, h=4 gives a 7x4 image with rows 7, 5, 3
-				// and 1 wide, with the 1-pixel tip on row 0.
+				// in than the row above it. For example, h=4 gives a 7x4 image with rows 7, 5, 3
+				// and 1 wide, with the 1-pixel tip on row 3.
 				arrowImage = new System.Drawing.Bitmap(height * 2 - 1, height);
 				disabledArrowImage = new System.Drawing.Bitmap(height * 2 - 1, height);
 				System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(arrowImage);
@@ -166,12 +166,12 @@ namespace App.Controls {
 				System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(this.ForeColor);
 				graphics.FillRectangle(System.Drawing.Brushes.Transparent, bounds);
 				int left = 0;
-				int top = arrowImage.Height - 1;
+				int top = 0;
 				// For integer widths the condition is width >= 1, so exactly h rows are drawn.
 				for (Int32 width = arrowImage.Width; width >= -width + 1; width -= 2) {
 					graphics.FillRectangle(brush, left, top, width, 1);
 					left += 1;
-					top -= 1;
+					top += 1;
 				}
 				brush.Dispose();
 				graphics.Dispose();
@@ -181,11 +181,11 @@ namespace App.Controls {
 				brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(255, 160, 160, 160));
 				graphics.FillRectangle(System.Drawing.Brushes.Transparent, bounds);
 				left = 0;
-				top = disabledArrowImage.Height - 1;
+				top = 0;
 				for (Int32 width = disabledArrowImage.Width; width >= -width + 1; width -= 2) {
 					graphics.FillRectangle(brush, left, top, width, 1);
 					left += 1;
-					top -= 1;
+					top += 1;
 				}
 				brush.Dispose();
 				graphics.Dispose();

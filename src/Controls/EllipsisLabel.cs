@@ -54,7 +54,7 @@ namespace App.Controls {
             // The base painting is replaced entirely, so only Text, Font and ForeColor shape the
             // text. Without a word-break flag the text stays on one line. PathEllipsis puts the
             // ellipsis inside the text and keeps its end in view.
-            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, e.ClipRectangle, this.ForeColor, TextFormatFlags.PathEllipsis);
+            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, this.ClientRectangle, this.ForeColor, TextFormatFlags.PathEllipsis);
         }
 
         //Form overrides dispose to clean up the component list.

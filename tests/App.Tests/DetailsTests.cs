@@ -42,7 +42,30 @@ namespace App.Tests
                 Assert.Equal(2, types.Groups.Count);
                 Assert.Equal(2, types.Items.Count);
                 Assert.Equal("H264", types.Items[0].SubItems[1].Text);
+                // Repainting only the right half of the path lays the text out as a whole paint does.
+                var path = Get<Label>(form, "filePathBox");
+                var whole = Paint(path, path.ClientRectangle);
+                var half = new Rectangle(path.Width / 2, 0, path.Width - path.Width / 2, path.Height);
+                var part = Paint(path, half);
+                var drawn = 0;
+                for (var x = half.Left; x < half.Right; x++) {
+                    for (var y = 0; y < path.Height; y++) {
+                        Assert.Equal(whole.GetPixel(x, y), part.GetPixel(x, y));
+                        drawn += whole.GetPixel(x, y).A;
+                    }
+                }
+                Assert.NotEqual(0, drawn);
             }
+        }
+
+        static Bitmap Paint(Control control, Rectangle clip)
+        {
+            var bitmap = new Bitmap(control.Width, control.Height);
+            using (var graphics = Graphics.FromImage(bitmap)) {
+                graphics.SetClip(clip);
+                Call(control, "OnPaint", new PaintEventArgs(graphics, clip));
+            }
+            return bitmap;
         }
 
         [Fact]
@@ -117,6 +140,12 @@ namespace App.Tests
                 label.Text = "0x00600000 and more";
                 Application.DoEvents();
                 Assert.Equal(label.Right + label.Margin.Right + button.Margin.Left, button.Left);
+                // A down arrow is widest at its top row, an up arrow at its bottom row.
+                var down = Get<Bitmap>(Get<DropDownArrowButton>(form, "topArrowButton"), "arrowImage");
+                Assert.NotEqual(0, down.GetPixel(0, 0).A);
+                Assert.Equal(0, down.GetPixel(0, down.Height - 1).A);
+                var up = Get<Bitmap>(Get<DropDownArrowButton>(form, "noticePopup"), "arrowImage");
+                Assert.Equal(0, up.GetPixel(0, 0).A);
             }
         }
     }
