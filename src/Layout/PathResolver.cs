@@ -862,6 +862,10 @@ namespace App.Layout {
                     exitCode = 0;
                 }
             } catch {
+            } finally {
+                if (process != null) {
+                    process.Close();
+                }
             }
             if (exitCode == 0) {
                 return true;
@@ -1026,10 +1030,11 @@ namespace App.Layout {
                     count = stream.Read(buffer, 0, buffer.Length);
                     for (int index = 0; index < count; index++) {
                         // 77 and 90 are the MZ signature, and the 32-bit value 60 bytes past it is
-                        // the offset of the PE header. The loop runs past the first match, so the
-                        // last MZ pair in the buffer sets peOffset.
+                        // the offset of the PE header. The loop stops at the first match, so a
+                        // later MZ pair in the image data does not move peOffset.
                         if (buffer[index] == 77 && buffer[index + 1] == 90) {
                             peOffset = BitConverter.ToInt32(buffer, index + 60);
+                            break;
                         }
                     }
                     if (peOffset > 0) {

@@ -40,6 +40,13 @@ namespace App.Tests
             Assert.True(PathResolver.UnregisterServer(MachineData.ServerFile(DataDirectory)));
             Assert.False(PathResolver.RegisterServer(Path.Combine(DataDirectory, "notpe.dll")));
             Assert.False(PathResolver.RegisterServer(Path.Combine(DataDirectory, "missing.dll")));
+            // Only the signature at the start of the file leads to the machine field.
+            var image = File.ReadAllBytes(MachineData.ServerFile(DataDirectory));
+            image[1024] = (byte)'M';
+            image[1025] = (byte)'Z';
+            var copy = Path.Combine(DataDirectory, "signature64.dll");
+            File.WriteAllBytes(copy, image);
+            Assert.True(PathResolver.RegisterServer(copy));
         }
 
         [Fact]
