@@ -1175,6 +1175,7 @@ namespace App.Ui
                         {
                             secondaryCount = 1;
                             buffer = (byte[])value;
+                            offset = 0;
                             while (offset < buffer.Length)
                             {
                                 for (exPart = 0; exPart < 2; exPart++)

@@ -69,6 +69,15 @@ namespace App.Tests
                 Call(form, "OnGroupingToggled", null, EventArgs.Empty);
                 Assert.Empty(list.Groups);
                 Assert.Equal(7, list.Items.Count);
+                // A DMO that takes video and gives audio matches neither group either.
+                using (var key = Registry.ClassesRoot.OpenSubKey(MachineData.Dmos + MachineData.VideoDmo, true)) {
+                    var types = new System.Collections.Generic.List<byte>(MachineData.Audio.ToByteArray());
+                    types.AddRange(MachineData.Pcm.ToByteArray());
+                    key.SetValue(MachineData.OutputTypes, types.ToArray(), RegistryValueKind.Binary);
+                }
+                Call(form, "Reload");
+                Call(form, "OnGroupingToggled", null, EventArgs.Empty);
+                Assert.Same(list.Groups[2], Row(list, "Sample Video DMO").Group);
             }
         }
 
