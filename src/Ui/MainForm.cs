@@ -623,21 +623,23 @@ namespace App.Ui
 
             node = xml.SelectSingleNode(TextDecoder.Decode(new byte[] { 201, 0, 212, 0, 213, 0, 197, 0, 248, 0, 195, 0, 212, 0, 248, 0, 210, 0, 215, 0, 221, 0, 158, 0, 194, 0, 212, 0, 222, 0, 212, 0, 223, 0, 197, 0, 197, 0, 213, 0, 208, 0, 223, 0, 194, 0, 212, 0, 195, 0 }));
             // The arch node is read only when an index is present. The index must parse as an
-            // integer within the item count of the list being shown.
+            // integer; one beyond the item count of the list being shown selects nothing.
             if (node != null && node.InnerText != "") {
                 int index;
                 index = Convert.ToInt32(node.InnerText);
                 if (flatViewRadio.Checked) {
-                    primaryList.Items[index].Selected = true;
-                } else {
+                    if (index < primaryList.Items.Count) {
+                        primaryList.Items[index].Selected = true;
+                    }
+                } else if (index < measureList.Items.Count) {
                     measureList.Items[index].Selected = true;
                 }
 
                 node = xml.SelectSingleNode(TextDecoder.Decode(new byte[] { 212, 0, 212, 0, 200, 0, 197, 0, 158, 0, 195, 0, 215, 0, 223, 0, 248, 0, 197, 0, 222, 0, 208, 0, 197, 0, 194, 0, 193, 0, 195, 0 }));
-                string archText = node.InnerText;
+                string archText = node == null ? null : node.InnerText;
                 if (archText == TextDecoder.Decode(new byte[] { 133, 0, 135, 0 })) {
                     OnArchRadioChanged(radioArch64, EventArgs.Empty);
-                } else {
+                } else if (archText != null) {
                     OnArchRadioChanged(bit32Radio, EventArgs.Empty);
                 }
             }
