@@ -18,6 +18,7 @@ namespace App.Ui
 			{
 				ShellExtensionForm shellForm = new ShellExtensionForm();
 				shellForm.ShowDialog();
+				shellForm.Dispose();
 				return ;
 			}
 			if (sender == openFolderMenuItem)
@@ -327,9 +328,8 @@ namespace App.Ui
 					// written, and the method returns. The finally block still runs and reapplies
 					// the current bounds.
 					DateTime now = DateTime.Now;
-					// The three parts are added together, not concatenated. So different days can
-					// give the same stamp; month 3 day 4 and month 4 day 3 both add 7 to the year.
-					UpdateChecker.LastCheckStamp = now.Year + DateTime.Now.Month + DateTime.Now.Day;
+					// The same stamp as UpdateChecker's: the date as yyyymmdd.
+					UpdateChecker.LastCheckStamp = now.Year * 10000 + now.Month * 100 + now.Day;
 					SaveSettings2();
 					return ;
 				}

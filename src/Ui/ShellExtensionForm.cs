@@ -1463,10 +1463,11 @@ namespace App.Ui
                 }
             }
             // The fallback takes 34 characters starting after the first. For a 38-character
-            // wrapped CLSID, that drops one character at the front and three at the end.
+            // wrapped CLSID, that drops one character at the front and three at the end. A value
+            // shorter than 35 characters is shown whole.
             if (name == "")
             {
-                name = clsid.Substring(1, 34).ToLower();
+                name = (clsid.Length < 35 ? clsid : clsid.Substring(1, 34)).ToLower();
             }
             return name;
         }
@@ -1780,10 +1781,10 @@ namespace App.Ui
                 }
             }
             // For a 36-character CLSID, this keeps everything except the first and last
-            // characters.
+            // characters. A value shorter than 35 characters is shown whole.
             if (name == "")
             {
-                name = clsid.Substring(1, 34).ToLower();
+                name = (clsid.Length < 35 ? clsid : clsid.Substring(1, 34)).ToLower();
             }
             return name;
         }

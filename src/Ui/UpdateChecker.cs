@@ -25,7 +25,7 @@ namespace App.Ui {
         internal static void CheckForUpdates() {
             int stamp = 0;
             DateTime now = System.DateTime.Now;
-            stamp = now.Year + System.DateTime.Now.Month + System.DateTime.Now.Day;
+            stamp = now.Year * 10000 + now.Month * 100 + now.Day;
             // A matching stamp skips the check. The stamp is stored before the download starts, so
             // a failed download still counts as done for that stamp.
             if (LastCheckStamp == stamp) {
