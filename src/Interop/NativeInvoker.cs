@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace r {
+namespace Interop {
     /// <summary>
     /// Window messages between the main program and its 32-bit helper.
     /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace j {
+namespace Interop {
     /// <summary>
     /// A named file mapping shared with the 32-bit helper process.
     /// </summary>

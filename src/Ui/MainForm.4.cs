@@ -10,8 +10,7 @@ namespace App.Ui {
     using App.Layout;
     using ComInterop;
     using Guids;
-    using j;
-    using r;
+    using Interop;
 
     public partial class MainForm : Form {
 

@@ -708,7 +708,7 @@ namespace App.Ui
                             // Message 36864 is sent to the helper's window, and the form then
                             // waits for the helper to exit. If the window is not found, there is
                             // no wait and the handle is just released.
-                            r.NativeInvoker.SendMessage(helperWindow, 36864, IntPtr.Zero, IntPtr.Zero);
+                            Interop.NativeInvoker.SendMessage(helperWindow, 36864, IntPtr.Zero, IntPtr.Zero);
                             helperProcess.WaitForExit();
                         }
                     }
@@ -820,9 +820,9 @@ namespace App.Ui
         private IntPtr FindHelperWindow()
         {
             if (UsesAltProtocol) {
-                return r.NativeInvoker.FindWindow(null, TextDecoder.Decode(new byte[] { 195, 0, 233, 0, 193, 0, 240, 0, 212, 0, 217, 0, 145, 0, 210, 0, 212, 0, 218, 0, 195, 0, 212, 0, 249, 0, 242, 0, 221, 0, 231, 0, 212, 0, 245, 0 }));
+                return Interop.NativeInvoker.FindWindow(null, TextDecoder.Decode(new byte[] { 195, 0, 233, 0, 193, 0, 240, 0, 212, 0, 217, 0, 145, 0, 210, 0, 212, 0, 218, 0, 195, 0, 212, 0, 249, 0, 242, 0, 221, 0, 231, 0, 212, 0, 245, 0 }));
             }
-            return r.NativeInvoker.FindWindow(null, TextDecoder.Decode(new byte[] { 195, 0, 194, 0, 193, 0, 252, 0, 212, 0, 197, 0, 145, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 249, 0, 215, 0, 221, 0, 215, 0, 212, 0, 245, 0 }));
+            return Interop.NativeInvoker.FindWindow(null, TextDecoder.Decode(new byte[] { 195, 0, 194, 0, 193, 0, 252, 0, 212, 0, 197, 0, 145, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 249, 0, 215, 0, 221, 0, 215, 0, 212, 0, 245, 0 }));
         }
 
         private void OnResizeColumns(object sender, EventArgs e)
