@@ -42,15 +42,15 @@ namespace App.Layout {
         internal static RegistryKey OpenFilterKey(string id, int bitness, bool writable) {
             RegistryKey key;
             if (bitness == 3264) {
-                key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + id, writable);
+                key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64 + id, writable);
             } else {
-                key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + id, writable);
+                key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances + id, writable);
             }
             if (key == null) {
                 if (bitness == 64) {
-                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + id, writable);
+                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstances + id, writable);
                 } else {
-                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + id, writable);
+                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64 + id, writable);
                 }
             }
             return key;

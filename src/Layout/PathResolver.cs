@@ -695,15 +695,15 @@ namespace App.Layout {
                         classId = prefix + id + TextDecoder.Decode(closeBytes);
                     }
                     // For scope 0 only the first of three locations that exists is deleted. First
-                    // comes ClassesRoot with SecondaryText02 or 01 and the wrapped id, then
-                    // ClassesRoot with SecondaryText06 or 05 and the bare id, then CurrentUser
-                    // with SecondaryText04 or 03. This order differs from the probe order in
+                    // comes ClassesRoot with FilterInstancesWow64 or 01 and the wrapped id, then
+                    // ClassesRoot with MediaObjectsWow64 or 05 and the bare id, then CurrentUser
+                    // with UserFilterInstances or 03. This order differs from the probe order in
                     // CheckRegistration.
                     if (scope == 0) {
                         if (registryView == 3264) {
-                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + classId, true);
+                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64 + classId, true);
                         } else {
-                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + classId, true);
+                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances + classId, true);
                         }
                         // The full path is opened only to learn whether it exists. It is then
                         // closed and the parent opened writable, because DeleteSubKeyTree removes
@@ -711,9 +711,9 @@ namespace App.Layout {
                         if (key != null) {
                             key.Close();
                             if (registryView == 3264) {
-                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02, true);
+                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64, true);
                             } else {
-                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01, true);
+                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances, true);
                             }
                             if (key != null) {
                                 try {
@@ -724,16 +724,16 @@ namespace App.Layout {
                             }
                         } else {
                             if (registryView == 3264) {
-                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText06 + classId.Substring(1, 36), true);
+                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + classId.Substring(1, 36), true);
                             } else {
-                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText05 + classId.Substring(1, 36), true);
+                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects + classId.Substring(1, 36), true);
                             }
                             if (key != null) {
                                 key.Close();
                                 if (registryView == 3264) {
-                                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText06, true);
+                                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64, true);
                                 } else {
-                                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText05, true);
+                                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects, true);
                                 }
                                 if (key != null) {
                                     try {
@@ -744,18 +744,18 @@ namespace App.Layout {
                                 }
                             } else {
                                 // The CurrentUser branch tests registryView against 64, so view
-                                // 3264 selects SecondaryText03 here.
+                                // 3264 selects UserFilterInstancesWow64 here.
                                 if (registryView == 64) {
-                                    key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + classId, true);
+                                    key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstances + classId, true);
                                 } else {
-                                    key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + classId, true);
+                                    key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64 + classId, true);
                                 }
                                 if (key != null) {
                                     key.Close();
                                     if (registryView == 64) {
-                                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04, true);
+                                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstances, true);
                                     } else {
-                                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03, true);
+                                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64, true);
                                     }
                                     if (key != null) {
                                         try {
@@ -768,19 +768,19 @@ namespace App.Layout {
                             }
                         }
                     } else {
-                        // Any scope other than 0 looks only under SecondaryText12 or 11 with the
+                        // Any scope other than 0 looks only under TransformsWow64 or 11 with the
                         // bare 36-character id.
                         if (registryView == 3264) {
-                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText12 + classId.Substring(1, 36), true);
+                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + classId.Substring(1, 36), true);
                         } else {
-                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText11 + classId.Substring(1, 36), true);
+                            key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms + classId.Substring(1, 36), true);
                         }
                         if (key != null) {
                             key.Close();
                             if (registryView == 3264) {
-                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText12, true);
+                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64, true);
                             } else {
-                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText11, true);
+                                key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms, true);
                             }
                             if (key != null) {
                                 try {
@@ -951,25 +951,25 @@ namespace App.Layout {
                     key = null;
                 }
                 // For scope 0 the probes run in a fixed order and stop at the first hit. First
-                // comes ClassesRoot with SecondaryText02 or 01 and the wrapped id, then
-                // CurrentUser with SecondaryText04 or 03, then ClassesRoot with SecondaryText06 or
+                // comes ClassesRoot with FilterInstancesWow64 or 01 and the wrapped id, then
+                // CurrentUser with UserFilterInstances or 03, then ClassesRoot with MediaObjectsWow64 or
                 // 05 and the bare id.
                 if (scope == 0) {
                     if (registryView == 3264) {
-                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + classId, true);
+                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64 + classId, true);
                     } else {
-                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + classId, true);
+                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances + classId, true);
                     }
                     if (key != null) {
                         result = true;
                         return result;
                     }
                     // This probe compares registryView with 64 rather than 3264, so view 3264
-                    // selects SecondaryText03 here.
+                    // selects UserFilterInstancesWow64 here.
                     if (registryView == 64) {
-                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + classId, true);
+                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstances + classId, true);
                     } else {
-                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + classId, true);
+                        key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64 + classId, true);
                     }
                     if (key != null) {
                         result = true;
@@ -980,9 +980,9 @@ namespace App.Layout {
                     // than 37 characters, which the catch reports as false.
                     classId = classId.Substring(1, 36);
                     if (registryView == 3264) {
-                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText06 + classId, true);
+                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + classId, true);
                     } else {
-                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText05 + classId, true);
+                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects + classId, true);
                     }
                     if (key != null) {
                         result = true;
@@ -991,9 +991,9 @@ namespace App.Layout {
                 } else {
                     classId = classId.Substring(1, 36);
                     if (registryView == 3264) {
-                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText12 + classId, true);
+                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + classId, true);
                     } else {
-                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText11 + classId, true);
+                        key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms + classId, true);
                     }
                     if (key != null) {
                         result = true;

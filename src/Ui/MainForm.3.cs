@@ -449,7 +449,7 @@ namespace App.Ui
             int count = 0;
             for (int pass = 0; pass < 2 && (pass == 0 || IntPtr.Size == 8); pass++)
             {
-                string path = (pass == 0) ? LocalizedStrings.SecondaryStrings.SecondaryText11 : LocalizedStrings.SecondaryStrings.SecondaryText12;
+                string path = (pass == 0) ? LocalizedStrings.SecondaryStrings.Transforms : LocalizedStrings.SecondaryStrings.TransformsWow64;
                 RegistryKey key = Registry.ClassesRoot.OpenSubKey(path);
                 if (key == null)
                 {
@@ -582,25 +582,25 @@ namespace App.Ui
                     switch (index)
                     {
                         case 0:
-                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01);
+                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances);
                             break;
 
                         case 1:
-                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText07);
+                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.AudioDecoderObjects);
                             break;
 
                         case 2:
-                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText09);
+                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.VideoDecoderObjects);
                             break;
 
                         case 3:
                             if (IntPtr.Size == 4)
                             {
-                                key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03);
+                                key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64);
                             }
                             else
                             {
-                                key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04);
+                                key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstances);
                             }
                             break;
                     }
@@ -613,27 +613,27 @@ namespace App.Ui
                             switch (index)
                             {
                                 case 0:
-                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText01, subKeyNames[subKeyIndex]));
+                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.FilterInstances, subKeyNames[subKeyIndex]));
                                     break;
 
                                 case 1:
-                                    // Names enumerated under SecondaryText07 and SecondaryText09
-                                    // are both opened beneath SecondaryText05.
-                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText05, subKeyNames[subKeyIndex]));
+                                    // Names enumerated under AudioDecoderObjects and
+                                    // VideoDecoderObjects are both opened beneath MediaObjects.
+                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.MediaObjects, subKeyNames[subKeyIndex]));
                                     break;
 
                                 case 2:
-                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText05, subKeyNames[subKeyIndex]));
+                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.MediaObjects, subKeyNames[subKeyIndex]));
                                     break;
 
                                 case 3:
                                     if (IntPtr.Size == 4)
                                     {
-                                        subKey = Registry.CurrentUser.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText03, subKeyNames[subKeyIndex]));
+                                        subKey = Registry.CurrentUser.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64, subKeyNames[subKeyIndex]));
                                     }
                                     else
                                     {
-                                        subKey = Registry.CurrentUser.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText04, subKeyNames[subKeyIndex]));
+                                        subKey = Registry.CurrentUser.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.UserFilterInstances, subKeyNames[subKeyIndex]));
                                     }
                                     break;
                             }
@@ -732,21 +732,21 @@ namespace App.Ui
                     switch (index)
                     {
                         case 0:
-                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02);
+                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64);
                             break;
 
                         case 1:
-                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText08);
+                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.AudioDecoderObjectsWow64);
                             break;
 
                         case 2:
-                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText10);
+                            key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.VideoDecoderObjectsWow64);
                             break;
 
                         case 3:
                             // Unlike the class pass, the CurrentUser path here is the same for
                             // 32-bit and 64-bit processes.
-                            key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03);
+                            key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64);
                             break;
                     }
                     if (key != null)
@@ -758,19 +758,19 @@ namespace App.Ui
                             switch (index)
                             {
                                 case 0:
-                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText02, subKeyNames[subKeyIndex]));
+                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.FilterInstancesWow64, subKeyNames[subKeyIndex]));
                                     break;
 
                                 case 1:
-                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText06, subKeyNames[subKeyIndex]));
+                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.MediaObjectsWow64, subKeyNames[subKeyIndex]));
                                     break;
 
                                 case 2:
-                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText06, subKeyNames[subKeyIndex]));
+                                    subKey = Registry.ClassesRoot.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.MediaObjectsWow64, subKeyNames[subKeyIndex]));
                                     break;
 
                                 case 3:
-                                    subKey = Registry.CurrentUser.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.SecondaryText03, subKeyNames[subKeyIndex]));
+                                    subKey = Registry.CurrentUser.OpenSubKey(Path.Combine(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64, subKeyNames[subKeyIndex]));
                                     break;
                             }
                             if (subKey != null)
@@ -1016,21 +1016,21 @@ namespace App.Ui
                 guidCount = 0;
                 if (isTypeLib)
                 {
-                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + id, false);
+                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64 + id, false);
                 }
                 else
                 {
-                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + id, false);
+                    key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances + id, false);
                 }
                 // The first CurrentUser path is the fallback for a 32-bit process or for type
                 // libraries. A 64-bit process looking up a class uses the second path.
                 if ((key == null) && ((IntPtr.Size != 8) || isTypeLib))
                 {
-                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText03 + id, false);
+                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64 + id, false);
                 }
                 else if (key == null)
                 {
-                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText04 + id, false);
+                    key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstances + id, false);
                 }
                 if (key != null)
                 {
@@ -1134,11 +1134,11 @@ namespace App.Ui
                     id = id.Substring(1, 0x24);
                     if (isTypeLib)
                     {
-                        key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText06 + id, false);
+                        key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + id, false);
                     }
                     else
                     {
-                        key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText05 + id, false);
+                        key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects + id, false);
                     }
                     if (key != null)
                     {

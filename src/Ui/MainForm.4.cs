@@ -140,9 +140,9 @@ namespace App.Ui {
                 // 36-character form into that shape.
                 b = b.Substring(1, 36);
                 if (bitness == 3264) {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText06 + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + b, false);
                 } else {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText05 + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects + b, false);
                 }
                 if (registryKey != null) {
                     do {
@@ -353,9 +353,9 @@ namespace App.Ui {
                     b = b.Substring(1, 36);
                 }
                 if (bitness == 3264) {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText12 + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + b, false);
                 } else {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText11 + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms + b, false);
                 }
                 if (registryKey != null) {
                     // This has its own try so that a value of the wrong type only leaves

@@ -450,7 +450,7 @@ namespace App.Ui
                 key = FormatHelper.OpenFilterKey(TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 }), bitness, writable);
                 valueName = FormatHelper.FilterDataName;
             } else {
-                key = Registry.ClassesRoot.OpenSubKey((bitness == 3264 ? LocalizedStrings.SecondaryStrings.SecondaryText12 : LocalizedStrings.SecondaryStrings.SecondaryText11) + id, writable);
+                key = Registry.ClassesRoot.OpenSubKey((bitness == 3264 ? LocalizedStrings.SecondaryStrings.TransformsWow64 : LocalizedStrings.SecondaryStrings.Transforms) + id, writable);
                 valueName = TextDecoder.Decode(new byte[] { 194, 0, 197, 0, 197, 0, 195, 0, 211, 0, 216, 0, 196, 0, 197, 0, 212, 0, 240, 0 });
             }
             data = (key == null) ? null : key.GetValue(valueName) as byte[];

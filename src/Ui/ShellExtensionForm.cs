@@ -946,12 +946,12 @@ namespace App.Ui
                 if (IntPtr.Size == 8)
                 {
                     wow64 = true;
-                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText16);
+                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.PreferredFiltersWow64);
                 }
                 else
                 {
                     wow64 = false;
-                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText15);
+                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.PreferredFilters);
                 }
                 if (key != null)
                 {
@@ -1035,7 +1035,7 @@ namespace App.Ui
                 // In a 32-bit process listView64 stays empty.
                 if (IntPtr.Size == 8)
                 {
-                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText15);
+                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.PreferredFilters);
                 }
                 if (key != null)
                 {
@@ -1103,12 +1103,12 @@ namespace App.Ui
                 if (IntPtr.Size == 8)
                 {
                     wow64 = true;
-                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText18);
+                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.PreferredTransformsWow64);
                 }
                 else
                 {
                     wow64 = false;
-                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText17);
+                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.PreferredTransforms);
                 }
                 if (key != null)
                 {
@@ -1223,7 +1223,7 @@ namespace App.Ui
                 if (IntPtr.Size == 8)
                 {
                     wow64 = false;
-                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText17);
+                    key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(LocalizedStrings.SecondaryStrings.PreferredTransforms);
                 }
                 if (key != null)
                 {
@@ -1501,11 +1501,11 @@ namespace App.Ui
                 int typeCount = 0;
                 if (wow64 == true)
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText02 + clsid, false);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64 + clsid, false);
                 }
                 else
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText01 + clsid, false);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances + clsid, false);
                 }
                 // When this key exists its result is final: the second lookup below is reached
                 // only when the key is missing.
@@ -1616,11 +1616,11 @@ namespace App.Ui
                 clsid = clsid.Substring(1, 36);
                 if (wow64 == true)
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText06 + clsid, false);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + clsid, false);
                 }
                 else
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText05 + clsid, false);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects + clsid, false);
                 }
                 if (key != null)
                 {
@@ -1759,11 +1759,11 @@ namespace App.Ui
                 }
                 if (wow64 == true)
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText12 + clsid);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + clsid);
                 }
                 else
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText11 + clsid);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms + clsid);
                 }
                 if (key != null)
                 {
@@ -1810,11 +1810,11 @@ namespace App.Ui
                 }
                 if (wow64 == true)
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText12 + clsid, false);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + clsid, false);
                 }
                 else
                 {
-                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.SecondaryText11 + clsid, false);
+                    key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms + clsid, false);
                 }
                 if (key != null)
                 {
