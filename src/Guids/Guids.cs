@@ -7,8 +7,8 @@ namespace Guids {
     internal static class ConstantGuidsA {
         // The two major types ClassifyComponent sorts by: video (MEDIATYPE_Video) and audio
         // (MEDIATYPE_Audio).
-        internal static readonly Guid CzGuid01 = new Guid("73646976-0000-0010-8000-00AA00389B71");
-        internal static readonly Guid CzGuid02 = new Guid("73647561-0000-0010-8000-00AA00389B71");
+        internal static readonly Guid MediaTypeVideo = new Guid("73646976-0000-0010-8000-00AA00389B71");
+        internal static readonly Guid MediaTypeAudio = new Guid("73647561-0000-0010-8000-00AA00389B71");
         // The other slots are tied to their meaning only by hidden labels (GetCategoryName), so
         // they are left empty rather than guessed.
         internal static readonly Guid CzGuid03 = Guid.Empty;
@@ -44,11 +44,11 @@ namespace Guids {
     /// </summary>
     internal static class ConstantGuidsB {
         // MFT_CODEC_MERIT_Attribute
-        internal static readonly Guid DaGuid12 = new Guid("88A7CB15-7B07-4A34-9128-E64C6703C4D3");
+        internal static readonly Guid CodecMerit = new Guid("88A7CB15-7B07-4A34-9128-E64C6703C4D3");
         // MF_SA_D3D_AWARE (Direct3D 9 / DXVA2)
-        internal static readonly Guid DaGuid14 = new Guid("EAA35C29-775E-488E-9B61-B3283E49583B");
+        internal static readonly Guid D3DAware = new Guid("EAA35C29-775E-488E-9B61-B3283E49583B");
         // MF_SA_D3D11_AWARE
-        internal static readonly Guid DaGuid15 = new Guid("206B4FC8-FCF9-4C51-AFE3-9764369E33A0");
+        internal static readonly Guid D3D11Aware = new Guid("206B4FC8-FCF9-4C51-AFE3-9764369E33A0");
     }
 
     /// <summary>
@@ -56,7 +56,7 @@ namespace Guids {
     /// </summary>
     internal static class ConstantGuidsC {
         // IID_IMFTransform
-        internal static readonly Guid DeGuid02 = new Guid("BF94C121-5B05-4E6F-8000-BA598961414D");
+        internal static readonly Guid IMFTransform = new Guid("BF94C121-5B05-4E6F-8000-BA598961414D");
     }
 
     /// <summary>

@@ -848,8 +848,9 @@ namespace App.Ui
 
         /// <summary>
         /// Returns the group index 0, 1 or 2 that CreateGroups uses as a position in Groups. The
-        /// result is 1 when every non-empty list holds CzGuid01 but not CzGuid02. It is 0 when
-        /// every non-empty list holds CzGuid02 but not CzGuid01. Otherwise the name decides.
+        /// result is 1 when every non-empty list holds MediaTypeVideo but not MediaTypeAudio. It is
+        /// 0 when every non-empty list holds MediaTypeAudio but not MediaTypeVideo. Otherwise the
+        /// name decides.
         /// </summary>
         private int ClassifyComponent(string id, string name, bool isTypeLib)
         {
@@ -880,9 +881,9 @@ namespace App.Ui
             {
                 if (primaryGuids.Count > 0)
                 {
-                    if (primaryGuids.Contains(ConstantGuidsA.CzGuid01))
+                    if (primaryGuids.Contains(ConstantGuidsA.MediaTypeVideo))
                     {
-                        if (primaryGuids.Contains(ConstantGuidsA.CzGuid02))
+                        if (primaryGuids.Contains(ConstantGuidsA.MediaTypeAudio))
                         {
                             matches = false;
                         }
@@ -894,9 +895,9 @@ namespace App.Ui
                 }
                 if (secondaryGuids.Count > 0)
                 {
-                    if (secondaryGuids.Contains(ConstantGuidsA.CzGuid01))
+                    if (secondaryGuids.Contains(ConstantGuidsA.MediaTypeVideo))
                     {
-                        if (secondaryGuids.Contains(ConstantGuidsA.CzGuid02))
+                        if (secondaryGuids.Contains(ConstantGuidsA.MediaTypeAudio))
                         {
                             matches = false;
                         }
@@ -922,9 +923,9 @@ namespace App.Ui
                 {
                     if (primaryGuids.Count > 0)
                     {
-                        if (primaryGuids.Contains(ConstantGuidsA.CzGuid02))
+                        if (primaryGuids.Contains(ConstantGuidsA.MediaTypeAudio))
                         {
-                            if (primaryGuids.Contains(ConstantGuidsA.CzGuid01))
+                            if (primaryGuids.Contains(ConstantGuidsA.MediaTypeVideo))
                             {
                                 matches = false;
                             }
@@ -936,9 +937,9 @@ namespace App.Ui
                     }
                     if (secondaryGuids.Count > 0)
                     {
-                        if (secondaryGuids.Contains(ConstantGuidsA.CzGuid02))
+                        if (secondaryGuids.Contains(ConstantGuidsA.MediaTypeAudio))
                         {
-                            if (secondaryGuids.Contains(ConstantGuidsA.CzGuid01))
+                            if (secondaryGuids.Contains(ConstantGuidsA.MediaTypeVideo))
                             {
                                 matches = false;
                             }

@@ -368,14 +368,14 @@ namespace App.Ui {
                     if (ohbuf != null) {
                         // FindGuidOffset returns -1 when the GUID is absent. Otherwise its result
                         // is used as the position of the UInt32 to read.
-                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.DaGuid12);
+                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.CodecMerit);
                         if (ofs != -1) {
                             clsidLabel.Text = TextDecoder.Decode(new byte[] { 201, 0, 129, 0 }) + string.Format(TextDecoder.Decode(new byte[] { 204, 0, 129, 0, 201, 0, 139, 0, 137, 0, 202, 0 }), BitConverter.ToUInt32(ohbuf, ofs));
                         }
-                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.DaGuid14);
+                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.D3DAware);
                         if (ofs != -1) {
-                            // Bit 1 comes from DaGuid14 and bit 2 from DaGuid15. Both at 1 give 3.
-                            // Only DaGuid15 present and at 1 gives 2. DaGuid14 at 0 with DaGuid15
+                            // Bit 1 comes from D3DAware and bit 2 from D3D11Aware. Both at 1 give 3.
+                            // Only D3D11Aware present and at 1 gives 2. D3DAware at 0 with D3D11Aware
                             // absent gives 0.
                             inf32 = 0;
                             if (BitConverter.ToUInt32(ohbuf, ofs) == 1U) {
@@ -384,11 +384,11 @@ namespace App.Ui {
                                 attrib = 0;
                             }
                         }
-                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.DaGuid15);
+                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.D3D11Aware);
                         if (ofs != -1) {
                             retVal = 0;
                             if (BitConverter.ToUInt32(ohbuf, ofs) == 1U) {
-                                // With attrib still -1, DaGuid14 was absent, so this sets the
+                                // With attrib still -1, D3DAware was absent, so this sets the
                                 // value outright instead of OR-ing into -1, which would give -1
                                 // again.
                                 if (attrib == -1) {
@@ -568,7 +568,7 @@ namespace App.Ui {
                 IntPtr ptr = IntPtr.Zero;
                 uint pdwState = 0;
                 try {
-                    ComActivator.CreateInstance(new Guid(b), IntPtr.Zero, AccessMode.InProcServer, ConstantGuidsC.DeGuid02, out obj);
+                    ComActivator.CreateInstance(new Guid(b), IntPtr.Zero, AccessMode.InProcServer, ConstantGuidsC.IMFTransform, out obj);
                     if (obj != IntPtr.Zero) {
                         // The result becomes 0 once the object exists, even if no attributes come
                         // back. It stays -1 only if creation failed or threw.
@@ -580,13 +580,13 @@ namespace App.Ui {
                         AttributesUInt32Interop values = new AttributesUInt32Interop(ptr);
                         // A state is counted only when the call returns 0 and the state equals 1.
                         // Bits 1 and 2 match those used in ApplyComponentFlags.
-                        int fl = values.GetUInt32(ConstantGuidsB.DaGuid14, out pdwState);
+                        int fl = values.GetUInt32(ConstantGuidsB.D3DAware, out pdwState);
                         if (fl == 0 && pdwState == 1U) {
                             retVal = 1;
                         }
                         // Reset so that a failed second call cannot reuse the first call's state.
                         pdwState = 0;
-                        fl = values.GetUInt32(ConstantGuidsB.DaGuid15, out pdwState);
+                        fl = values.GetUInt32(ConstantGuidsB.D3D11Aware, out pdwState);
                         if (fl == 0 && pdwState == 1U) {
                             retVal |= 2;
                         }
@@ -709,9 +709,9 @@ namespace App.Ui {
         /// </summary>
         private string GetCategoryName(Guid b) {
             string training = "";
-            if (b == ConstantGuidsA.CzGuid01) {
+            if (b == ConstantGuidsA.MediaTypeVideo) {
                 training = TextDecoder.Decode(new byte[] { 222, 0, 216, 0, 213, 0, 212, 0, 231, 0 });
-            } else if (b == ConstantGuidsA.CzGuid02) {
+            } else if (b == ConstantGuidsA.MediaTypeAudio) {
                 training = TextDecoder.Decode(new byte[] { 222, 0, 196, 0, 213, 0, 216, 0, 240, 0 });
             } else if (b == ConstantGuidsA.CzGuid03) {
                 training = TextDecoder.Decode(new byte[] { 197, 0, 201, 0, 212, 0, 229, 0 });

@@ -455,7 +455,7 @@ namespace App.Ui
             }
             data = (key == null) ? null : key.GetValue(valueName) as byte[];
             if (data != null) {
-                offset = (list == measureList) ? (data.Length >= 8 ? 4 : -1) : OsCompat.FindGuidOffset(data, Guids.ConstantGuidsB.DaGuid12);
+                offset = (list == measureList) ? (data.Length >= 8 ? 4 : -1) : OsCompat.FindGuidOffset(data, Guids.ConstantGuidsB.CodecMerit);
             }
             if (offset < 0 && key != null) {
                 key.Close();

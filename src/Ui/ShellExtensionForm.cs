@@ -1593,11 +1593,11 @@ namespace App.Ui
                                         typeOffset = BitConverter.ToInt32(data, offset);
                                         Array.Copy(data, typeOffset, guidBytes, 0, 16);
                                         guid = new Guid(guidBytes);
-                                        if (guid == ConstantGuidsA.CzGuid01)
+                                        if (guid == ConstantGuidsA.MediaTypeVideo)
                                         {
                                             return 1;
                                         }
-                                        if (guid == ConstantGuidsA.CzGuid02)
+                                        if (guid == ConstantGuidsA.MediaTypeAudio)
                                         {
                                             return 0;
                                         }
@@ -1698,11 +1698,11 @@ namespace App.Ui
                             {
                                 Array.Copy(data, offset, guidBytes, 0, 16);
                                 guid = new Guid(guidBytes);
-                                if (guid == ConstantGuidsA.CzGuid01)
+                                if (guid == ConstantGuidsA.MediaTypeVideo)
                                 {
                                     return 1;
                                 }
-                                if (guid == ConstantGuidsA.CzGuid02)
+                                if (guid == ConstantGuidsA.MediaTypeAudio)
                                 {
                                     return 0;
                                 }
@@ -1889,11 +1889,11 @@ namespace App.Ui
                             {
                                 Array.Copy(data, offset, guidBytes, 0, 16);
                                 guid = new Guid(guidBytes);
-                                if (guid == ConstantGuidsA.CzGuid01)
+                                if (guid == ConstantGuidsA.MediaTypeVideo)
                                 {
                                     return 1;
                                 }
-                                if (guid == ConstantGuidsA.CzGuid02)
+                                if (guid == ConstantGuidsA.MediaTypeAudio)
                                 {
                                     return 0;
                                 }
