@@ -11,7 +11,7 @@ namespace App.Layout {
         /// and eight hexadecimal digits. The view is chosen as LoadRegistryEntries chooses it; an
         /// id without filter data (a DMO) gives "".
         /// </summary>
-        internal static string FormatClsid(string id, int bitness) {
+        internal static string FormatMerit(string id, int bitness) {
             RegistryKey key = null;
             try {
                 key = OpenFilterKey(id, bitness, false);
@@ -60,7 +60,7 @@ namespace App.Layout {
         /// The four characters of a FOURCC code, lowest byte first; "" unless all four are
         /// printable ASCII.
         /// </summary>
-        internal static string bqz(uint code) {
+        internal static string FormatFourCC(uint code) {
             char[] text = new char[4];
             for (int index = 0; index < 4; index++) {
                 uint value = (code >> (8 * index)) & 0xFF;

@@ -45,7 +45,7 @@ namespace App.Ui {
                 if (b.Length == 36) {
                     b = TextDecoder.Decode(new byte[] { 202, 0 }) + b + TextDecoder.Decode(new byte[] { 204, 0 });
                 }
-                clsidLabel.Text = FormatHelper.FormatClsid(b, bitness);
+                clsidLabel.Text = FormatHelper.FormatMerit(b, bitness);
                 interfaceMethodCount = 0;
                 interfaceAttribCount = 0;
                 proxyCount = 0;

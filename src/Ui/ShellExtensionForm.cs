@@ -1922,8 +1922,8 @@ namespace App.Ui
 
         /// <summary>
         /// Maps a subtype GUID to its display text. Known GUIDs get fixed names, some others are
-        /// formatted by FormatHelper.bqz, and the rest get their lowercase string form. This text
-        /// is also the key used to merge rows.
+        /// formatted by FormatHelper.FormatFourCC, and the rest get their lowercase string form. This
+        /// text is also the key used to merge rows.
         /// </summary>
         internal static string GetSubtypeName(Guid subtype)
         {
@@ -2611,7 +2611,7 @@ namespace App.Ui
             {
                 // The first four bytes, read as a UInt32, are passed on, and an empty result falls
                 // through to the generic form.
-                string name = FormatHelper.bqz(BitConverter.ToUInt32(bytes, 0));
+                string name = FormatHelper.FormatFourCC(BitConverter.ToUInt32(bytes, 0));
                 if (name != "")
                 {
                     return name;
