@@ -14,44 +14,44 @@ namespace App.Ui {
 
     public partial class MainForm : Form {
 
-        private void LoadRegistryEntries(string b) {
+        private void LoadRegistryEntries(string id) {
             RegistryKey registryKey = null;
             byte[] dataBuffer = null;
-            byte[] binaryOid = new byte[16];
+            byte[] guidBytes = new byte[16];
             int offset = 0;
-            int index1 = 0;
-            string str1 = "";
-            string str2 = "";
+            int groupIndex = 0;
+            string majorTypeName = "";
+            string subtypeName = "";
             try {
-                int interfaceMethodCount;
-                int interfaceAttribCount;
-                int proxyCount;
-                int psfItemCount;
-                ComponentFlags attrib;
-                int propItemCount;
-                int outOfProcItemCount;
-                int dwordIndex;
-                int inOutAttribs;
-                int guidIndex;
-                int serverKindIndex;
-                Guid guidVal;
-                int itemCount;
-                int iGuid;
-                int iServer;
-                int psfFormatIndex;
+                int typeCount;
+                int inputPinCount;
+                int outputPinCount;
+                int pinCount;
+                ComponentFlags pinFlags;
+                int length;
+                int dmoRow;
+                int pinScan;
+                int half;
+                int typeOffset;
+                int filterRow;
+                Guid guid;
+                int typeScan;
+                int type;
+                int part;
+                int pin;
                 int pass;
                 // A 36-character value is wrapped with one decoded piece on each side, and the
                 // result is what both lookups and the label use.
-                if (b.Length == 36) {
-                    b = TextDecoder.Decode(new byte[] { 202, 0 }) + b + TextDecoder.Decode(new byte[] { 204, 0 });
+                if (id.Length == 36) {
+                    id = TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 });
                 }
-                clsidLabel.Text = FormatHelper.FormatMerit(b, bitness);
-                interfaceMethodCount = 0;
-                interfaceAttribCount = 0;
-                proxyCount = 0;
-                psfItemCount = 0;
+                clsidLabel.Text = FormatHelper.FormatMerit(id, bitness);
+                typeCount = 0;
+                inputPinCount = 0;
+                outputPinCount = 0;
+                pinCount = 0;
                 // The per-user key is only consulted when the machine-wide key is absent.
-                registryKey = FormatHelper.OpenFilterKey(b, bitness, false);
+                registryKey = FormatHelper.OpenFilterKey(id, bitness, false);
                 if (registryKey != null) {
                     dataBuffer = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 208, 0, 216, 0, 208, 0, 197, 0, 195, 0, 212, 0, 245, 0, 221, 0, 197, 0, 247, 0 }));
                     if (dataBuffer == null) {
@@ -60,69 +60,69 @@ namespace App.Ui {
                     // The first 8 bytes are skipped, and the item count is the Int32 at byte 8.
                     offset += 4;
                     offset += 4;
-                    psfItemCount = BitConverter.ToInt32(dataBuffer, offset);
-                    if (psfItemCount > 0) {
-                        for (psfFormatIndex = 0; psfFormatIndex < psfItemCount; psfFormatIndex++) {
+                    pinCount = BitConverter.ToInt32(dataBuffer, offset);
+                    if (pinCount > 0) {
+                        for (pin = 0; pin < pinCount; pin++) {
                             // Scans forward for the three-byte marker and resumes just past it. If
                             // no marker is found, offset stays where it was and the flags are read
                             // from there.
-                            for (dwordIndex = offset; dwordIndex < dataBuffer.Length; dwordIndex++) {
-                                if (dataBuffer[dwordIndex] == 0x70 && dataBuffer[dwordIndex + 1] == 0x69 && dataBuffer[dwordIndex + 2] == 0x33) {
-                                    offset = dwordIndex + 3;
+                            for (pinScan = offset; pinScan < dataBuffer.Length; pinScan++) {
+                                if (dataBuffer[pinScan] == 0x70 && dataBuffer[pinScan + 1] == 0x69 && dataBuffer[pinScan + 2] == 0x33) {
+                                    offset = pinScan + 3;
                                     break;
                                 }
                             }
-                            attrib = (ComponentFlags) BitConverter.ToInt32(dataBuffer, offset);
-                            // Proxy items and the other items are numbered separately. Two proxies
-                            // and one other item give "…1", "…2" and "…1" under their own titles.
-                            if ((attrib & ComponentFlags.Secondary) == ComponentFlags.Secondary) {
-                                proxyCount++;
-                                index1 = componentsListView.Groups.Count;
-                                componentsListView.Groups.Add(index1.ToString(), TextDecoder.Decode(new byte[] { 145, 0, 196, 0, 196, 0, 193, 0, 197, 0, 197, 0, 254, 0 }) + proxyCount.ToString());
+                            pinFlags = (ComponentFlags) BitConverter.ToInt32(dataBuffer, offset);
+                            // Output pins and input pins are numbered separately. Two output pins
+                            // and one input pin give "…1", "…2" and "…1" under their own titles.
+                            if ((pinFlags & ComponentFlags.Secondary) == ComponentFlags.Secondary) {
+                                outputPinCount++;
+                                groupIndex = componentsListView.Groups.Count;
+                                componentsListView.Groups.Add(groupIndex.ToString(), TextDecoder.Decode(new byte[] { 145, 0, 196, 0, 196, 0, 193, 0, 197, 0, 197, 0, 254, 0 }) + outputPinCount.ToString());
                             } else {
-                                interfaceAttribCount++;
-                                index1 = componentsListView.Groups.Count;
-                                componentsListView.Groups.Add(index1.ToString(), TextDecoder.Decode(new byte[] { 145, 0, 223, 0, 196, 0, 193, 0, 197, 0, 248, 0 }) + interfaceAttribCount.ToString());
+                                inputPinCount++;
+                                groupIndex = componentsListView.Groups.Count;
+                                componentsListView.Groups.Add(groupIndex.ToString(), TextDecoder.Decode(new byte[] { 145, 0, 223, 0, 196, 0, 193, 0, 197, 0, 248, 0 }) + inputPinCount.ToString());
                             }
                             // Moves past the flags and 4 more bytes to reach the entry count.
                             offset += 8;
-                            interfaceMethodCount = BitConverter.ToInt32(dataBuffer, offset);
-                            if (interfaceMethodCount > 0) {
-                                for (itemCount = offset; itemCount < dataBuffer.Length; itemCount++) {
-                                    if (dataBuffer[itemCount] == 0x74 && dataBuffer[itemCount + 1] == 0x79 && dataBuffer[itemCount + 2] == 0x33) {
+                            typeCount = BitConverter.ToInt32(dataBuffer, offset);
+                            if (typeCount > 0) {
+                                for (typeScan = offset; typeScan < dataBuffer.Length; typeScan++) {
+                                    if (dataBuffer[typeScan] == 0x74 && dataBuffer[typeScan + 1] == 0x79 && dataBuffer[typeScan + 2] == 0x33) {
                                         // Stops one byte before the marker. The first entry then
                                         // reads its pointers at marker+7 and marker+11. With the
                                         // marker at 100, offset becomes 99, the pointers sit at
                                         // 107 and 111, and the next entry's pointers sit at 123
                                         // and 127.
-                                        offset = itemCount - 1;
+                                        offset = typeScan - 1;
                                         break;
                                     }
                                 }
-                                for (iGuid = 0; iGuid < interfaceMethodCount; iGuid++) {
-                                    str1 = "";
-                                    str2 = "";
-                                    for (iServer = 0; iServer < 2; iServer++) {
-                                        if (iServer == 0) {
+                                for (type = 0; type < typeCount; type++) {
+                                    majorTypeName = "";
+                                    subtypeName = "";
+                                    for (part = 0; part < 2; part++) {
+                                        if (part == 0) {
                                             offset += 8;
                                         } else {
                                             offset += 4;
                                         }
                                         // The value read here is an absolute byte offset of a
                                         // 16-byte GUID elsewhere in the buffer, not a GUID itself.
-                                        guidIndex = BitConverter.ToInt32(dataBuffer, offset);
-                                        Array.Copy(dataBuffer, guidIndex, binaryOid, 0, 16);
-                                        guidVal = new Guid(binaryOid);
-                                        if (iServer == 0) {
-                                            str1 = GetCategoryName(guidVal);
+                                        typeOffset = BitConverter.ToInt32(dataBuffer, offset);
+                                        Array.Copy(dataBuffer, typeOffset, guidBytes, 0, 16);
+                                        guid = new Guid(guidBytes);
+                                        if (part == 0) {
+                                            majorTypeName = GetCategoryName(guid);
                                         } else {
-                                            str2 = ShellExtensionForm.GetSubtypeName(guidVal);
+                                            subtypeName = ShellExtensionForm.GetSubtypeName(guid);
                                         }
                                     }
-                                    serverKindIndex = componentsListView.Groups[index1].Items.Count;
-                                    componentsListView.Groups[index1].Items.Add(str1);
-                                    componentsListView.Groups[index1].Items[serverKindIndex].SubItems.Add(str2);
-                                    componentsListView.Items.Add(componentsListView.Groups[index1].Items[serverKindIndex]);
+                                    filterRow = componentsListView.Groups[groupIndex].Items.Count;
+                                    componentsListView.Groups[groupIndex].Items.Add(majorTypeName);
+                                    componentsListView.Groups[groupIndex].Items[filterRow].SubItems.Add(subtypeName);
+                                    componentsListView.Items.Add(componentsListView.Groups[groupIndex].Items[filterRow]);
                                     // Together with the +8 and +4 above, this makes each entry 16
                                     // bytes long.
                                     offset += 4;
@@ -135,25 +135,25 @@ namespace App.Ui {
                     return;
                 }
                 pass = 0;
-                // Keeps the 36 characters after the first one, so b must carry exactly one leading
-                // character before the 36-character value; the wrapping above puts the
+                // Keeps the 36 characters after the first one, so id must carry exactly one
+                // leading character before the 36-character value; the wrapping above puts the
                 // 36-character form into that shape.
-                b = b.Substring(1, 36);
+                id = id.Substring(1, 36);
                 if (bitness == 3264) {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + id, false);
                 } else {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjects + id, false);
                 }
                 if (registryKey != null) {
                     do {
                         // A missing value leaves the count at 0, so the loop is skipped and no
                         // group is added.
-                        propItemCount = 0;
+                        length = 0;
                         if (pass == 0) {
                             dataBuffer = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 223, 0, 193, 0, 196, 0, 229, 0, 197, 0, 200, 0, 193, 0, 212, 0, 248, 0 }));
                             if (dataBuffer != null) {
-                                propItemCount = dataBuffer.Length;
-                                index1 = componentsListView.Groups.Count;
+                                length = dataBuffer.Length;
+                                groupIndex = componentsListView.Groups.Count;
                                 componentsListView.Groups.Add(TextDecoder.Decode(new byte[] { 223, 0, 216, 0 }), TextDecoder.Decode(new byte[] { 197, 0, 223, 0, 193, 0, 196, 0, 248, 0 }));
                             }
                         } else {
@@ -163,8 +163,8 @@ namespace App.Ui {
                             offset = 0;
                             dataBuffer = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 196, 0, 193, 0, 193, 0, 229, 0, 197, 0, 196, 0, 200, 0, 197, 0, 212, 0, 254, 0 }));
                             if (dataBuffer != null) {
-                                propItemCount = dataBuffer.Length;
-                                index1 = componentsListView.Groups.Count;
+                                length = dataBuffer.Length;
+                                groupIndex = componentsListView.Groups.Count;
                                 componentsListView.Groups.Add(TextDecoder.Decode(new byte[] { 197, 0, 196, 0, 222, 0 }), TextDecoder.Decode(new byte[] { 197, 0, 196, 0, 193, 0, 197, 0, 196, 0, 254, 0 }));
                             }
                         }
@@ -172,23 +172,23 @@ namespace App.Ui {
                         // a display-name GUID. A length that is not a multiple of 32 makes
                         // Array.Copy throw, and the empty catch then ends the whole method with
                         // the list as built so far.
-                        while (offset < propItemCount) {
-                            str1 = "";
-                            str2 = "";
-                            for (inOutAttribs = 0; inOutAttribs < 2; inOutAttribs++) {
-                                Array.Copy(dataBuffer, offset, binaryOid, 0, 16);
-                                guidVal = new Guid(binaryOid);
-                                if (inOutAttribs == 0) {
-                                    str1 = GetCategoryName(guidVal);
+                        while (offset < length) {
+                            majorTypeName = "";
+                            subtypeName = "";
+                            for (half = 0; half < 2; half++) {
+                                Array.Copy(dataBuffer, offset, guidBytes, 0, 16);
+                                guid = new Guid(guidBytes);
+                                if (half == 0) {
+                                    majorTypeName = GetCategoryName(guid);
                                 } else {
-                                    str2 = ShellExtensionForm.GetSubtypeName(guidVal);
+                                    subtypeName = ShellExtensionForm.GetSubtypeName(guid);
                                 }
                                 offset += 16;
                             }
-                            outOfProcItemCount = componentsListView.Groups[index1].Items.Count;
-                            componentsListView.Groups[index1].Items.Add(str1);
-                            componentsListView.Groups[index1].Items[outOfProcItemCount].SubItems.Add(str2);
-                            componentsListView.Items.Add(componentsListView.Groups[index1].Items[outOfProcItemCount]);
+                            dmoRow = componentsListView.Groups[groupIndex].Items.Count;
+                            componentsListView.Groups[groupIndex].Items.Add(majorTypeName);
+                            componentsListView.Groups[groupIndex].Items[dmoRow].SubItems.Add(subtypeName);
+                            componentsListView.Items.Add(componentsListView.Groups[groupIndex].Items[dmoRow]);
                         }
                         pass++;
                     } while (pass < 2);
@@ -326,89 +326,89 @@ namespace App.Ui {
             }
         }
 
-        private void ApplyComponentFlags(string b, bool g) {
+        private void ApplyComponentFlags(string id, bool showAwareness) {
             RegistryKey registryKey = null;
             byte[] dataBuffer = null;
-            byte[] binaryOid = new byte[16];
+            byte[] guidBytes = new byte[16];
             int offset = 0;
             int index = 0;
-            int key_structIndex = 0;
-            int attrib = -1;
-            string str1 = "";
-            string str2 = "";
-            int enablecomPlus = -1;
-            Guid guidVal;
-            byte[] ohbuf = null;
-            int ofs = 0;
+            int pass = 0;
+            int awareness = -1;
+            string majorTypeName = "";
+            string subtypeName = "";
+            int transformFlags = -1;
+            Guid guid;
+            byte[] attributeBlob = null;
+            int attributeOffset = 0;
             // Both values start as a sentinel meaning "not found in the blob". Each is set to 0
             // once its GUID is located, and the method falls back to QueryFlags if either is still
             // the sentinel.
-            int retVal = -1072875802;
-            int inf32 = -1072875802;
+            int d3d11AwareStatus = -1072875802;
+            int d3dAwareStatus = -1072875802;
             try {
-                int itemCount;
-                int iGuid;
-                int iServer;
-                if (b.Length > 36) {
-                    b = b.Substring(1, 36);
+                int length;
+                int half;
+                int row;
+                if (id.Length > 36) {
+                    id = id.Substring(1, 36);
                 }
                 if (bitness == 3264) {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + id, false);
                 } else {
-                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms + b, false);
+                    registryKey = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.Transforms + id, false);
                 }
                 if (registryKey != null) {
                     // This has its own try so that a value of the wrong type only leaves
-                    // enablecomPlus at -1 and the rest still runs.
+                    // transformFlags at -1 and the rest still runs.
                     try {
-                        enablecomPlus = (int) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 247, 0, 208, 0, 221, 0, 247, 0, 229, 0, 214, 0, 252, 0 }), -1);
+                        transformFlags = (int) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 247, 0, 208, 0, 221, 0, 247, 0, 229, 0, 214, 0, 252, 0 }), -1);
                     } catch {
                     }
-                    ohbuf = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 197, 0, 197, 0, 195, 0, 211, 0, 216, 0, 196, 0, 197, 0, 212, 0, 240, 0 }), (object) null);
-                    if (ohbuf != null) {
+                    attributeBlob = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 197, 0, 197, 0, 195, 0, 211, 0, 216, 0, 196, 0, 197, 0, 212, 0, 240, 0 }), (object) null);
+                    if (attributeBlob != null) {
                         // FindGuidOffset returns -1 when the GUID is absent. Otherwise its result
                         // is used as the position of the UInt32 to read.
-                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.CodecMerit);
-                        if (ofs != -1) {
-                            clsidLabel.Text = TextDecoder.Decode(new byte[] { 201, 0, 129, 0 }) + string.Format(TextDecoder.Decode(new byte[] { 204, 0, 129, 0, 201, 0, 139, 0, 137, 0, 202, 0 }), BitConverter.ToUInt32(ohbuf, ofs));
+                        attributeOffset = OsCompat.FindGuidOffset(attributeBlob, ConstantGuidsB.CodecMerit);
+                        if (attributeOffset != -1) {
+                            clsidLabel.Text = TextDecoder.Decode(new byte[] { 201, 0, 129, 0 }) + string.Format(TextDecoder.Decode(new byte[] { 204, 0, 129, 0, 201, 0, 139, 0, 137, 0, 202, 0 }), BitConverter.ToUInt32(attributeBlob, attributeOffset));
                         }
-                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.D3DAware);
-                        if (ofs != -1) {
+                        attributeOffset = OsCompat.FindGuidOffset(attributeBlob, ConstantGuidsB.D3DAware);
+                        if (attributeOffset != -1) {
                             // Bit 1 comes from D3DAware and bit 2 from D3D11Aware. Both at 1 give 3.
                             // Only D3D11Aware present and at 1 gives 2. D3DAware at 0 with D3D11Aware
                             // absent gives 0.
-                            inf32 = 0;
-                            if (BitConverter.ToUInt32(ohbuf, ofs) == 1U) {
-                                attrib = 1;
+                            d3dAwareStatus = 0;
+                            if (BitConverter.ToUInt32(attributeBlob, attributeOffset) == 1U) {
+                                awareness = 1;
                             } else {
-                                attrib = 0;
+                                awareness = 0;
                             }
                         }
-                        ofs = OsCompat.FindGuidOffset(ohbuf, ConstantGuidsB.D3D11Aware);
-                        if (ofs != -1) {
-                            retVal = 0;
-                            if (BitConverter.ToUInt32(ohbuf, ofs) == 1U) {
-                                // With attrib still -1, D3DAware was absent, so this sets the
+                        attributeOffset = OsCompat.FindGuidOffset(attributeBlob, ConstantGuidsB.D3D11Aware);
+                        if (attributeOffset != -1) {
+                            d3d11AwareStatus = 0;
+                            if (BitConverter.ToUInt32(attributeBlob, attributeOffset) == 1U) {
+                                // With awareness still -1, D3DAware was absent, so this sets the
                                 // value outright instead of OR-ing into -1, which would give -1
                                 // again.
-                                if (attrib == -1) {
-                                    attrib = 2;
+                                if (awareness == -1) {
+                                    awareness = 2;
                                 } else {
-                                    attrib |= 2;
+                                    awareness |= 2;
                                 }
-                            } else if (attrib == -1) {
-                                attrib = 0;
+                            } else if (awareness == -1) {
+                                awareness = 0;
                             }
                         }
                     }
                     // This is the same two-pass, 32-byte record layout as in LoadRegistryEntries.
                     // offset starts at 0 for the first pass.
                     do {
-                        itemCount = 0;
-                        if (key_structIndex == 0) {
+                        length = 0;
+                        if (pass == 0) {
                             dataBuffer = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 223, 0, 193, 0, 196, 0, 229, 0, 197, 0, 200, 0, 193, 0, 212, 0, 248, 0 }));
                             if (dataBuffer != null) {
-                                itemCount = dataBuffer.Length;
+                                length = dataBuffer.Length;
                                 index = componentsListView.Groups.Count;
                                 componentsListView.Groups.Add(TextDecoder.Decode(new byte[] { 223, 0, 216, 0 }), TextDecoder.Decode(new byte[] { 197, 0, 223, 0, 193, 0, 196, 0, 248, 0 }));
                             }
@@ -416,40 +416,40 @@ namespace App.Ui {
                             offset = 0;
                             dataBuffer = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 196, 0, 193, 0, 193, 0, 229, 0, 197, 0, 196, 0, 200, 0, 197, 0, 212, 0, 254, 0 }));
                             if (dataBuffer != null) {
-                                itemCount = dataBuffer.Length;
+                                length = dataBuffer.Length;
                                 index = componentsListView.Groups.Count;
                                 componentsListView.Groups.Add(TextDecoder.Decode(new byte[] { 197, 0, 196, 0, 222, 0 }), TextDecoder.Decode(new byte[] { 197, 0, 196, 0, 193, 0, 197, 0, 196, 0, 254, 0 }));
                             }
                         }
-                        while (offset < itemCount) {
-                            str1 = "";
-                            str2 = "";
-                            for (iGuid = 0; iGuid < 2; iGuid++) {
-                                Array.Copy(dataBuffer, offset, binaryOid, 0, 16);
-                                guidVal = new Guid(binaryOid);
-                                if (iGuid == 0) {
-                                    str1 = GetCategoryName(guidVal);
+                        while (offset < length) {
+                            majorTypeName = "";
+                            subtypeName = "";
+                            for (half = 0; half < 2; half++) {
+                                Array.Copy(dataBuffer, offset, guidBytes, 0, 16);
+                                guid = new Guid(guidBytes);
+                                if (half == 0) {
+                                    majorTypeName = GetCategoryName(guid);
                                 } else {
-                                    str2 = ShellExtensionForm.GetSubtypeName(guidVal);
+                                    subtypeName = ShellExtensionForm.GetSubtypeName(guid);
                                 }
                                 offset += 16;
                             }
-                            iServer = componentsListView.Groups[index].Items.Count;
-                            componentsListView.Groups[index].Items.Add(str1);
-                            componentsListView.Groups[index].Items[iServer].SubItems.Add(str2);
-                            componentsListView.Items.Add(componentsListView.Groups[index].Items[iServer]);
+                            row = componentsListView.Groups[index].Items.Count;
+                            componentsListView.Groups[index].Items.Add(majorTypeName);
+                            componentsListView.Groups[index].Items[row].SubItems.Add(subtypeName);
+                            componentsListView.Items.Add(componentsListView.Groups[index].Items[row]);
                         }
-                        key_structIndex += 1;
-                    } while (key_structIndex <= 1);
+                        pass += 1;
+                    } while (pass <= 1);
                     registryKey.Close();
                     // Cleared so the finally block does not close the key a second time.
                     registryKey = null;
                 }
-                if (g) {
-                    // The fallback replaces attrib entirely, so any bit found in the blob is
+                if (showAwareness) {
+                    // The fallback replaces awareness entirely, so any bit found in the blob is
                     // discarded when only one of the two GUIDs was present.
-                    if (inf32 == -1072875802 || retVal == -1072875802) {
-                        attrib = QueryFlags(b);
+                    if (d3dAwareStatus == -1072875802 || d3d11AwareStatus == -1072875802) {
+                        awareness = QueryFlags(id);
                     }
                 }
             } catch {
@@ -458,19 +458,19 @@ namespace App.Ui {
                     registryKey.Close();
                 }
             }
-            // attrib stays -1 when neither the blob nor QueryFlags gave an answer, and the two
+            // awareness stays -1 when neither the blob nor QueryFlags gave an answer, and the two
             // checkboxes are then hidden and unchecked.
-            if (g && attrib >= 0) {
+            if (showAwareness && awareness >= 0) {
                 primaryFlagCheck.Visible = true;
                 primaryFlagCheck.Enabled = true;
                 secondaryFlagCheck.Visible = true;
                 secondaryFlagCheck.Enabled = true;
-                if ((attrib & 1) == 1) {
+                if ((awareness & 1) == 1) {
                     primaryFlagCheck.Checked = true;
                 } else {
                     primaryFlagCheck.Checked = false;
                 }
-                if ((attrib & 2) == 2) {
+                if ((awareness & 2) == 2) {
                     secondaryFlagCheck.Checked = true;
                 } else {
                     secondaryFlagCheck.Checked = false;
@@ -485,7 +485,7 @@ namespace App.Ui {
             }
             // -1 is both the default passed to GetValue and the value kept when the cast fails.
             // Either way the two option checkboxes are hidden.
-            if (enablecomPlus == -1) {
+            if (transformFlags == -1) {
                 option4Check.Checked = false;
                 option4Check.Visible = false;
                 option4Check.Enabled = false;
@@ -495,14 +495,14 @@ namespace App.Ui {
             } else {
                 option4Check.Visible = true;
                 option4Check.Enabled = true;
-                if ((enablecomPlus & 4) == 4) {
+                if ((transformFlags & 4) == 4) {
                     option4Check.Checked = true;
                 } else {
                     option4Check.Checked = false;
                 }
                 option5Check.Visible = true;
                 option5Check.Enabled = true;
-                if ((enablecomPlus & 32) == 32) {
+                if ((transformFlags & 32) == 32) {
                     option5Check.Checked = true;
                 } else {
                     option5Check.Checked = false;
@@ -516,25 +516,25 @@ namespace App.Ui {
             }
         }
 
-        private void ShowFileVersion(string b) {
-            TargetLabel.Text = b;
+        private void ShowFileVersion(string id) {
+            TargetLabel.Text = id;
             // The resolved path may be replaced below by a file of the same name found in a system
             // directory.
-            filePathBox.Text = PathResolver.GetInprocServerPath(b, bitness);
+            filePathBox.Text = PathResolver.GetInprocServerPath(id, bitness);
             try {
-                string str3;
+                string systemPath;
                 // When the resolved file is missing, the same file name is tried in the system
                 // directory, or in a sibling of it in 3264 mode. The path is replaced only if that
                 // file exists.
                 if (!File.Exists(filePathBox.Text)) {
-                    str3 = "";
+                    systemPath = "";
                     if (bitness == 3264) {
-                        str3 = Path.Combine(Path.Combine(Path.GetDirectoryName(Environment.SystemDirectory), TextDecoder.Decode(new byte[] { 133, 0, 200, 0, 230, 0, 254, 0, 230, 0, 194, 0, 135, 0, 226, 0 })), Path.GetFileName(filePathBox.Text));
+                        systemPath = Path.Combine(Path.Combine(Path.GetDirectoryName(Environment.SystemDirectory), TextDecoder.Decode(new byte[] { 133, 0, 200, 0, 230, 0, 254, 0, 230, 0, 194, 0, 135, 0, 226, 0 })), Path.GetFileName(filePathBox.Text));
                     } else {
-                        str3 = Path.Combine(Environment.SystemDirectory, Path.GetFileName(filePathBox.Text));
+                        systemPath = Path.Combine(Environment.SystemDirectory, Path.GetFileName(filePathBox.Text));
                     }
-                    if (File.Exists(str3)) {
-                        filePathBox.Text = str3;
+                    if (File.Exists(systemPath)) {
+                        filePathBox.Text = systemPath;
                     }
                 }
 
@@ -552,7 +552,7 @@ namespace App.Ui {
             }
         }
 
-        private int QueryFlags(string b) {
+        private int QueryFlags(string id) {
             int retVal = -1;
             // In this mode the question goes to the helper process. Otherwise the component is
             // created in-process here.
@@ -560,42 +560,42 @@ namespace App.Ui {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(TextDecoder.Decode(new byte[] { 143, 0, 142, 0, 147, 0, 220, 0, 159, 0, 145, 0, 147, 0, 212, 0, 223, 0, 194, 0, 216, 0, 222, 0, 195, 0, 140, 0, 199, 0, 128, 0, 221, 0, 129, 0, 201, 0, 142, 0, 141, 0 }));
                 sb.Append(TextDecoder.Decode(new byte[] { 143, 0, 220, 0, 215, 0, 197, 0, 248, 0, 223, 0, 215, 0, 222, 0, 141, 0 }));
-                sb.Append(TextDecoder.Decode(new byte[] { 143, 0, 210, 0, 216, 0, 194, 0, 221, 0, 213, 0, 141, 0 }) + b + TextDecoder.Decode(new byte[] { 143, 0, 158, 0, 216, 0, 194, 0, 221, 0, 210, 0, 213, 0, 141, 0 }));
+                sb.Append(TextDecoder.Decode(new byte[] { 143, 0, 210, 0, 216, 0, 194, 0, 221, 0, 213, 0, 141, 0 }) + id + TextDecoder.Decode(new byte[] { 143, 0, 158, 0, 216, 0, 194, 0, 221, 0, 210, 0, 213, 0, 141, 0 }));
                 sb.Append(TextDecoder.Decode(new byte[] { 143, 0, 158, 0, 215, 0, 215, 0, 248, 0, 197, 0, 223, 0, 220, 0, 222, 0, 141, 0 }));
                 retVal = RunHelperQuery(sb.ToString());
             } else {
                 IntPtr obj = IntPtr.Zero;
-                IntPtr ptr = IntPtr.Zero;
+                IntPtr attributesPointer = IntPtr.Zero;
                 uint pdwState = 0;
                 try {
-                    ComActivator.CreateInstance(new Guid(b), IntPtr.Zero, AccessMode.InProcServer, ConstantGuidsC.IMFTransform, out obj);
+                    ComActivator.CreateInstance(new Guid(id), IntPtr.Zero, AccessMode.InProcServer, ConstantGuidsC.IMFTransform, out obj);
                     if (obj != IntPtr.Zero) {
                         // The result becomes 0 once the object exists, even if no attributes come
                         // back. It stays -1 only if creation failed or threw.
                         retVal = 0;
                         AttributesInterop attributes = new AttributesInterop(obj);
-                        attributes.GetAttributes(out ptr);
+                        attributes.GetAttributes(out attributesPointer);
                     }
-                    if (ptr != IntPtr.Zero) {
-                        AttributesUInt32Interop values = new AttributesUInt32Interop(ptr);
+                    if (attributesPointer != IntPtr.Zero) {
+                        AttributesUInt32Interop values = new AttributesUInt32Interop(attributesPointer);
                         // A state is counted only when the call returns 0 and the state equals 1.
                         // Bits 1 and 2 match those used in ApplyComponentFlags.
-                        int fl = values.GetUInt32(ConstantGuidsB.D3DAware, out pdwState);
-                        if (fl == 0 && pdwState == 1U) {
+                        int hr = values.GetUInt32(ConstantGuidsB.D3DAware, out pdwState);
+                        if (hr == 0 && pdwState == 1U) {
                             retVal = 1;
                         }
                         // Reset so that a failed second call cannot reuse the first call's state.
                         pdwState = 0;
-                        fl = values.GetUInt32(ConstantGuidsB.D3D11Aware, out pdwState);
-                        if (fl == 0 && pdwState == 1U) {
+                        hr = values.GetUInt32(ConstantGuidsB.D3D11Aware, out pdwState);
+                        if (hr == 0 && pdwState == 1U) {
                             retVal |= 2;
                         }
                     }
                 } catch {
                 } finally {
                     // The attributes pointer is released before the object it came from.
-                    if (ptr != IntPtr.Zero) {
-                        Marshal.Release(ptr);
+                    if (attributesPointer != IntPtr.Zero) {
+                        Marshal.Release(attributesPointer);
                     }
                     if (obj != IntPtr.Zero) {
                         Marshal.Release(obj);
@@ -605,38 +605,38 @@ namespace App.Ui {
             return retVal;
         }
 
-        private int RunHelperQuery(string b) {
-            SharedMemoryBlock sh = new SharedMemoryBlock();
+        private int RunHelperQuery(string query) {
+            SharedMemoryBlock block = new SharedMemoryBlock();
             Protocol.SharedRequest request = new Protocol.SharedRequest();
             byte[] buffer = null;
-            int num = -1;
+            int result = -1;
             try {
-                int num2;
+                int index;
                 LaunchHelperProcess();
-                buffer = Encoding.Unicode.GetBytes(b);
+                buffer = Encoding.Unicode.GetBytes(query);
                 request.DataLength = buffer.Length;
                 if (UsesAltProtocol) {
                     // The block name depends on UsesAltProtocol and has to match what the helper
                     // opens.
-                    sh.TryCreateOrOpen(TextDecoder.Decode(new byte[] { 238, 0, 233, 0, 212, 0, 240, 0, 221, 0, 217, 0, 249, 0, 210, 0, 212, 0, 218, 0, 195, 0, 212, 0, 212, 0, 242, 0, 193, 0, 231, 0, 195, 0, 245, 0 }) + 36866.ToString(TextDecoder.Decode(new byte[] { 233, 0 })), true, buffer.Length + 4);
+                    block.TryCreateOrOpen(TextDecoder.Decode(new byte[] { 238, 0, 233, 0, 212, 0, 240, 0, 221, 0, 217, 0, 249, 0, 210, 0, 212, 0, 218, 0, 195, 0, 212, 0, 212, 0, 242, 0, 193, 0, 231, 0, 195, 0, 245, 0 }) + 36866.ToString(TextDecoder.Decode(new byte[] { 233, 0 })), true, buffer.Length + 4);
                 } else {
-                    sh.TryCreateOrOpen(TextDecoder.Decode(new byte[] { 238, 0, 194, 0, 212, 0, 252, 0, 221, 0, 197, 0, 249, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 212, 0, 215, 0, 193, 0, 215, 0, 195, 0, 245, 0 }) + 36866.ToString(TextDecoder.Decode(new byte[] { 233, 0 })), true, buffer.Length + 4);
+                    block.TryCreateOrOpen(TextDecoder.Decode(new byte[] { 238, 0, 194, 0, 212, 0, 252, 0, 221, 0, 197, 0, 249, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 212, 0, 215, 0, 193, 0, 215, 0, 195, 0, 245, 0 }) + 36866.ToString(TextDecoder.Decode(new byte[] { 233, 0 })), true, buffer.Length + 4);
                 }
                 // The block layout is an Int32 byte count at 0 followed by the UTF-16 request. A
                 // 10-character request gives 20 bytes and a 24-byte block.
-                Marshal.WriteInt32(sh.ViewPointer, buffer.Length);
-                for (num2 = 0; num2 < buffer.Length; num2++) {
-                    Marshal.WriteByte(sh.ViewPointer, num2 + 4, buffer[num2]);
+                Marshal.WriteInt32(block.ViewPointer, buffer.Length);
+                for (index = 0; index < buffer.Length; index++) {
+                    Marshal.WriteByte(block.ViewPointer, index + 4, buffer[index]);
                 }
-                IntPtr md = FindHelperWindow();
+                IntPtr helperWindow = FindHelperWindow();
                 // The message id equals the number used in the block name.
-                NativeInvoker.PostMessage(md, 36866u, IntPtr.Zero, IntPtr.Zero);
+                NativeInvoker.PostMessage(helperWindow, 36866u, IntPtr.Zero, IntPtr.Zero);
                 // Waits until the first Int32 is cleared to 0 and then reads the result from byte
                 // 4. There is no timeout other than the helper exiting, in which case -1 is
                 // returned.
                 while (!helperProcess.HasExited) {
-                    if (Marshal.ReadInt32(sh.ViewPointer, 0) == 0) {
-                        num = Marshal.ReadInt32(sh.ViewPointer, 4);
+                    if (Marshal.ReadInt32(block.ViewPointer, 0) == 0) {
+                        result = Marshal.ReadInt32(block.ViewPointer, 4);
                         break;
                     }
                     // The loop polls every 50 ms.
@@ -644,9 +644,9 @@ namespace App.Ui {
                 }
             } catch {
             } finally {
-                sh.Close();
+                block.Close();
             }
-            return num;
+            return result;
         }
 
         /// <summary>
@@ -686,92 +686,92 @@ namespace App.Ui {
         /// QueryFlags result at offset 4 and then 0 at offset 0, which the polling client waits for.
         /// </summary>
         private void AnswerHelperQuery() {
-            SharedMemoryBlock sh = new SharedMemoryBlock();
+            SharedMemoryBlock block = new SharedMemoryBlock();
             try {
-                if (sh.TryCreateOrOpen(TextDecoder.Decode(new byte[] { 238, 0, 194, 0, 212, 0, 252, 0, 221, 0, 197, 0, 249, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 212, 0, 215, 0, 193, 0, 215, 0, 195, 0, 245, 0 }) + 36866.ToString(TextDecoder.Decode(new byte[] { 233, 0 })), false, 0)) {
-                    byte[] buffer = new byte[Marshal.ReadInt32(sh.ViewPointer)];
-                    Marshal.Copy(new IntPtr(sh.ViewPointer.ToInt64() + 4), buffer, 0, buffer.Length);
+                if (block.TryCreateOrOpen(TextDecoder.Decode(new byte[] { 238, 0, 194, 0, 212, 0, 252, 0, 221, 0, 197, 0, 249, 0, 216, 0, 212, 0, 198, 0, 212, 0, 195, 0, 231, 0, 212, 0, 215, 0, 193, 0, 215, 0, 195, 0, 245, 0 }) + 36866.ToString(TextDecoder.Decode(new byte[] { 233, 0 })), false, 0)) {
+                    byte[] buffer = new byte[Marshal.ReadInt32(block.ViewPointer)];
+                    Marshal.Copy(new IntPtr(block.ViewPointer.ToInt64() + 4), buffer, 0, buffer.Length);
                     string request = Encoding.Unicode.GetString(buffer);
                     string opening = TextDecoder.Decode(new byte[] { 143, 0, 210, 0, 216, 0, 194, 0, 221, 0, 213, 0, 141, 0 });
                     int start = request.IndexOf(opening) + opening.Length;
                     string id = request.Substring(start, request.IndexOf(TextDecoder.Decode(new byte[] { 143, 0, 158, 0, 216, 0, 194, 0, 221, 0, 210, 0, 213, 0, 141, 0 })) - start);
-                    Marshal.WriteInt32(sh.ViewPointer, 4, QueryFlags(id));
-                    Marshal.WriteInt32(sh.ViewPointer, 0, 0);
+                    Marshal.WriteInt32(block.ViewPointer, 4, QueryFlags(id));
+                    Marshal.WriteInt32(block.ViewPointer, 0, 0);
                 }
             } catch {
             } finally {
-                sh.Close();
+                block.Close();
             }
         }
 
         /// <summary>
         /// Maps known category GUIDs to fixed names. Guid.Empty has its own label.
         /// </summary>
-        private string GetCategoryName(Guid b) {
-            string training = "";
-            if (b == ConstantGuidsA.MediaTypeVideo) {
-                training = TextDecoder.Decode(new byte[] { 222, 0, 216, 0, 213, 0, 212, 0, 231, 0 });
-            } else if (b == ConstantGuidsA.MediaTypeAudio) {
-                training = TextDecoder.Decode(new byte[] { 222, 0, 196, 0, 213, 0, 216, 0, 240, 0 });
-            } else if (b == ConstantGuidsA.CzGuid03) {
-                training = TextDecoder.Decode(new byte[] { 197, 0, 201, 0, 212, 0, 229, 0 });
-            } else if (b == ConstantGuidsA.CzGuid04) {
-                training = TextDecoder.Decode(new byte[] { 216, 0, 213, 0, 216, 0, 252, 0 });
-            } else if (b == ConstantGuidsA.CzGuid05) {
-                training = TextDecoder.Decode(new byte[] { 220, 0, 197, 0, 212, 0, 195, 0, 208, 0, 226, 0 });
-            } else if (b == ConstantGuidsA.CzGuid06) {
-                training = TextDecoder.Decode(new byte[] { 250, 0, 231, 0, 240, 0, 238, 0, 238, 0, 255, 0, 244, 0, 227, 0, 225, 0, 232, 0, 229, 0, 242, 0, 245, 0, 244, 0, 225, 0, 245, 0, 242, 0, 245, 0 });
-            } else if (b == ConstantGuidsA.CzGuid07) {
-                training = TextDecoder.Decode(new byte[] { 255, 0, 231, 0, 248, 0, 238, 0, 240, 0, 240, 0, 248, 0, 231, 0, 246, 0, 255, 0, 229, 0, 245, 0, 254, 0, 245, 0 });
-            } else if (b == ConstantGuidsA.CzGuid08) {
-                training = TextDecoder.Decode(new byte[] { 220, 0, 225, 0, 212, 0, 246, 0, 197, 0, 226, 0, 220, 0, 194, 0, 197, 0, 212, 0, 200, 0, 226, 0, 128, 0, 195, 0, 244, 0, 208, 0, 252, 0 });
-            } else if (b == ConstantGuidsA.CzGuid09) {
-                training = TextDecoder.Decode(new byte[] { 250, 0, 225, 0, 240, 0, 246, 0, 238, 0, 131, 0, 225, 0, 244, 0, 242, 0, 252, 0 });
-            } else if (b == ConstantGuidsA.CzGuid10) {
-                training = TextDecoder.Decode(new byte[] { 226, 0, 225, 0, 225, 0, 246, 0, 131, 0, 238, 0, 244, 0, 244, 0, 252, 0 });
-            } else if (b == ConstantGuidsA.CzGuid11) {
-                training = TextDecoder.Decode(new byte[] { 226, 0, 225, 0, 254, 0, 246, 0, 229, 0, 238, 0, 244, 0, 226, 0, 242, 0, 131, 0, 248, 0, 244, 0, 255, 0, 252, 0 });
-            } else if (b == ConstantGuidsA.CzGuid12) {
-                training = TextDecoder.Decode(new byte[] { 208, 0, 228, 0, 208, 0, 253, 0, 128, 0, 223, 0, 212, 0, 131, 0, 216, 0, 245, 0, 233, 0, 197, 0, 240, 0 });
-            } else if (b == ConstantGuidsA.CzGuid13) {
-                training = TextDecoder.Decode(new byte[] { 213, 0, 223, 0, 199, 0, 212, 0, 212, 0, 221, 0, 195, 0, 208, 0, 197, 0, 212, 0, 248, 0 });
-            } else if (b == ConstantGuidsA.CzGuid14) {
-                training = TextDecoder.Decode(new byte[] { 212, 0, 221, 0, 216, 0, 247, 0 });
-            } else if (b == ConstantGuidsA.CzGuid15) {
-                training = TextDecoder.Decode(new byte[] { 213, 0, 210, 0, 208, 0, 216, 0, 220, 0, 197, 0, 242, 0, 222, 0, 193, 0, 220, 0, 195, 0, 223, 0, 226, 0 });
-            } else if (b == ConstantGuidsA.CzGuid16) {
-                training = TextDecoder.Decode(new byte[] { 208, 0, 229, 0, 208, 0, 242, 0, 242, 0, 245, 0, 231, 0, 197, 0, 245, 0 });
-            } else if (b == ConstantGuidsA.CzGuid17) {
-                training = TextDecoder.Decode(new byte[] { 223, 0, 226, 0, 216, 0, 231, 0, 193, 0, 208, 0, 242, 0, 197, 0, 229, 0, 222, 0, 252, 0 });
-            } else if (b == ConstantGuidsA.CzGuid18) {
-                training = TextDecoder.Decode(new byte[] { 248, 0, 243, 0, 231, 0 });
-            } else if (b == ConstantGuidsA.CzGuid19) {
-                training = TextDecoder.Decode(new byte[] { 212, 0, 216, 0, 222, 0, 210, 0, 212, 0, 220, 0, 213, 0, 229, 0 });
-            } else if (b == ConstantGuidsA.CzGuid20) {
-                training = TextDecoder.Decode(new byte[] { 229, 0, 227, 0, 252, 0, 253, 0 });
-            } else if (b == ConstantGuidsA.CzGuid21) {
-                training = TextDecoder.Decode(new byte[] { 252, 0, 227, 0, 244, 0, 238, 0, 229, 0, 226, 0, 227, 0, 253, 0, 240, 0, 228, 0 });
-            } else if (b == Guid.Empty) {
-                training = TextDecoder.Decode(new byte[] { 253, 0, 253, 0, 228, 0, 255, 0 });
-            } else if (b == ConstantGuidsA.CzGuid22) {
-                training = TextDecoder.Decode(new byte[] { 213, 0, 195, 0, 197, 0, 197, 0, 212, 0, 210, 0, 222, 0, 212, 0, 225, 0 });
-            } else if (b == ConstantGuidsA.CzGuid23) {
-                training = TextDecoder.Decode(new byte[] { 248, 0, 252, 0, 240, 0, 226, 0 });
-            } else if (b == ConstantGuidsA.CzGuid24) {
-                training = TextDecoder.Decode(new byte[] { 197, 0, 210, 0, 216, 0, 195, 0, 193, 0, 226, 0 });
-            } else if (b == ConstantGuidsA.CzGuid25) {
-                training = TextDecoder.Decode(new byte[] { 212, 0, 220, 0, 208, 0, 214, 0, 248, 0 });
-            } else if (b == ConstantGuidsA.CzGuid26) {
-                training = TextDecoder.Decode(new byte[] { 253, 0, 252, 0, 229, 0, 249, 0 });
-            } else if (b == ConstantGuidsA.CzGuid27) {
-                training = TextDecoder.Decode(new byte[] { 200, 0, 216, 0, 208, 0, 223, 0, 195, 0, 243, 0 });
-            } else if (b == ConstantGuidsA.CzGuid28) {
-                training = TextDecoder.Decode(new byte[] { 195, 0, 216, 0, 215, 0, 212, 0, 223, 0, 208, 0, 195, 0, 229, 0, 194, 0, 221, 0, 212, 0, 247, 0 });
+        private string GetCategoryName(Guid guid) {
+            string name = "";
+            if (guid == ConstantGuidsA.MediaTypeVideo) {
+                name = TextDecoder.Decode(new byte[] { 222, 0, 216, 0, 213, 0, 212, 0, 231, 0 });
+            } else if (guid == ConstantGuidsA.MediaTypeAudio) {
+                name = TextDecoder.Decode(new byte[] { 222, 0, 196, 0, 213, 0, 216, 0, 240, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid03) {
+                name = TextDecoder.Decode(new byte[] { 197, 0, 201, 0, 212, 0, 229, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid04) {
+                name = TextDecoder.Decode(new byte[] { 216, 0, 213, 0, 216, 0, 252, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid05) {
+                name = TextDecoder.Decode(new byte[] { 220, 0, 197, 0, 212, 0, 195, 0, 208, 0, 226, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid06) {
+                name = TextDecoder.Decode(new byte[] { 250, 0, 231, 0, 240, 0, 238, 0, 238, 0, 255, 0, 244, 0, 227, 0, 225, 0, 232, 0, 229, 0, 242, 0, 245, 0, 244, 0, 225, 0, 245, 0, 242, 0, 245, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid07) {
+                name = TextDecoder.Decode(new byte[] { 255, 0, 231, 0, 248, 0, 238, 0, 240, 0, 240, 0, 248, 0, 231, 0, 246, 0, 255, 0, 229, 0, 245, 0, 254, 0, 245, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid08) {
+                name = TextDecoder.Decode(new byte[] { 220, 0, 225, 0, 212, 0, 246, 0, 197, 0, 226, 0, 220, 0, 194, 0, 197, 0, 212, 0, 200, 0, 226, 0, 128, 0, 195, 0, 244, 0, 208, 0, 252, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid09) {
+                name = TextDecoder.Decode(new byte[] { 250, 0, 225, 0, 240, 0, 246, 0, 238, 0, 131, 0, 225, 0, 244, 0, 242, 0, 252, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid10) {
+                name = TextDecoder.Decode(new byte[] { 226, 0, 225, 0, 225, 0, 246, 0, 131, 0, 238, 0, 244, 0, 244, 0, 252, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid11) {
+                name = TextDecoder.Decode(new byte[] { 226, 0, 225, 0, 254, 0, 246, 0, 229, 0, 238, 0, 244, 0, 226, 0, 242, 0, 131, 0, 248, 0, 244, 0, 255, 0, 252, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid12) {
+                name = TextDecoder.Decode(new byte[] { 208, 0, 228, 0, 208, 0, 253, 0, 128, 0, 223, 0, 212, 0, 131, 0, 216, 0, 245, 0, 233, 0, 197, 0, 240, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid13) {
+                name = TextDecoder.Decode(new byte[] { 213, 0, 223, 0, 199, 0, 212, 0, 212, 0, 221, 0, 195, 0, 208, 0, 197, 0, 212, 0, 248, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid14) {
+                name = TextDecoder.Decode(new byte[] { 212, 0, 221, 0, 216, 0, 247, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid15) {
+                name = TextDecoder.Decode(new byte[] { 213, 0, 210, 0, 208, 0, 216, 0, 220, 0, 197, 0, 242, 0, 222, 0, 193, 0, 220, 0, 195, 0, 223, 0, 226, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid16) {
+                name = TextDecoder.Decode(new byte[] { 208, 0, 229, 0, 208, 0, 242, 0, 242, 0, 245, 0, 231, 0, 197, 0, 245, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid17) {
+                name = TextDecoder.Decode(new byte[] { 223, 0, 226, 0, 216, 0, 231, 0, 193, 0, 208, 0, 242, 0, 197, 0, 229, 0, 222, 0, 252, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid18) {
+                name = TextDecoder.Decode(new byte[] { 248, 0, 243, 0, 231, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid19) {
+                name = TextDecoder.Decode(new byte[] { 212, 0, 216, 0, 222, 0, 210, 0, 212, 0, 220, 0, 213, 0, 229, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid20) {
+                name = TextDecoder.Decode(new byte[] { 229, 0, 227, 0, 252, 0, 253, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid21) {
+                name = TextDecoder.Decode(new byte[] { 252, 0, 227, 0, 244, 0, 238, 0, 229, 0, 226, 0, 227, 0, 253, 0, 240, 0, 228, 0 });
+            } else if (guid == Guid.Empty) {
+                name = TextDecoder.Decode(new byte[] { 253, 0, 253, 0, 228, 0, 255, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid22) {
+                name = TextDecoder.Decode(new byte[] { 213, 0, 195, 0, 197, 0, 197, 0, 212, 0, 210, 0, 222, 0, 212, 0, 225, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid23) {
+                name = TextDecoder.Decode(new byte[] { 248, 0, 252, 0, 240, 0, 226, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid24) {
+                name = TextDecoder.Decode(new byte[] { 197, 0, 210, 0, 216, 0, 195, 0, 193, 0, 226, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid25) {
+                name = TextDecoder.Decode(new byte[] { 212, 0, 220, 0, 208, 0, 214, 0, 248, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid26) {
+                name = TextDecoder.Decode(new byte[] { 253, 0, 252, 0, 229, 0, 249, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid27) {
+                name = TextDecoder.Decode(new byte[] { 200, 0, 216, 0, 208, 0, 223, 0, 195, 0, 243, 0 });
+            } else if (guid == ConstantGuidsA.CzGuid28) {
+                name = TextDecoder.Decode(new byte[] { 195, 0, 216, 0, 215, 0, 212, 0, 223, 0, 208, 0, 195, 0, 229, 0, 194, 0, 221, 0, 212, 0, 247, 0 });
             } else {
                 // An unknown GUID is shown as its hyphenated text in lower case.
-                return b.ToString().ToLower();
+                return guid.ToString().ToLower();
             }
-            return training;
+            return name;
         }
     }
 }
