@@ -57,7 +57,7 @@ namespace App.Ui
 					if (System.IO.Directory.Exists(dataFolder))
 					{
 						System.IO.Directory.Delete(dataFolder, true);
-						// Set this before Close(), because SaveSettings2 checks it and skips
+						// Set this before Close(), because SaveSettings checks it and skips
 						// writing. Otherwise the settings file could be written again after the
 						// data was cleared.
 						isDataCleared = true;
@@ -291,8 +291,8 @@ namespace App.Ui
 		#region 基本設定
 		private void LoadSettings()
 		{
-			// The alternate mode reads with LoadSettingsSimple and writes with SaveSettings, not
-			// with the code below.
+			// The alternate mode reads with LoadSettingsSimple and writes with SaveSettingsSimple,
+			// not with the code below.
 			if (UsesAltProtocol)
 			{
 				LoadSettingsSimple();
@@ -330,7 +330,7 @@ namespace App.Ui
 					DateTime now = DateTime.Now;
 					// The same stamp as UpdateChecker's: the date as yyyymmdd.
 					UpdateChecker.LastCheckStamp = now.Year * 10000 + now.Month * 100 + now.Day;
-					SaveSettings2();
+					SaveSettings();
 					return ;
 				}
 				node = doc.SelectSingleNode(
@@ -444,11 +444,11 @@ namespace App.Ui
 		/// The element paths written here must stay in step with the paths LoadSettings reads.
 		/// Otherwise saved values come back as missing nodes.
 		/// </summary>
-		private void SaveSettings2()
+		private void SaveSettings()
 		{
 			if (UsesAltProtocol)
 			{
-				SaveSettings();
+				SaveSettingsSimple();
 				return ;
 			}
 			// Set by the clear-data menu item just before Close(). This keeps the deleted settings

@@ -18,7 +18,7 @@ namespace App.Ui
         /// window size, splitter position, grouping and auto-size state. Any failure is swallowed,
         /// so nothing is saved and no error is shown.
         /// </summary>
-        private void SaveSettings()
+        private void SaveSettingsSimple()
         {
             XmlDocument document = null;
             XmlNode node = null;

@@ -738,7 +738,7 @@ namespace App.Ui
                 if (!UsesAltProtocol) {
                     AppSettings.StartCount++;
                 }
-                SaveSettings2();
+                SaveSettings();
             }
         }
 
