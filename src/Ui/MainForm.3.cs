@@ -702,24 +702,24 @@ namespace App.Ui
                 {
                     key.Close();
                 }
-                // The type-library pass runs in finally, so it still runs when the class pass
+                // The 32-bit view's pass runs in finally, so it still runs when the class pass
                 // throws, but only in a 64-bit process. An exception from the class pass still
                 // propagates afterwards.
                 if (IntPtr.Size == 8)
                 {
-                    this.LoadTypeLibEntries();
+                    this.LoadWow64Entries();
                 }
             }
         }
 
-        private void LoadTypeLibEntries()
+        private void LoadWow64Entries()
         {
             RegistryKey key = null;
             string[] subKeyNames = null;
             string id = "";
             string keyName = "";
             int index = 0;
-            // New type-library rows are appended after the existing rows, so count starts at the
+            // New 32-bit view rows are appended after the existing rows, so count starts at the
             // current item total and tracks the index of each added row.
             int count = this.measureList.Items.Count;
             try
@@ -805,9 +805,9 @@ namespace App.Ui
                                 {
                                     id = subKeyNames[subKeyIndex].ToUpper();
                                 }
-                                // A type library whose id matches a row already in the list only
-                                // switches that row to image 2; no second row is added. This is a
-                                // linear search for each type library.
+                                // A 32-bit view entry whose id matches a row already in the list
+                                // only switches that row to image 2; no second row is added. This
+                                // is a linear search for each entry.
                                 for (int i = 0; i < this.measureList.Items.Count; i++)
                                 {
                                     if (this.measureList.Items[i].SubItems[1].Text == id)
@@ -852,14 +852,14 @@ namespace App.Ui
         /// 0 when every non-empty list holds MediaTypeAudio but not MediaTypeVideo. Otherwise the
         /// name decides.
         /// </summary>
-        private int ClassifyComponent(string id, string name, bool isTypeLib)
+        private int ClassifyComponent(string id, string name, bool isWow64)
         {
             int primaryCount;
             List<Guid> primaryGuids;
             int secondaryCount;
             List<Guid> secondaryGuids;
             ComponentFlags flags;
-            this.ReadComponentInfo(id, isTypeLib, out primaryCount, out primaryGuids, out secondaryCount, out secondaryGuids, out flags);
+            this.ReadComponentInfo(id, isWow64, out primaryCount, out primaryGuids, out secondaryCount, out secondaryGuids, out flags);
             return this.ClassifyByTypes(primaryCount, primaryGuids, secondaryCount, secondaryGuids, name);
         }
 
@@ -981,7 +981,7 @@ namespace App.Ui
         /// exception while reading is swallowed, leaving whatever counts and GUIDs were gathered up
         /// to that point.
         /// </summary>
-        private void ReadComponentInfo(string id, bool isTypeLib, out int primaryCount, out List<Guid> primaryGuids, out int secondaryCount, out List<Guid> secondaryGuids, out ComponentFlags flags)
+        private void ReadComponentInfo(string id, bool isWow64, out int primaryCount, out List<Guid> primaryGuids, out int secondaryCount, out List<Guid> secondaryGuids, out ComponentFlags flags)
         {
             RegistryKey key = null;
             byte[] buffer = null;
@@ -1015,7 +1015,7 @@ namespace App.Ui
                 guidOffset = 0;
                 entryCount = 0;
                 guidCount = 0;
-                if (isTypeLib)
+                if (isWow64)
                 {
                     key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64 + id, false);
                 }
@@ -1023,9 +1023,9 @@ namespace App.Ui
                 {
                     key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstances + id, false);
                 }
-                // The first CurrentUser path is the fallback for a 32-bit process or for type
-                // libraries. A 64-bit process looking up a class uses the second path.
-                if ((key == null) && ((IntPtr.Size != 8) || isTypeLib))
+                // The first CurrentUser path is the fallback for a 32-bit process or for the
+                // 32-bit view. A 64-bit process looking up a class uses the second path.
+                if ((key == null) && ((IntPtr.Size != 8) || isWow64))
                 {
                     key = Registry.CurrentUser.OpenSubKey(LocalizedStrings.SecondaryStrings.UserFilterInstancesWow64 + id, false);
                 }
@@ -1133,7 +1133,7 @@ namespace App.Ui
                     // 37 characters makes Substring throw, and the catch below then returns the
                     // zeroed results.
                     id = id.Substring(1, 0x24);
-                    if (isTypeLib)
+                    if (isWow64)
                     {
                         key = Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.MediaObjectsWow64 + id, false);
                     }
