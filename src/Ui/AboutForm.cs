@@ -9,7 +9,7 @@ namespace App.Ui
 {
     public class AboutForm : Form
     {
-        private const int Reserved = 736;
+        private const int WmDpiChanged = 736;
         private System.ComponentModel.IContainer components;
         private Label productNameLabel;
         private Label copyrightLabel;

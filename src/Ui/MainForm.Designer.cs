@@ -1458,7 +1458,7 @@ namespace App.Ui
             195, 0, 226, 0, 198, 0, 158, 0, 216, 0, 247, 0, 145, 0, 229, 0, 231, 0, 252, 0, 212, 0,
             247, 0, 212, 0, 245, 0});
             this.Load += new System.EventHandler(this.OnFormLoad);
-            this.Shown += new System.EventHandler(this.OnSpareEvent);
+            this.Shown += new System.EventHandler(this.OnFormShown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
             this.summaryMenu.ResumeLayout(false);
             this.introMenu.ResumeLayout(false);

@@ -597,7 +597,7 @@ namespace App.Ui
 
         #endregion
 
-        private void OnSpareEvent(object sender, EventArgs e)
+        private void OnFormShown(object sender, EventArgs e)
         {
         }
 
