@@ -235,13 +235,13 @@ namespace App.Ui
 					217, 136, 1, 48});
 				autoSizeCheckBox.Text = TextDecoder.Decode(new byte[]{139, 121, 21, 48, 102, 48, 217, 136, 
 					14, 48});
-				helpButton.Text = TextDecoder.Decode(new byte[]{159, 0, 131, 147, 159, 0, 159, 0, 
+				registerButton.Text = TextDecoder.Decode(new byte[]{159, 0, 131, 147, 159, 0, 159, 0, 
 					202, 118});
-				moreButton.Text = TextDecoder.Decode(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
+				unregisterButton.Text = TextDecoder.Decode(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
 				openFolderButton.Text = TextDecoder.Decode(new byte[]{159, 0, 92, 48, 159, 0, 18, 48, 
 					119, 48, 96, 48, 159, 0, 102, 48});
-				languageEnglishMenuItem.Text = TextDecoder.Decode(new byte[]{131, 147, 202, 118, 60, 81});
-				languageChineseMenuItem.Text = TextDecoder.Decode(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
+				reregisterMenuItem.Text = TextDecoder.Decode(new byte[]{131, 147, 202, 118, 60, 81});
+				unregisterMenuItem.Text = TextDecoder.Decode(new byte[]{213, 150, 82, 137, 131, 147, 202, 118});
 				checkUpdateMenuItem.Text = TextDecoder.Decode(new byte[]{58, 48, 174, 103, 167, 83, 232, 48, 
 					172, 82});
 				// The two update items always show the same text.
@@ -269,9 +269,9 @@ namespace App.Ui
 			{
 				// Only these labels are replaced for Other. All other controls keep their designer
 				// text.
-				languageEnglishMenuItem.Text = TextDecoder.Decode(new byte[]{195, 0, 212, 0, 197, 0, 212, 0, 216, 0, 
+				reregisterMenuItem.Text = TextDecoder.Decode(new byte[]{195, 0, 212, 0, 197, 0, 212, 0, 216, 0, 
 					214, 0, 194, 0, 195, 0, 212, 0, 227, 0});
-				languageChineseMenuItem.Text = TextDecoder.Decode(new byte[]{195, 0, 223, 0, 197, 0, 212, 0, 216, 0, 
+				unregisterMenuItem.Text = TextDecoder.Decode(new byte[]{195, 0, 223, 0, 197, 0, 212, 0, 216, 0, 
 					214, 0, 194, 0, 195, 0, 212, 0, 228, 0});
 				checkUpdateMenuItem.Text = TextDecoder.Decode(new byte[]{212, 0, 223, 0, 216, 0, 197, 0, 208, 0, 
 					216, 0, 221, 0, 216, 0, 203, 0, 248, 0});

@@ -72,8 +72,8 @@ namespace App.Ui
             this.optionsCopyMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.checkUpdateCopyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.footerMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.languageChineseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.languageEnglishMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.unregisterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.reregisterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mainSplitter = new CursorSplitContainer();
             this.measureList = new System.Windows.Forms.ListView();
             this.measureKeyColumn = new System.Windows.Forms.ColumnHeader();
@@ -88,8 +88,8 @@ namespace App.Ui
             this.autoSizeCheckBox = new System.Windows.Forms.CheckBox();
             this.groupCheck = new System.Windows.Forms.CheckBox();
             this.buttonSplitter = new System.Windows.Forms.SplitContainer();
-            this.helpButton = new System.Windows.Forms.Button();
-            this.moreButton = new System.Windows.Forms.Button();
+            this.registerButton = new System.Windows.Forms.Button();
+            this.unregisterButton = new System.Windows.Forms.Button();
             this.footerLabel = new System.Windows.Forms.Label();
             this.footerCaptionLabel = new System.Windows.Forms.Label();
             this.resetButton = new System.Windows.Forms.Button();
@@ -556,31 +556,31 @@ namespace App.Ui
             // 
             this.footerMenu.Items.AddRange(
                 new System.Windows.Forms.ToolStripItem[] {
-            this.languageChineseMenuItem,
-            this.languageEnglishMenuItem});
+            this.unregisterMenuItem,
+            this.reregisterMenuItem});
             this.footerMenu.Name = TextDecoder.Decode(new byte[] {
             193, 0, 212, 0, 195, 0, 242, 0, 226, 0, 223, 0, 223, 0, 212, 0, 252, 0, 197, 0, 201, 0,
             212, 0, 197, 0, 196, 0, 222, 0, 197, 0, 214, 0, 216, 0, 195, 0});
             this.footerMenu.ShowImageMargin = false;
             this.footerMenu.Size = new System.Drawing.Size(43, 48);
             // 
-            // languageChineseMenuItem
+            // unregisterMenuItem
             // 
-            this.languageChineseMenuItem.Name = TextDecoder.Decode(new byte[] {
+            this.unregisterMenuItem.Name = TextDecoder.Decode(new byte[] {
             195, 0, 212, 0, 197, 0, 229, 0, 216, 0, 252, 0, 212, 0, 223, 0, 223, 0, 248, 0, 238, 0,
             220, 0, 212, 0, 197, 0, 228, 0, 196, 0, 195, 0, 212, 0, 214, 0, 226, 0, 194, 0, 214, 0,
             212, 0, 195, 0});
-            this.languageChineseMenuItem.Size = new System.Drawing.Size(42, 22);
-            this.languageChineseMenuItem.Click += new System.EventHandler(this.OnLanguageClick);
+            this.unregisterMenuItem.Size = new System.Drawing.Size(42, 22);
+            this.unregisterMenuItem.Click += new System.EventHandler(this.OnRegistrationMenuItemClick);
             // 
-            // languageEnglishMenuItem
+            // reregisterMenuItem
             // 
-            this.languageEnglishMenuItem.Name = TextDecoder.Decode(new byte[] {
+            this.reregisterMenuItem.Name = TextDecoder.Decode(new byte[] {
             195, 0, 212, 0, 197, 0, 229, 0, 216, 0, 252, 0, 212, 0, 223, 0, 212, 0, 248, 0, 238, 0,
             220, 0, 212, 0, 197, 0, 227, 0, 196, 0, 195, 0, 212, 0, 214, 0, 226, 0, 194, 0, 214, 0,
             212, 0, 195, 0});
-            this.languageEnglishMenuItem.Size = new System.Drawing.Size(42, 22);
-            this.languageEnglishMenuItem.Click += new System.EventHandler(this.OnLanguageClick);
+            this.reregisterMenuItem.Size = new System.Drawing.Size(42, 22);
+            this.reregisterMenuItem.Click += new System.EventHandler(this.OnRegistrationMenuItemClick);
             // 
             // mainSplitter
             // 
@@ -815,52 +815,52 @@ namespace App.Ui
             // 
             // buttonSplitter.Panel1
             // 
-            this.buttonSplitter.Panel1.Controls.Add(this.helpButton);
+            this.buttonSplitter.Panel1.Controls.Add(this.registerButton);
             // 
             // buttonSplitter.Panel2
             // 
-            this.buttonSplitter.Panel2.Controls.Add(this.moreButton);
+            this.buttonSplitter.Panel2.Controls.Add(this.unregisterButton);
             this.buttonSplitter.Size = new System.Drawing.Size(264, 25);
             this.buttonSplitter.SplitterDistance = 131;
             this.buttonSplitter.SplitterIncrement = 3;
             this.buttonSplitter.SplitterWidth = 1;
             this.buttonSplitter.TabIndex = 4;
             // 
-            // helpButton
+            // registerButton
             // 
-            this.helpButton.AllowDrop = true;
-            this.helpButton.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.helpButton.Location = new System.Drawing.Point(0, 0);
-            this.helpButton.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.helpButton.Name = TextDecoder.Decode(new byte[] {
+            this.registerButton.AllowDrop = true;
+            this.registerButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.registerButton.Location = new System.Drawing.Point(0, 0);
+            this.registerButton.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.registerButton.Name = TextDecoder.Decode(new byte[] {
             223, 0, 212, 0, 197, 0, 253, 0, 196, 0, 194, 0, 197, 0, 243, 0, 216, 0, 197, 0, 214, 0,
             222, 0, 195, 0});
-            this.helpButton.Size = new System.Drawing.Size(131, 25);
-            this.helpButton.TabIndex = 0;
-            this.helpButton.Text = TextDecoder.Decode(new byte[] {
+            this.registerButton.Size = new System.Drawing.Size(131, 25);
+            this.registerButton.TabIndex = 0;
+            this.registerButton.Text = TextDecoder.Decode(new byte[] {
             159, 0, 212, 0, 159, 0, 216, 0, 212, 0, 197, 0, 194, 0, 195, 0, 214, 0, 159, 0, 227, 0});
-            this.helpButton.UseVisualStyleBackColor = true;
-            this.helpButton.Click += new System.EventHandler(this.OnBrowseClick);
-            this.helpButton.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFileDragDrop);
-            this.helpButton.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFileDragEnter);
+            this.registerButton.UseVisualStyleBackColor = true;
+            this.registerButton.Click += new System.EventHandler(this.OnRegisterClick);
+            this.registerButton.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnRegisterDragDrop);
+            this.registerButton.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFileDragEnter);
             // 
-            // moreButton
+            // unregisterButton
             // 
-            this.moreButton.AllowDrop = true;
-            this.moreButton.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.moreButton.Location = new System.Drawing.Point(0, 0);
-            this.moreButton.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.moreButton.Name = TextDecoder.Decode(new byte[] {
+            this.unregisterButton.AllowDrop = true;
+            this.unregisterButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.unregisterButton.Location = new System.Drawing.Point(0, 0);
+            this.unregisterButton.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.unregisterButton.Name = TextDecoder.Decode(new byte[] {
             223, 0, 223, 0, 197, 0, 212, 0, 196, 0, 253, 0, 197, 0, 194, 0, 216, 0, 243, 0, 214, 0,
             197, 0, 227, 0, 222, 0, 196, 0});
-            this.moreButton.Size = new System.Drawing.Size(132, 25);
-            this.moreButton.TabIndex = 1;
-            this.moreButton.Text = TextDecoder.Decode(new byte[] {
+            this.unregisterButton.Size = new System.Drawing.Size(132, 25);
+            this.unregisterButton.TabIndex = 1;
+            this.unregisterButton.Text = TextDecoder.Decode(new byte[] {
             195, 0, 223, 0, 197, 0, 212, 0, 216, 0, 214, 0, 194, 0, 195, 0, 212, 0, 228, 0});
-            this.moreButton.UseVisualStyleBackColor = true;
-            this.moreButton.Click += new System.EventHandler(this.OnMoreClick);
-            this.moreButton.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnMoreDragDrop);
-            this.moreButton.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnMoreDragEnter);
+            this.unregisterButton.UseVisualStyleBackColor = true;
+            this.unregisterButton.Click += new System.EventHandler(this.OnUnregisterClick);
+            this.unregisterButton.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnUnregisterDragDrop);
+            this.unregisterButton.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnUnregisterDragEnter);
             // 
             // footerLabel
             // 
@@ -1524,8 +1524,8 @@ namespace App.Ui
         private System.Windows.Forms.ToolStripMenuItem optionsCopyMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem checkUpdateCopyMenuItem;
         private System.Windows.Forms.ContextMenuStrip footerMenu;
-        private System.Windows.Forms.ToolStripMenuItem languageChineseMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem languageEnglishMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem unregisterMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem reregisterMenuItem;
         private CursorSplitContainer mainSplitter;
         private System.Windows.Forms.ListView measureList;
         private System.Windows.Forms.ColumnHeader measureKeyColumn;
@@ -1540,8 +1540,8 @@ namespace App.Ui
         private System.Windows.Forms.CheckBox autoSizeCheckBox;
         private System.Windows.Forms.CheckBox groupCheck;
         private System.Windows.Forms.SplitContainer buttonSplitter;
-        private System.Windows.Forms.Button helpButton;
-        private System.Windows.Forms.Button moreButton;
+        private System.Windows.Forms.Button registerButton;
+        private System.Windows.Forms.Button unregisterButton;
         private System.Windows.Forms.Label footerLabel;
         private System.Windows.Forms.Label footerCaptionLabel;
         private System.Windows.Forms.Button resetButton;

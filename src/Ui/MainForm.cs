@@ -515,7 +515,7 @@ namespace App.Ui
 
         #region Registration
 
-        private void OnBrowseClick(object sender, EventArgs e)
+        private void OnRegisterClick(object sender, EventArgs e)
         {
             if (fileDialog.ShowDialog(this) == DialogResult.OK) {
                 RegisterFiles(fileDialog.FileNames, true);
@@ -530,24 +530,24 @@ namespace App.Ui
             e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
-        private void OnFileDragDrop(object sender, DragEventArgs e)
+        private void OnRegisterDragDrop(object sender, DragEventArgs e)
         {
             RegisterFiles((string[])e.Data.GetData(DataFormats.FileDrop), true);
         }
 
-        private void OnMoreClick(object sender, EventArgs e)
+        private void OnUnregisterClick(object sender, EventArgs e)
         {
             if (fileDialog.ShowDialog(this) == DialogResult.OK) {
                 RegisterFiles(fileDialog.FileNames, false);
             }
         }
 
-        private void OnMoreDragEnter(object sender, DragEventArgs e)
+        private void OnUnregisterDragEnter(object sender, DragEventArgs e)
         {
             OnFileDragEnter(sender, e);
         }
 
-        private void OnMoreDragDrop(object sender, DragEventArgs e)
+        private void OnUnregisterDragDrop(object sender, DragEventArgs e)
         {
             RegisterFiles((string[])e.Data.GetData(DataFormats.FileDrop), false);
         }
@@ -577,7 +577,7 @@ namespace App.Ui
         /// The footer menu: re-registers the selected component's server file, or unregisters the
         /// selected component (its keys are deleted when the file is gone).
         /// </summary>
-        private void OnLanguageClick(object sender, EventArgs e)
+        private void OnRegistrationMenuItemClick(object sender, EventArgs e)
         {
             var list = VisibleList;
             if (list.SelectedItems.Count == 0) {
@@ -586,7 +586,7 @@ namespace App.Ui
             var id = list.SelectedItems[0].SubItems[1].Text;
             var filePath = PathResolver.GetInprocServerPath(id, bitness);
             bool succeeded;
-            if (sender == languageEnglishMenuItem) {
+            if (sender == reregisterMenuItem) {
                 succeeded = PathResolver.RegisterServer(filePath);
             } else {
                 succeeded = PathResolver.UnregisterServer(filePath, id, registryScope, bitness);

@@ -25,7 +25,7 @@ namespace App.Tests
             using (var form = Start()) {
                 var list = List(form, "measureList");
                 Select(list, "Sample Orphan Filter");
-                var dialog = Assert.Single(Dismissing(() => Call(form, "OnLanguageClick", Get<ToolStripMenuItem>(form, "languageChineseMenuItem"), EventArgs.Empty)));
+                var dialog = Assert.Single(Dismissing(() => Call(form, "OnRegistrationMenuItemClick", Get<ToolStripMenuItem>(form, "unregisterMenuItem"), EventArgs.Empty)));
                 Assert.EndsWith("|information", dialog);
                 Assert.Null(Row(list, "Sample Orphan Filter"));
                 Assert.Null(Registry.ClassesRoot.OpenSubKey(MachineData.Filters + MachineData.Braced(MachineData.OrphanFilter)));
@@ -55,15 +55,15 @@ namespace App.Tests
             using (var form = Start()) {
                 var files = new DataObject(DataFormats.FileDrop, new[] { MachineData.ServerFile(DataDirectory) });
                 var drop = new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-                Call(form, "OnMoreDragEnter", null, drop);
+                Call(form, "OnUnregisterDragEnter", null, drop);
                 Assert.Equal(DragDropEffects.Copy, drop.Effect);
                 var text = new DragEventArgs(new DataObject(DataFormats.Text, "x"), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
                 Call(form, "OnFileDragEnter", null, text);
                 Assert.Equal(DragDropEffects.None, text.Effect);
-                var dialog = Assert.Single(Dismissing(() => Call(form, "OnFileDragDrop", null, drop)));
+                var dialog = Assert.Single(Dismissing(() => Call(form, "OnRegisterDragDrop", null, drop)));
                 Assert.EndsWith("|" + MachineData.ServerFile(DataDirectory) + "|information", dialog);
                 var notPe = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(DataDirectory, "notpe.dll") });
-                dialog = Assert.Single(Dismissing(() => Call(form, "OnFileDragDrop", null, new DragEventArgs(notPe, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy))));
+                dialog = Assert.Single(Dismissing(() => Call(form, "OnRegisterDragDrop", null, new DragEventArgs(notPe, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy))));
                 Assert.EndsWith("notpe.dll" + Environment.NewLine + "|warning", dialog);
                 Assert.NotNull(Row(List(form, "measureList"), "Sample Video Decoder"));
             }
