@@ -246,9 +246,9 @@ namespace App.Ui
 					172, 82});
 				// The two update items always show the same text.
 				checkUpdateCopyMenuItem.Text = checkUpdateMenuItem.Text;
-				openLogMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 91, 48, 159, 0, 121, 48, 184, 
+				editMeritMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 91, 48, 159, 0, 121, 48, 184, 
 					89, 35, 48, 149, 80, 69, 102, 114, 48, 159, 0, 80, 48});
-				resetButton.Text = TextDecoder.Decode(new byte[]{43, 91, 156, 138});
+				applyMeritButton.Text = TextDecoder.Decode(new byte[]{43, 91, 156, 138});
 				settingsMenuItem.Text = TextDecoder.Decode(new byte[]{77, 48, 101, 48, 2, 48});
 				copySelectedItem.Text = TextDecoder.Decode(new byte[]{77, 48, 47, 98, 2, 48, 238, 48, 81, 
 					48, 119, 48, 21, 48, 19, 48, 35, 48, 230, 48, 101, 48, 201, 144});

@@ -45,7 +45,7 @@ namespace App.Ui {
                 if (id.Length == 36) {
                     id = TextDecoder.Decode(new byte[] { 202, 0 }) + id + TextDecoder.Decode(new byte[] { 204, 0 });
                 }
-                clsidLabel.Text = FormatHelper.FormatMerit(id, bitness);
+                meritLabel.Text = FormatHelper.FormatMerit(id, bitness);
                 typeCount = 0;
                 inputPinCount = 0;
                 outputPinCount = 0;
@@ -247,7 +247,7 @@ namespace App.Ui {
         /// </summary>
         private void ClearDetails(bool closeEditor) {
             string placeholder = TextDecoder.Decode(new byte[] { 156, 0 });
-            foreach (Label label in new Label[] { hiddenFocusLabel, clsidLabel, TargetLabel, filePathBox, versionLabel, productNameLabel, descriptionLabel, companyNameLabel, footerLabel, optionsValueLabel }) {
+            foreach (Label label in new Label[] { hiddenFocusLabel, meritLabel, TargetLabel, filePathBox, versionLabel, productNameLabel, descriptionLabel, companyNameLabel, footerLabel, optionsValueLabel }) {
                 label.Text = placeholder;
             }
             filePathBox.Font = new System.Drawing.Font(filePathBox.Font, System.Drawing.FontStyle.Regular);
@@ -370,7 +370,7 @@ namespace App.Ui {
                         // is used as the position of the UInt32 to read.
                         attributeOffset = OsCompat.FindGuidOffset(attributeBlob, ConstantGuidsB.CodecMerit);
                         if (attributeOffset != -1) {
-                            clsidLabel.Text = TextDecoder.Decode(new byte[] { 201, 0, 129, 0 }) + string.Format(TextDecoder.Decode(new byte[] { 204, 0, 129, 0, 201, 0, 139, 0, 137, 0, 202, 0 }), BitConverter.ToUInt32(attributeBlob, attributeOffset));
+                            meritLabel.Text = TextDecoder.Decode(new byte[] { 201, 0, 129, 0 }) + string.Format(TextDecoder.Decode(new byte[] { 204, 0, 129, 0, 201, 0, 139, 0, 137, 0, 202, 0 }), BitConverter.ToUInt32(attributeBlob, attributeOffset));
                         }
                         attributeOffset = OsCompat.FindGuidOffset(attributeBlob, ConstantGuidsB.D3DAware);
                         if (attributeOffset != -1) {

@@ -54,13 +54,13 @@ namespace App.Ui
             this.forumMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.siteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mirrorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.titleMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.openLogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.titleSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.titleMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.titleMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.titleMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.titleMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+            this.meritMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.editMeritMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.meritSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.meritPresetMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.meritPresetMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.meritPresetMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+            this.meritPresetMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
             this.optionsMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.optionsMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.optionsMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
@@ -92,7 +92,7 @@ namespace App.Ui
             this.unregisterButton = new System.Windows.Forms.Button();
             this.footerLabel = new System.Windows.Forms.Label();
             this.footerCaptionLabel = new System.Windows.Forms.Label();
-            this.resetButton = new System.Windows.Forms.Button();
+            this.applyMeritButton = new System.Windows.Forms.Button();
             this.inputBox = new System.Windows.Forms.TextBox();
             this.optionsPanel = new System.Windows.Forms.Panel();
             this.option5Check = new System.Windows.Forms.CheckBox();
@@ -100,7 +100,7 @@ namespace App.Ui
             this.secondaryFlagCheck = new System.Windows.Forms.CheckBox();
             this.primaryFlagCheck = new System.Windows.Forms.CheckBox();
             this.slidePopup = new DropDownArrowButton();
-            this.clsidLabel = new System.Windows.Forms.Label();
+            this.meritLabel = new System.Windows.Forms.Label();
             this.filePathBox = new EllipsisLabel();
             this.topArrowButton = new DropDownArrowButton();
             this.optionsValueLabel = new System.Windows.Forms.Label();
@@ -124,7 +124,7 @@ namespace App.Ui
             this.descriptionLabel = new System.Windows.Forms.Label();
             this.versionLabel = new System.Windows.Forms.Label();
             this.targetCaptionLabel = new System.Windows.Forms.Label();
-            this.clsidCaptionLabel = new System.Windows.Forms.Label();
+            this.meritCaptionLabel = new System.Windows.Forms.Label();
             this.TargetLabel = new System.Windows.Forms.Label();
             this.filePathCaptionLabel = new System.Windows.Forms.Label();
             this.versionCaptionLabel = new System.Windows.Forms.Label();
@@ -135,7 +135,7 @@ namespace App.Ui
             this.introMenu.SuspendLayout();
             this.pageMenu.SuspendLayout();
             this.detailMenu.SuspendLayout();
-            this.titleMenu.SuspendLayout();
+            this.meritMenu.SuspendLayout();
             this.optionsMenu.SuspendLayout();
             this.footerMenu.SuspendLayout();
             this.mainSplitter.Panel1.SuspendLayout();
@@ -353,90 +353,90 @@ namespace App.Ui
             226, 0, 208, 0, 153, 0, 152, 0, 245, 0, 159, 0, 228, 0});
             this.mirrorMenuItem.Click += new System.EventHandler(this.HandleHelpClick);
             // 
-            // titleMenu
+            // meritMenu
             // 
-            this.titleMenu.Items.AddRange(
+            this.meritMenu.Items.AddRange(
                 new System.Windows.Forms.ToolStripItem[] {
-            this.openLogMenuItem,
-            this.titleSeparator,
-            this.titleMenuItem1,
-            this.titleMenuItem2,
-            this.titleMenuItem3,
-            this.titleMenuItem4});
-            this.titleMenu.Name = TextDecoder.Decode(new byte[] {
+            this.editMeritMenuItem,
+            this.meritSeparator,
+            this.meritPresetMenuItem1,
+            this.meritPresetMenuItem2,
+            this.meritPresetMenuItem3,
+            this.meritPresetMenuItem4});
+            this.meritMenu.Name = TextDecoder.Decode(new byte[] {
             193, 0, 212, 0, 195, 0, 216, 0, 226, 0, 242, 0, 223, 0, 223, 0, 252, 0, 212, 0, 201, 0,
             197, 0, 197, 0, 212, 0, 222, 0, 196, 0, 197, 0, 197, 0, 195, 0, 216, 0, 220, 0});
-            this.titleMenu.ShowImageMargin = false;
-            this.titleMenu.Size = new System.Drawing.Size(230, 120);
+            this.meritMenu.ShowImageMargin = false;
+            this.meritMenu.Size = new System.Drawing.Size(230, 120);
             // 
-            // openLogMenuItem
+            // editMeritMenuItem
             // 
-            this.openLogMenuItem.Name = TextDecoder.Decode(new byte[] {
+            this.editMeritMenuItem.Name = TextDecoder.Decode(new byte[] {
             212, 0, 212, 0, 223, 0, 216, 0, 217, 0, 229, 0, 238, 0, 252, 0, 212, 0, 223, 0, 248, 0,
             196, 0, 197, 0, 212, 0, 220, 0, 226, 0, 210, 0, 197, 0, 208, 0, 195, 0, 214, 0, 220, 0});
-            this.openLogMenuItem.Size = new System.Drawing.Size(229, 22);
-            this.openLogMenuItem.Text = TextDecoder.Decode(new byte[] {
+            this.editMeritMenuItem.Size = new System.Drawing.Size(229, 22);
+            this.editMeritMenuItem.Text = TextDecoder.Decode(new byte[] {
             159, 0, 217, 0, 159, 0, 223, 0, 216, 0, 212, 0, 212, 0, 252, 0, 145, 0, 195, 0, 214, 0,
             197, 0, 208, 0, 159, 0, 242, 0});
-            this.openLogMenuItem.Click += new System.EventHandler(this.OnTitleMenuItemClick);
+            this.editMeritMenuItem.Click += new System.EventHandler(this.OnMeritMenuItemClick);
             // 
-            // titleSeparator
+            // meritSeparator
             // 
-            this.titleSeparator.Name = TextDecoder.Decode(new byte[] {
+            this.meritSeparator.Name = TextDecoder.Decode(new byte[] {
             128, 0, 222, 0, 222, 0, 221, 0, 208, 0, 197, 0, 208, 0, 216, 0, 212, 0, 226, 0, 193, 0,
             193, 0, 195, 0, 195, 0, 226, 0, 197, 0, 222, 0, 195, 0, 197, 0});
-            this.titleSeparator.Size = new System.Drawing.Size(226, 6);
+            this.meritSeparator.Size = new System.Drawing.Size(226, 6);
             // 
-            // titleMenuItem1
+            // meritPresetMenuItem1
             // 
-            this.titleMenuItem1.Name = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem1.Name = TextDecoder.Decode(new byte[] {
             213, 0, 212, 0, 195, 0, 216, 0, 212, 0, 229, 0, 212, 0, 252, 0, 225, 0, 223, 0, 220, 0,
             248, 0, 197, 0, 212, 0, 196, 0, 238, 0, 212, 0, 195, 0, 226, 0, 215, 0, 197, 0, 195, 0,
             195, 0, 212, 0, 220, 0});
-            this.titleMenuItem1.Size = new System.Drawing.Size(229, 22);
-            this.titleMenuItem1.Text = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem1.Size = new System.Drawing.Size(229, 22);
+            this.meritPresetMenuItem1.Text = TextDecoder.Decode(new byte[] {
             152, 0, 201, 0, 244, 0, 129, 0, 227, 0, 129, 0, 247, 0, 129, 0, 227, 0, 129, 0, 238, 0,
             153, 0, 248, 0, 227, 0, 244, 0, 252, 0, 229, 0, 145, 0, 225, 0, 129, 0, 244, 0, 129, 0,
             244, 0, 137, 0, 227, 0, 129, 0, 245, 0, 129, 0});
-            this.titleMenuItem1.Click += new System.EventHandler(this.OnTitleMenuItemClick);
+            this.meritPresetMenuItem1.Click += new System.EventHandler(this.OnMeritMenuItemClick);
             // 
-            // titleMenuItem2
+            // meritPresetMenuItem2
             // 
-            this.titleMenuItem2.Name = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem2.Name = TextDecoder.Decode(new byte[] {
             221, 0, 212, 0, 220, 0, 216, 0, 222, 0, 229, 0, 238, 0, 252, 0, 212, 0, 223, 0, 248, 0,
             196, 0, 197, 0, 212, 0, 220, 0, 226, 0, 255, 0, 197, 0, 195, 0, 195, 0, 208, 0, 220, 0});
-            this.titleMenuItem2.Size = new System.Drawing.Size(229, 22);
-            this.titleMenuItem2.Text = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem2.Size = new System.Drawing.Size(229, 22);
+            this.meritPresetMenuItem2.Text = TextDecoder.Decode(new byte[] {
             152, 0, 201, 0, 240, 0, 129, 0, 227, 0, 129, 0, 255, 0, 129, 0, 229, 0, 129, 0, 227, 0,
             153, 0, 252, 0, 244, 0, 145, 0, 248, 0, 129, 0, 238, 0, 129, 0, 254, 0, 135, 0, 252, 0,
             129, 0, 253, 0, 129, 0});
-            this.titleMenuItem2.Click += new System.EventHandler(this.OnTitleMenuItemClick);
+            this.meritPresetMenuItem2.Click += new System.EventHandler(this.OnMeritMenuItemClick);
             // 
-            // titleMenuItem3
+            // meritPresetMenuItem3
             // 
-            this.titleMenuItem3.Name = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem3.Name = TextDecoder.Decode(new byte[] {
             200, 0, 212, 0, 212, 0, 216, 0, 216, 0, 229, 0, 223, 0, 252, 0, 238, 0, 223, 0, 212, 0,
             197, 0, 248, 0, 196, 0, 220, 0, 212, 0, 228, 0, 226, 0, 221, 0, 197, 0, 218, 0, 195, 0,
             221, 0, 220, 0});
-            this.titleMenuItem3.Size = new System.Drawing.Size(229, 22);
-            this.titleMenuItem3.Text = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem3.Size = new System.Drawing.Size(229, 22);
+            this.meritPresetMenuItem3.Text = TextDecoder.Decode(new byte[] {
             152, 0, 201, 0, 253, 0, 129, 0, 250, 0, 129, 0, 253, 0, 129, 0, 228, 0, 129, 0, 229, 0,
             153, 0, 227, 0, 244, 0, 252, 0, 248, 0, 145, 0, 238, 0, 129, 0, 255, 0, 129, 0, 248, 0,
             133, 0, 244, 0, 129, 0, 232, 0, 129, 0});
-            this.titleMenuItem3.Click += new System.EventHandler(this.OnTitleMenuItemClick);
+            this.meritPresetMenuItem3.Click += new System.EventHandler(this.OnMeritMenuItemClick);
             // 
-            // titleMenuItem4
+            // meritPresetMenuItem4
             // 
-            this.titleMenuItem4.Name = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem4.Name = TextDecoder.Decode(new byte[] {
             212, 0, 212, 0, 228, 0, 216, 0, 222, 0, 229, 0, 222, 0, 252, 0, 238, 0, 223, 0, 212, 0,
             197, 0, 248, 0, 196, 0, 220, 0, 212, 0, 245, 0, 226, 0, 255, 0, 197, 0, 197, 0, 195, 0,
             194, 0, 220, 0});
-            this.titleMenuItem4.Size = new System.Drawing.Size(229, 22);
-            this.titleMenuItem4.Text = TextDecoder.Decode(new byte[] {
+            this.meritPresetMenuItem4.Size = new System.Drawing.Size(229, 22);
+            this.meritPresetMenuItem4.Text = TextDecoder.Decode(new byte[] {
             152, 0, 201, 0, 226, 0, 129, 0, 238, 0, 129, 0, 254, 0, 129, 0, 238, 0, 129, 0, 245, 0,
             153, 0, 229, 0, 244, 0, 227, 0, 248, 0, 252, 0, 238, 0, 145, 0, 254, 0, 129, 0, 255, 0,
             129, 0, 229, 0, 131, 0, 228, 0, 129, 0, 244, 0, 129, 0});
-            this.titleMenuItem4.Click += new System.EventHandler(this.OnTitleMenuItemClick);
+            this.meritPresetMenuItem4.Click += new System.EventHandler(this.OnMeritMenuItemClick);
             // 
             // optionsMenu
             // 
@@ -607,11 +607,11 @@ namespace App.Ui
             // 
             this.mainSplitter.Panel2.Controls.Add(this.footerLabel);
             this.mainSplitter.Panel2.Controls.Add(this.footerCaptionLabel);
-            this.mainSplitter.Panel2.Controls.Add(this.resetButton);
+            this.mainSplitter.Panel2.Controls.Add(this.applyMeritButton);
             this.mainSplitter.Panel2.Controls.Add(this.inputBox);
             this.mainSplitter.Panel2.Controls.Add(this.optionsPanel);
             this.mainSplitter.Panel2.Controls.Add(this.slidePopup);
-            this.mainSplitter.Panel2.Controls.Add(this.clsidLabel);
+            this.mainSplitter.Panel2.Controls.Add(this.meritLabel);
             this.mainSplitter.Panel2.Controls.Add(this.filePathBox);
             this.mainSplitter.Panel2.Controls.Add(this.topArrowButton);
             this.mainSplitter.Panel2.Controls.Add(this.optionsValueLabel);
@@ -625,7 +625,7 @@ namespace App.Ui
             this.mainSplitter.Panel2.Controls.Add(this.descriptionLabel);
             this.mainSplitter.Panel2.Controls.Add(this.versionLabel);
             this.mainSplitter.Panel2.Controls.Add(this.targetCaptionLabel);
-            this.mainSplitter.Panel2.Controls.Add(this.clsidCaptionLabel);
+            this.mainSplitter.Panel2.Controls.Add(this.meritCaptionLabel);
             this.mainSplitter.Panel2.Controls.Add(this.TargetLabel);
             this.mainSplitter.Panel2.Controls.Add(this.filePathCaptionLabel);
             this.mainSplitter.Panel2.Controls.Add(this.versionCaptionLabel);
@@ -890,20 +890,20 @@ namespace App.Ui
             139, 0, 195, 0, 222, 0, 213, 0, 194, 0, 210, 0, 212, 0, 231, 0, 145, 0, 197, 0, 195, 0,
             196, 0, 216, 0, 222, 0, 223, 0, 225, 0});
             // 
-            // resetButton
+            // applyMeritButton
             // 
-            this.resetButton.Location = new System.Drawing.Point(216, 70);
-            this.resetButton.Margin = new System.Windows.Forms.Padding(3, 1, 3, 4);
-            this.resetButton.Name = TextDecoder.Decode(new byte[] {
+            this.applyMeritButton.Location = new System.Drawing.Point(216, 70);
+            this.applyMeritButton.Margin = new System.Windows.Forms.Padding(3, 1, 3, 4);
+            this.applyMeritButton.Name = TextDecoder.Decode(new byte[] {
             223, 0, 212, 0, 197, 0, 216, 0, 196, 0, 226, 0, 197, 0, 212, 0, 243, 0, 197, 0, 197, 0,
             195, 0, 222, 0, 220, 0});
-            this.resetButton.Size = new System.Drawing.Size(75, 25);
-            this.resetButton.TabIndex = 9;
-            this.resetButton.Text = TextDecoder.Decode(new byte[] {
+            this.applyMeritButton.Size = new System.Drawing.Size(75, 25);
+            this.applyMeritButton.TabIndex = 9;
+            this.applyMeritButton.Text = TextDecoder.Decode(new byte[] {
             197, 0, 212, 0, 226, 0});
-            this.resetButton.UseVisualStyleBackColor = true;
-            this.resetButton.Visible = false;
-            this.resetButton.Click += new System.EventHandler(this.OnResetClick);
+            this.applyMeritButton.UseVisualStyleBackColor = true;
+            this.applyMeritButton.Visible = false;
+            this.applyMeritButton.Click += new System.EventHandler(this.OnApplyMeritClick);
             // 
             // inputBox
             // 
@@ -1013,19 +1013,19 @@ namespace App.Ui
             this.slidePopup.UseVisualStyleBackColor = true;
             this.slidePopup.Enter += new System.EventHandler(this.OnHiddenFocusRequested);
             // 
-            // clsidLabel
+            // meritLabel
             // 
-            this.clsidLabel.AutoSize = true;
-            this.clsidLabel.Location = new System.Drawing.Point(124, 74);
-            this.clsidLabel.Margin = new System.Windows.Forms.Padding(6, 0, 1, 0);
-            this.clsidLabel.Name = TextDecoder.Decode(new byte[] {
+            this.meritLabel.AutoSize = true;
+            this.meritLabel.Location = new System.Drawing.Point(124, 74);
+            this.meritLabel.Margin = new System.Windows.Forms.Padding(6, 0, 1, 0);
+            this.meritLabel.Name = TextDecoder.Decode(new byte[] {
             221, 0, 212, 0, 211, 0, 216, 0, 253, 0, 197, 0, 208, 0, 195, 0, 212, 0, 220, 0});
-            this.clsidLabel.Size = new System.Drawing.Size(12, 15);
-            this.clsidLabel.TabIndex = 6;
-            this.clsidLabel.Text = TextDecoder.Decode(new byte[] {
+            this.meritLabel.Size = new System.Drawing.Size(12, 15);
+            this.meritLabel.TabIndex = 6;
+            this.meritLabel.Text = TextDecoder.Decode(new byte[] {
             156, 0});
-            this.clsidLabel.DoubleClick += new System.EventHandler(this.OnClsidDoubleClick);
-            this.clsidLabel.SizeChanged += new System.EventHandler(this.SlideAnchorLabel);
+            this.meritLabel.DoubleClick += new System.EventHandler(this.OnMeritLabelDoubleClick);
+            this.meritLabel.SizeChanged += new System.EventHandler(this.SlideAnchorLabel);
             // 
             // filePathBox
             // 
@@ -1346,16 +1346,16 @@ namespace App.Ui
             this.targetCaptionLabel.Text = TextDecoder.Decode(new byte[] {
             139, 0, 253, 0, 248, 0, 226, 0, 245, 0, 242, 0});
             // 
-            // clsidCaptionLabel
+            // meritCaptionLabel
             // 
-            this.clsidCaptionLabel.AutoSize = true;
-            this.clsidCaptionLabel.Location = new System.Drawing.Point(16, 74);
-            this.clsidCaptionLabel.Margin = new System.Windows.Forms.Padding(15, 5, 1, 0);
-            this.clsidCaptionLabel.Name = TextDecoder.Decode(new byte[] {
+            this.meritCaptionLabel.AutoSize = true;
+            this.meritCaptionLabel.Location = new System.Drawing.Point(16, 74);
+            this.meritCaptionLabel.Margin = new System.Windows.Forms.Padding(15, 5, 1, 0);
+            this.meritCaptionLabel.Name = TextDecoder.Decode(new byte[] {
             130, 0, 208, 0, 212, 0, 211, 0, 221, 0, 221, 0});
-            this.clsidCaptionLabel.Size = new System.Drawing.Size(42, 15);
-            this.clsidCaptionLabel.TabIndex = 5;
-            this.clsidCaptionLabel.Text = TextDecoder.Decode(new byte[] {
+            this.meritCaptionLabel.Size = new System.Drawing.Size(42, 15);
+            this.meritCaptionLabel.TabIndex = 5;
+            this.meritCaptionLabel.Text = TextDecoder.Decode(new byte[] {
             139, 0, 212, 0, 216, 0, 195, 0, 197, 0, 252, 0});
             // 
             // TargetLabel
@@ -1464,7 +1464,7 @@ namespace App.Ui
             this.introMenu.ResumeLayout(false);
             this.pageMenu.ResumeLayout(false);
             this.detailMenu.ResumeLayout(false);
-            this.titleMenu.ResumeLayout(false);
+            this.meritMenu.ResumeLayout(false);
             this.optionsMenu.ResumeLayout(false);
             this.footerMenu.ResumeLayout(false);
             this.mainSplitter.Panel1.ResumeLayout(false);
@@ -1506,13 +1506,13 @@ namespace App.Ui
         private System.Windows.Forms.ToolStripMenuItem forumMenuItem;
         private System.Windows.Forms.ToolStripMenuItem siteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mirrorMenuItem;
-        private System.Windows.Forms.ContextMenuStrip titleMenu;
-        private System.Windows.Forms.ToolStripMenuItem openLogMenuItem;
-        private System.Windows.Forms.ToolStripSeparator titleSeparator;
-        private System.Windows.Forms.ToolStripMenuItem titleMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem titleMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem titleMenuItem3;
-        private System.Windows.Forms.ToolStripMenuItem titleMenuItem4;
+        private System.Windows.Forms.ContextMenuStrip meritMenu;
+        private System.Windows.Forms.ToolStripMenuItem editMeritMenuItem;
+        private System.Windows.Forms.ToolStripSeparator meritSeparator;
+        private System.Windows.Forms.ToolStripMenuItem meritPresetMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem meritPresetMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem meritPresetMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem meritPresetMenuItem4;
         private System.Windows.Forms.ContextMenuStrip optionsMenu;
         private System.Windows.Forms.ToolStripMenuItem optionsMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem optionsMenuItem2;
@@ -1544,7 +1544,7 @@ namespace App.Ui
         private System.Windows.Forms.Button unregisterButton;
         private System.Windows.Forms.Label footerLabel;
         private System.Windows.Forms.Label footerCaptionLabel;
-        private System.Windows.Forms.Button resetButton;
+        private System.Windows.Forms.Button applyMeritButton;
         private System.Windows.Forms.TextBox inputBox;
         private System.Windows.Forms.Panel optionsPanel;
         private System.Windows.Forms.CheckBox option5Check;
@@ -1552,7 +1552,7 @@ namespace App.Ui
         private System.Windows.Forms.CheckBox secondaryFlagCheck;
         private System.Windows.Forms.CheckBox primaryFlagCheck;
         private DropDownArrowButton slidePopup;
-        private System.Windows.Forms.Label clsidLabel;
+        private System.Windows.Forms.Label meritLabel;
         private EllipsisLabel filePathBox;
         private DropDownArrowButton topArrowButton;
         private System.Windows.Forms.Label optionsValueLabel;
@@ -1576,7 +1576,7 @@ namespace App.Ui
         private System.Windows.Forms.Label descriptionLabel;
         private System.Windows.Forms.Label versionLabel;
         private System.Windows.Forms.Label targetCaptionLabel;
-        private System.Windows.Forms.Label clsidCaptionLabel;
+        private System.Windows.Forms.Label meritCaptionLabel;
         private System.Windows.Forms.Label TargetLabel;
         private System.Windows.Forms.Label filePathCaptionLabel;
         private System.Windows.Forms.Label versionCaptionLabel;

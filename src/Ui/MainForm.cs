@@ -112,7 +112,7 @@ namespace App.Ui
                 ControlLayoutHelper.ScaleMenuFonts(introMenu, newDpi);
                 ControlLayoutHelper.ScaleMenuFonts(pageMenu, newDpi);
                 ControlLayoutHelper.ScaleMenuFonts(detailMenu, newDpi);
-                ControlLayoutHelper.ScaleMenuFonts(titleMenu, newDpi);
+                ControlLayoutHelper.ScaleMenuFonts(meritMenu, newDpi);
                 ControlLayoutHelper.ScaleMenuFonts(optionsMenu, newDpi);
                 ControlLayoutHelper.ScaleMenuFonts(footerMenu, newDpi);
                 // CurrentDpi is updated before the popups, image lists and columns are rebuilt, so
@@ -384,24 +384,24 @@ namespace App.Ui
         // MERIT_PREFERRED, MERIT_NORMAL, MERIT_UNLIKELY, MERIT_DO_NOT_USE, as the merit menu lists them.
         private static readonly uint[] presetMerits = { 0x800000, 0x600000, 0x400000, 0x200000 };
 
-        private void OnTitleMenuItemClick(object sender, EventArgs e)
+        private void OnMeritMenuItemClick(object sender, EventArgs e)
         {
-            if (sender == openLogMenuItem) {
+            if (sender == editMeritMenuItem) {
                 OpenMeritEditor();
                 return;
             }
-            var index = Array.IndexOf(new object[] { titleMenuItem1, titleMenuItem2, titleMenuItem3, titleMenuItem4 }, sender);
+            var index = Array.IndexOf(new object[] { meritPresetMenuItem1, meritPresetMenuItem2, meritPresetMenuItem3, meritPresetMenuItem4 }, sender);
             if (index >= 0) {
                 ApplyMerit(presetMerits[index]);
             }
         }
 
-        private void OnClsidDoubleClick(object sender, EventArgs e)
+        private void OnMeritLabelDoubleClick(object sender, EventArgs e)
         {
             OpenMeritEditor();
         }
 
-        private void OnResetClick(object sender, EventArgs e)
+        private void OnApplyMeritClick(object sender, EventArgs e)
         {
             uint merit;
             var text = inputBox.Text.Trim();
@@ -422,7 +422,7 @@ namespace App.Ui
         {
             if (e.KeyCode == Keys.Enter) {
                 e.SuppressKeyPress = true;
-                OnResetClick(sender, e);
+                OnApplyMeritClick(sender, e);
             } else if (e.KeyCode == Keys.Escape) {
                 e.SuppressKeyPress = true;
                 CloseMeritEditor();
@@ -476,7 +476,7 @@ namespace App.Ui
             key.Close();
             inputBox.Text = "0x" + BitConverter.ToUInt32(data, offset).ToString("X8");
             inputBox.Visible = true;
-            resetButton.Visible = true;
+            applyMeritButton.Visible = true;
             inputBox.BringToFront();
             inputBox.Focus();
             inputBox.SelectAll();
@@ -485,7 +485,7 @@ namespace App.Ui
         private void CloseMeritEditor()
         {
             inputBox.Visible = false;
-            resetButton.Visible = false;
+            applyMeritButton.Visible = false;
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ namespace App.Ui
             topArrowButton.AttachMenu(introMenu, new Point(topArrowButton.Width - introMenu.Width, topArrowButton.Height));
 
             slidePopup.ConfigureArrow("", 4, DropDownArrowButton.ArrowDirection.Down);
-            slidePopup.AttachMenu(titleMenu, new Point(-clsidLabel.Width, slidePopup.Height));
+            slidePopup.AttachMenu(meritMenu, new Point(-meritLabel.Width, slidePopup.Height));
             slidePopup.UseBasePaint = false;
 
             noticePopup.ConfigureArrow(TextDecoder.Decode(new byte[] { 240, 0, 231, 0, 233, 0, 245, 0 }), 4, DropDownArrowButton.ArrowDirection.Up);
@@ -966,7 +966,7 @@ namespace App.Ui
 
         private void SlideAnchorLabel(object sender, EventArgs e)
         {
-            ControlLayoutHelper.PlaceRightOf(clsidLabel, slidePopup, -1);
+            ControlLayoutHelper.PlaceRightOf(meritLabel, slidePopup, -1);
         }
 
         private void UpdateCopyMenuState(object sender, System.ComponentModel.CancelEventArgs e)

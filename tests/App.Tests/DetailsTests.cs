@@ -30,7 +30,7 @@ namespace App.Tests
                 Select(List(form, "measureList"), "Sample Video Decoder");
                 Assert.Equal("Sample Video Decoder", Text(form, "hiddenFocusLabel"));
                 Assert.Equal(MachineData.Braced(MachineData.VideoFilter), Text(form, "TargetLabel"));
-                Assert.Equal("0x00600000", Text(form, "clsidLabel"));
+                Assert.Equal("0x00600000", Text(form, "meritLabel"));
                 Assert.Equal(MachineData.ServerFile(DataDirectory), Text(form, "filePathBox"));
                 Assert.Equal(FontStyle.Underline, Get<Label>(form, "filePathBox").Font.Style);
                 Assert.Equal("2.5.1.0", Text(form, "versionLabel"));
@@ -74,8 +74,8 @@ namespace App.Tests
             using (var form = Start()) {
                 Select(List(form, "measureList"), "Sample Audio DMO");
                 Assert.Equal(2, List(form, "componentsListView").Items.Count);
-                Assert.Equal("", Text(form, "clsidLabel"));
-                Call(form, "OnTitleMenuItemClick", Get<ToolStripMenuItem>(form, "openLogMenuItem"), EventArgs.Empty);
+                Assert.Equal("", Text(form, "meritLabel"));
+                Call(form, "OnMeritMenuItemClick", Get<ToolStripMenuItem>(form, "editMeritMenuItem"), EventArgs.Empty);
                 Assert.False(Get<TextBox>(form, "inputBox").Visible);
             }
         }
@@ -106,10 +106,10 @@ namespace App.Tests
             using (var form = Start()) {
                 Select(List(form, "measureList"), "Sample Video Decoder");
                 Call(form, "OnArchRadioChanged", Get<RadioButton>(form, "bit32Radio"), EventArgs.Empty);
-                Assert.Equal("0x00200000", Text(form, "clsidLabel"));
+                Assert.Equal("0x00200000", Text(form, "meritLabel"));
                 Assert.False(Get<RadioButton>(form, "radioArch64").Checked);
                 Call(form, "OnArchRadioChanged", Get<RadioButton>(form, "radioArch64"), EventArgs.Empty);
-                Assert.Equal("0x00600000", Text(form, "clsidLabel"));
+                Assert.Equal("0x00600000", Text(form, "meritLabel"));
             }
         }
 
@@ -133,9 +133,9 @@ namespace App.Tests
         {
             using (var form = Start()) {
                 Assert.Same(Get<ContextMenuStrip>(form, "introMenu"), Get<ContextMenuStrip>(Get<DropDownArrowButton>(form, "topArrowButton"), "dropDownMenu"));
-                Assert.Same(Get<ContextMenuStrip>(form, "titleMenu"), Get<ContextMenuStrip>(Get<DropDownArrowButton>(form, "slidePopup"), "dropDownMenu"));
+                Assert.Same(Get<ContextMenuStrip>(form, "meritMenu"), Get<ContextMenuStrip>(Get<DropDownArrowButton>(form, "slidePopup"), "dropDownMenu"));
                 Assert.Same(Get<ContextMenuStrip>(form, "footerMenu"), Get<ContextMenuStrip>(Get<DropDownArrowButton>(form, "warningPopup"), "dropDownMenu"));
-                var label = Get<Label>(form, "clsidLabel");
+                var label = Get<Label>(form, "meritLabel");
                 var button = Get<DropDownArrowButton>(form, "slidePopup");
                 label.Text = "0x00600000 and more";
                 Application.DoEvents();
@@ -179,11 +179,11 @@ namespace App.Tests
                 Select(List(form, "measureList"), "Sample Video Decoder");
                 var presets = new uint[] { 0x800000, 0x600000, 0x400000, 0x200000 };
                 for (var index = 0; index < 4; index++) {
-                    Call(form, "OnTitleMenuItemClick", Get<ToolStripMenuItem>(form, "titleMenuItem" + (index + 1)), EventArgs.Empty);
+                    Call(form, "OnMeritMenuItemClick", Get<ToolStripMenuItem>(form, "meritPresetMenuItem" + (index + 1)), EventArgs.Empty);
                     Assert.Equal(presets[index], FilterMerit());
-                    Assert.Equal("0x" + presets[index].ToString("X8"), Get<Label>(form, "clsidLabel").Text);
+                    Assert.Equal("0x" + presets[index].ToString("X8"), Get<Label>(form, "meritLabel").Text);
                 }
-                Call(form, "OnClsidDoubleClick", null, EventArgs.Empty);
+                Call(form, "OnMeritLabelDoubleClick", null, EventArgs.Empty);
                 var input = Get<TextBox>(form, "inputBox");
                 Assert.True(input.Visible);
                 Assert.Equal("0x00200000", input.Text);
@@ -200,7 +200,7 @@ namespace App.Tests
             using (var form = Start()) {
                 Call(form, "OnViewRadioChanged", Get<RadioButton>(form, "flatViewRadio"), EventArgs.Empty);
                 Select(List(form, "primaryList"), "Sample Video Transform");
-                Call(form, "OnTitleMenuItemClick", Get<ToolStripMenuItem>(form, "titleMenuItem1"), EventArgs.Empty);
+                Call(form, "OnMeritMenuItemClick", Get<ToolStripMenuItem>(form, "meritPresetMenuItem1"), EventArgs.Empty);
                 Assert.Equal(0x800000u, TransformMerit());
             }
         }
@@ -210,9 +210,9 @@ namespace App.Tests
         {
             using (var form = Start()) {
                 Select(List(form, "measureList"), "Sample Video Decoder");
-                Call(form, "OnTitleMenuItemClick", Get<ToolStripMenuItem>(form, "openLogMenuItem"), EventArgs.Empty);
+                Call(form, "OnMeritMenuItemClick", Get<ToolStripMenuItem>(form, "editMeritMenuItem"), EventArgs.Empty);
                 Get<TextBox>(form, "inputBox").Text = "0xnumber";
-                var dialogs = Dismissing(() => Call(form, "OnResetClick", null, EventArgs.Empty));
+                var dialogs = Dismissing(() => Call(form, "OnApplyMeritClick", null, EventArgs.Empty));
                 Assert.Single(dialogs);
                 Assert.Equal(0x600000u, FilterMerit());
                 Call(form, "OnInputKeyDown", Get<TextBox>(form, "inputBox"), new KeyEventArgs(Keys.Escape));
@@ -220,9 +220,9 @@ namespace App.Tests
                 Assert.Equal(0x600000u, FilterMerit());
                 Call(form, "OnViewRadioChanged", Get<RadioButton>(form, "flatViewRadio"), EventArgs.Empty);
                 Select(List(form, "primaryList"), "Sample Video Transform");
-                Call(form, "OnTitleMenuItemClick", Get<ToolStripMenuItem>(form, "openLogMenuItem"), EventArgs.Empty);
+                Call(form, "OnMeritMenuItemClick", Get<ToolStripMenuItem>(form, "editMeritMenuItem"), EventArgs.Empty);
                 Get<TextBox>(form, "inputBox").Text = "merit";
-                Assert.Single(Dismissing(() => Call(form, "OnResetClick", null, EventArgs.Empty)));
+                Assert.Single(Dismissing(() => Call(form, "OnApplyMeritClick", null, EventArgs.Empty)));
                 Assert.Equal(0x300000u, TransformMerit());
             }
         }
