@@ -14,7 +14,7 @@ namespace App.Ui
 		/// </summary>
 		private void HandleMenuClick(Object sender, EventArgs e)
 		{
-			if (sender == aboutMenuItem)
+			if (sender == preferredHandlersMenuItem)
 			{
 				ShellExtensionForm shellForm = new ShellExtensionForm();
 				shellForm.ShowDialog();
@@ -254,7 +254,7 @@ namespace App.Ui
 					48, 119, 48, 21, 48, 19, 48, 35, 48, 230, 48, 101, 48, 201, 144});
 				copyAllItem.Text = TextDecoder.Decode(new byte[]{77, 48, 215, 48, 2, 48, 19, 48, 81, 
 					48, 119, 48, 21, 48, 35, 48, 223, 48, 101, 48, 217, 81});
-				aboutMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 249, 81, 159, 0, 245, 0, 
+				preferredHandlersMenuItem.Text = TextDecoder.Decode(new byte[]{159, 0, 249, 81, 159, 0, 245, 0, 
 					247, 0, 247, 0, 158, 0, 252, 0, 226, 0, 229, 0, 145, 0, 159, 0, 155, 81});
 				autoStartMenuItem.Text = TextDecoder.Decode(new byte[]{84, 119, 97, 48, 35, 48, 9, 48, 86, 
 					48, 66, 48, 77, 48, 171, 144, 1, 101});

@@ -292,7 +292,7 @@ namespace App.Ui {
         /// Shows the property pages of the selected component (ISpecifyPropertyPages::GetPages,
         /// vtable slot 3, into a CAUUID).
         /// </summary>
-        private void OnOpenFolderClick(object sender, EventArgs e) {
+        private void OnPropertyPagesClick(object sender, EventArgs e) {
             ListView list = VisibleList;
             if (list.SelectedItems.Count == 0) {
                 return;

@@ -38,7 +38,7 @@ namespace App.Ui
             this.summaryMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.introMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.preferredHandlersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.introSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.autoStartMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.moreMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -176,7 +176,7 @@ namespace App.Ui
             // 
             this.introMenu.Items.AddRange(
                 new System.Windows.Forms.ToolStripItem[] {
-            this.aboutMenuItem,
+            this.preferredHandlersMenuItem,
             this.introSeparator,
             this.autoStartMenuItem,
             this.moreMenuItem,
@@ -190,17 +190,17 @@ namespace App.Ui
             this.introMenu.ShowImageMargin = false;
             this.introMenu.Size = new System.Drawing.Size(182, 142);
             // 
-            // aboutMenuItem
+            // preferredHandlersMenuItem
             // 
-            this.aboutMenuItem.Name = TextDecoder.Decode(new byte[] {
+            this.preferredHandlersMenuItem.Name = TextDecoder.Decode(new byte[] {
             213, 0, 208, 0, 195, 0, 223, 0, 212, 0, 194, 0, 212, 0, 212, 0, 225, 0, 196, 0, 220, 0,
             212, 0, 197, 0, 248, 0, 238, 0, 223, 0, 195, 0, 252, 0, 215, 0, 229, 0, 195, 0, 216, 0,
             212, 0, 220, 0});
-            this.aboutMenuItem.Size = new System.Drawing.Size(181, 22);
-            this.aboutMenuItem.Text = TextDecoder.Decode(new byte[] {
+            this.preferredHandlersMenuItem.Size = new System.Drawing.Size(181, 22);
+            this.preferredHandlersMenuItem.Text = TextDecoder.Decode(new byte[] {
             159, 0, 195, 0, 159, 0, 215, 0, 247, 0, 195, 0, 158, 0, 212, 0, 226, 0, 245, 0, 145, 0,
             213, 0, 247, 0, 195, 0, 252, 0, 212, 0, 229, 0, 212, 0, 159, 0, 225, 0});
-            this.aboutMenuItem.Click += new System.EventHandler(this.HandleMenuClick);
+            this.preferredHandlersMenuItem.Click += new System.EventHandler(this.HandleMenuClick);
             // 
             // introSeparator
             // 
@@ -1214,7 +1214,7 @@ namespace App.Ui
             this.openFolderButton.Text = TextDecoder.Decode(new byte[] {
             159, 0, 195, 0, 159, 0, 193, 0, 197, 0, 195, 0, 212, 0, 200, 0, 222, 0, 159, 0, 225, 0});
             this.openFolderButton.UseVisualStyleBackColor = true;
-            this.openFolderButton.Click += new System.EventHandler(this.OnOpenFolderClick);
+            this.openFolderButton.Click += new System.EventHandler(this.OnPropertyPagesClick);
             // 
             // warningPopup
             // 
@@ -1490,7 +1490,7 @@ namespace App.Ui
         private System.Windows.Forms.ContextMenuStrip summaryMenu;
         private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
         private System.Windows.Forms.ContextMenuStrip introMenu;
-        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem preferredHandlersMenuItem;
         private System.Windows.Forms.ToolStripSeparator introSeparator;
         private System.Windows.Forms.ToolStripMenuItem autoStartMenuItem;
         private System.Windows.Forms.ToolStripMenuItem moreMenuItem;

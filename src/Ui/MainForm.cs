@@ -163,15 +163,15 @@ namespace App.Ui
                 }
             }
 
-            // Major version 5 or below turns off the flat view and the about item. Version 6.0
-            // loses only the about item.
+            // Major version 5 or below turns off the flat view and the preferred-handlers item.
+            // Version 6.0 loses only the preferred-handlers item.
             if (Environment.OSVersion.Version.Major <= 5) {
                 flatViewRadio.Enabled = false;
-                aboutMenuItem.Enabled = false;
+                preferredHandlersMenuItem.Enabled = false;
             } else {
                 OsCompat.Initialize();
                 if (Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor == 0) {
-                    aboutMenuItem.Enabled = false;
+                    preferredHandlersMenuItem.Enabled = false;
                 }
             }
 

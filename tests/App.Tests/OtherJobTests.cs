@@ -82,7 +82,7 @@ namespace App.Tests
         {
             using (var form = Start()) {
                 Select(List(form, "measureList"), "Sample Video Decoder");
-                Assert.Single(Dismissing(() => Call(form, "OnOpenFolderClick", null, EventArgs.Empty)));
+                Assert.Single(Dismissing(() => Call(form, "OnPropertyPagesClick", null, EventArgs.Empty)));
                 Assert.True(form.Visible);
             }
         }
@@ -109,7 +109,7 @@ namespace App.Tests
         public void TheDialogListsEachViewsPreferredHandlersInTheirGroups()
         {
             using (var form = Start()) {
-                Assert.Single(Dismissing(() => Call(form, "HandleMenuClick", Get<ToolStripMenuItem>(form, "aboutMenuItem"), EventArgs.Empty)));
+                Assert.Single(Dismissing(() => Call(form, "HandleMenuClick", Get<ToolStripMenuItem>(form, "preferredHandlersMenuItem"), EventArgs.Empty)));
             }
             using (var dialog = new ShellExtensionForm()) {
                 dialog.Show();
