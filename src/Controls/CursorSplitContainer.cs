@@ -13,8 +13,8 @@ namespace App.Controls {
         /// sizing cursors.
         /// </summary>
         private const int WM_SETCURSOR = 0x0020;
-        private const int IDC_SIZENS = (int)(32512 + 133);
-        private const int IDC_SIZEWE = (int)(32512 + 132);
+        private const int IDC_SIZENS = 32512 + 133;
+        private const int IDC_SIZEWE = 32512 + 132;
 
         /// <summary>
         /// Replacement WndProc to override certain window messages to prevent bug in .NET

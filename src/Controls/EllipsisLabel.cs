@@ -13,7 +13,7 @@ namespace App.Controls {
         /// IDC_HAND is the standard user32 hand cursor id (32649).
         /// </summary>
         private const int WM_SETCURSOR = 0x0020;
-        private const int IDC_HAND = (int)(32512 + 137);
+        private const int IDC_HAND = 32512 + 137;
 
         /// <summary>
         /// Replacement WndProc to override some odd behaviors with the label cursor.

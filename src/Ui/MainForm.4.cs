@@ -364,7 +364,7 @@ namespace App.Ui {
                         transformFlags = (int) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 247, 0, 208, 0, 221, 0, 247, 0, 229, 0, 214, 0, 252, 0 }), -1);
                     } catch {
                     }
-                    attributeBlob = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 197, 0, 197, 0, 195, 0, 211, 0, 216, 0, 196, 0, 197, 0, 212, 0, 240, 0 }), (object) null);
+                    attributeBlob = (byte[]) registryKey.GetValue(TextDecoder.Decode(new byte[] { 194, 0, 197, 0, 197, 0, 195, 0, 211, 0, 216, 0, 196, 0, 197, 0, 212, 0, 240, 0 }), null);
                     if (attributeBlob != null) {
                         // FindGuidOffset returns -1 when the GUID is absent. Otherwise its result
                         // is used as the position of the UInt32 to read.

@@ -678,11 +678,11 @@ namespace App.Ui
             {
                 currentDpi = AppSettings.CurrentDpi;
             }
-            float newDpi = (float)dpi;
+            float newDpi = dpi;
             // Same value as now: the value is only recorded, and layout is left untouched.
             if (newDpi == currentDpi)
             {
-                AppSettings.CurrentDpi = (float)newDpi;
+                AppSettings.CurrentDpi = newDpi;
                 return;
             }
             this.SuspendLayout();
@@ -696,7 +696,7 @@ namespace App.Ui
                 // baseSize times ratio reduces to Font.Size * newDpi / CurrentDpi. For example, 9 pt with
                 // CurrentDpi 96 and newDpi 144 gives 13.5 pt.
                 float baseSize = this.Font.Size * (AppSettings.SystemDpi / AppSettings.CurrentDpi);
-                float ratio = newDpi / (float)AppSettings.SystemDpi;
+                float ratio = newDpi / AppSettings.SystemDpi;
                 this.Font = new Font(this.Font.FontFamily, baseSize * ratio, this.Font.Style);
             }
             // Must stay after the font step, which still needs the old CurrentDpi.

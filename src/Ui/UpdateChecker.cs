@@ -39,7 +39,7 @@ namespace App.Ui {
             // WebClient raises the completion on that thread, so PromptForUpdate's dialogs appear
             // there.
             client = new WebClient();
-            client.DownloadDataCompleted += (System.Net.DownloadDataCompletedEventHandler)OnDownloadCompleted;
+            client.DownloadDataCompleted += OnDownloadCompleted;
             client.DownloadDataAsync(uri);
         }
 
