@@ -307,8 +307,7 @@ namespace App.Ui
 			Int32 left, top;
 			String settingsPath;
 			Boolean autoSize;
-			Point location = Location;
-			left = location.X;
+			left = Location.X;
 			top = Location.Y;
 			try
 			{
@@ -496,25 +495,17 @@ namespace App.Ui
 			// position are taken from RestoreBounds instead.
 			if (WindowState == FormWindowState.Minimized)
 			{
-				Int32 restoreWidth = RestoreBounds.Width;
-				width = restoreWidth.ToString();
-				Int32 restoreHeight = RestoreBounds.Height;
-				height = restoreHeight.ToString();
-				Int32 restoreLeft = RestoreBounds.X;
-				left = restoreLeft.ToString();
-				Int32 restoreTop = RestoreBounds.Y;
-				top = restoreTop.ToString();
+				width = RestoreBounds.Width.ToString();
+				height = RestoreBounds.Height.ToString();
+				left = RestoreBounds.X.ToString();
+				top = RestoreBounds.Y.ToString();
 			}
 			else
 			{
-				Int32 boundsWidth = Bounds.Width;
-				width = boundsWidth.ToString();
-				Int32 boundsHeight = Bounds.Height;
-				height = boundsHeight.ToString();
-				Int32 boundsLeft = Bounds.X;
-				left = boundsLeft.ToString();
-				Int32 boundsTop = Bounds.Y;
-				top = boundsTop.ToString();
+				width = Bounds.Width.ToString();
+				height = Bounds.Height.ToString();
+				left = Bounds.X.ToString();
+				top = Bounds.Y.ToString();
 			}
 			builder.Append(
 				TextDecoder.Decode(new byte[]{143, 0, 215, 0, 197, 0, 195, 0, 216, 0, 230, 0, 220, 0, 213, 0, 222, 0,
