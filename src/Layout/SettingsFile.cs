@@ -78,7 +78,6 @@ namespace App.Layout
         }
         private static byte[] Compress(byte[] data)
         {
-            byte[] array = new byte[data.Length];
             MemoryStream memoryStream = new MemoryStream();
             System.IO.Compression.DeflateStream deflateStream = new System.IO.Compression.DeflateStream(memoryStream, System.IO.Compression.CompressionMode.Compress);
             deflateStream.Write(data, 0, data.Length);
@@ -87,7 +86,7 @@ namespace App.Layout
             deflateStream.Close();
             deflateStream.Dispose();
 
-            array = memoryStream.ToArray();
+            byte[] array = memoryStream.ToArray();
             memoryStream.Close();
             memoryStream.Dispose();
 
@@ -95,7 +94,6 @@ namespace App.Layout
         }
         private static byte[] Encrypt(byte[] data)
         {
-            byte[] array = new byte[data.Length];
             System.Security.Cryptography.DESCryptoServiceProvider dESCryptoServiceProvider = new System.Security.Cryptography.DESCryptoServiceProvider();
             MemoryStream memoryStream = new MemoryStream();
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(Application.ProductName);
@@ -108,7 +106,7 @@ namespace App.Layout
             cryptoStream.Write(data, 0, data.Length);
             // Close writes the final padded block before the buffer is read.
             cryptoStream.Close();
-            array = memoryStream.ToArray();
+            byte[] array = memoryStream.ToArray();
             memoryStream.Close();
             cryptoStream.Dispose();
             memoryStream.Dispose();
@@ -134,7 +132,6 @@ namespace App.Layout
             result = memoryStream2.ToArray();
             memoryStream2.Close();
             memoryStream2.Dispose();
-            memoryStream.Dispose();
             memoryStream.Dispose();
             return result;
 
@@ -182,13 +179,13 @@ namespace App.Layout
             }
             else
             {
-                int num = 0;
+                int position = 0;
                 for (int j = 0; j < source.Length; j++)
                 {
-                    array[num++] ^= source[j];
-                    if (num >= array.Length)
+                    array[position++] ^= source[j];
+                    if (position >= array.Length)
                     {
-                        num = 0;
+                        position = 0;
                     }
                 }
             }
