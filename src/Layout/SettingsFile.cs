@@ -117,21 +117,21 @@ namespace App.Layout
             byte[] result = null;
             MemoryStream memoryStream = new MemoryStream(data);
             System.IO.Compression.DeflateStream deflateStream = new System.IO.Compression.DeflateStream(memoryStream, System.IO.Compression.CompressionMode.Decompress);
-            MemoryStream memoryStream2 = new MemoryStream();
+            MemoryStream output = new MemoryStream();
             byte[] array = new byte[1024];
             int count;
             // Read returns 0 at end of stream. Data that is not deflate throws, and that is what
             // sends LoadXmlDocument to its fallback.
             while ((count = deflateStream.Read(array, 0, array.Length)) > 0)
             {
-                memoryStream2.Write(array, 0, count);
+                output.Write(array, 0, count);
             }
             deflateStream.Close();
             deflateStream.Dispose();
 
-            result = memoryStream2.ToArray();
-            memoryStream2.Close();
-            memoryStream2.Dispose();
+            result = output.ToArray();
+            output.Close();
+            output.Dispose();
             memoryStream.Dispose();
             return result;
 
@@ -146,20 +146,20 @@ namespace App.Layout
             System.Security.Cryptography.ICryptoTransform transform = dESCryptoServiceProvider.CreateDecryptor();
             MemoryStream memoryStream = new MemoryStream(data);
             System.Security.Cryptography.CryptoStream cryptoStream = new System.Security.Cryptography.CryptoStream(memoryStream, transform, System.Security.Cryptography.CryptoStreamMode.Read);
-            MemoryStream memoryStream2 = new MemoryStream();
+            MemoryStream output = new MemoryStream();
             byte[] array = new byte[1024];
             int count;
             while ((count = cryptoStream.Read(array, 0, array.Length)) > 0)
             {
-                memoryStream2.Write(array, 0, count);
+                output.Write(array, 0, count);
             }
             cryptoStream.Close();
             memoryStream.Close();
             cryptoStream.Dispose();
             memoryStream.Dispose();
-            result = memoryStream2.ToArray();
-            memoryStream2.Close();
-            memoryStream2.Dispose();
+            result = output.ToArray();
+            output.Close();
+            output.Dispose();
             return result;
         }
         /// <summary>
