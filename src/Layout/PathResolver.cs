@@ -695,9 +695,10 @@ namespace App.Layout {
                         classId = prefix + id + TextDecoder.Decode(closeBytes);
                     }
                     // For scope 0 only the first of three locations that exists is deleted. First
-                    // comes ClassesRoot with FilterInstancesWow64 or 01 and the wrapped id, then
-                    // ClassesRoot with MediaObjectsWow64 or 05 and the bare id, then CurrentUser
-                    // with UserFilterInstances or 03. This order differs from the probe order in
+                    // comes ClassesRoot with FilterInstancesWow64 or FilterInstances and the
+                    // wrapped id, then ClassesRoot with MediaObjectsWow64 or MediaObjects and the
+                    // bare id, then CurrentUser with UserFilterInstances or
+                    // UserFilterInstancesWow64. This order differs from the probe order in
                     // CheckRegistration.
                     if (scope == 0) {
                         if (registryView == 3264) {
@@ -768,8 +769,8 @@ namespace App.Layout {
                             }
                         }
                     } else {
-                        // Any scope other than 0 looks only under TransformsWow64 or 11 with the
-                        // bare 36-character id.
+                        // Any scope other than 0 looks only under TransformsWow64 or Transforms
+                        // with the bare 36-character id.
                         if (registryView == 3264) {
                             key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.TransformsWow64 + classId.Substring(1, 36), true);
                         } else {
@@ -951,9 +952,9 @@ namespace App.Layout {
                     key = null;
                 }
                 // For scope 0 the probes run in a fixed order and stop at the first hit. First
-                // comes ClassesRoot with FilterInstancesWow64 or 01 and the wrapped id, then
-                // CurrentUser with UserFilterInstances or 03, then ClassesRoot with MediaObjectsWow64 or
-                // 05 and the bare id.
+                // comes ClassesRoot with FilterInstancesWow64 or FilterInstances and the wrapped
+                // id, then CurrentUser with UserFilterInstances or UserFilterInstancesWow64, then
+                // ClassesRoot with MediaObjectsWow64 or MediaObjects and the bare id.
                 if (scope == 0) {
                     if (registryView == 3264) {
                         key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(LocalizedStrings.SecondaryStrings.FilterInstancesWow64 + classId, true);
